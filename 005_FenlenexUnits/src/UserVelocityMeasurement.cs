@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.Xml.Serialization;
-using Fenlenex.Utilities;
 
 namespace Fenlenex.Units
 {
