@@ -5,8 +5,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Globalization;
 using System.Windows.Forms;
-using Fenlenex.Utilities;
-using Fenlenex.RodStyle.Controller;
 
 namespace ACSCommLink
 {
@@ -132,7 +130,72 @@ namespace ACSCommLink
             VelocityFwd = 13,
             VelocityRev = 14,
             VelocityTuneMove = 15,
-            StopMove = 16
+            StopMove = 16,
+
+            // Other spellings the model uses for the moves above
+            MoveAbsolute = Absolute,
+            ABS = Absolute,
+            MovePositive = IncrPos,
+            MoveNegative = IncrNeg,
+            GoHome = Home,
+            NONE = NoAction,
+            FORCE = Force,
+            Stop = StopMove,
+            STOP = StopMove,
+
+            // Stepper moves (StepperConstants)
+            MoveTouch = 17,
+            MoveVelocity = 18,
+            MoveRelative = 19,
+            Dwell = 20,
+            MovePause = 21,
+            Index = 22,
+            Rotary = 23,
+
+            // Servo moves (ServoConstants)
+            POSITION1 = 24,
+            VELOCITY = 25,
+            SNAPSHOT = 26,
+            GEARING = 27,
+            SERVOJOG = 28,
+            SERVOOFF = 29,
+            FIRMSTOP = 30,
+            INDEX8POS = 31,
+            INDEX16POS = 32,
+            INDEX24POS = 33,
+            INDEX32POS = 34,
+
+            // Sequenced steps (MotionSequencer)
+            SET_TORQUE_MODE = 35,
+            SET_POSITION_VALUE = 36,
+            WAIT_FOR_TIME_PERIOD = 37,
+            STREAMING_POSITION_VALUES = 38,
+            SET_FORCE_MODE = 39,
+            SET_VELOCITY_MODE = 40,
+            SET_POSITION_MODE = 41,
+            PERFORM_PROFILE = 42,
+            PERFORM_FORCE_MOVE = 43,
+            PERFORM_VELOCITY_MOVE = 44,
+            PERFORM_POSITION_MOVE = 45,
+            PERFORM_PURE_FORCE_MOVE = 46,
+
+            // Mode setup record moves (ModeSetupRecord)
+            PTP = 47,
+            PTP_AUTO_ZERO = 48,
+            TRAPVEL = 49,
+            PTP_ASSESS_CAM = 50,
+            ABS_ASSESS_HOME = 51,
+            PTP_UPDATE_CAM = 52,
+            ABS_UPDATE_HOME = 53,
+            CONT_VEL_AUTO_ZERO = 54,
+            ABS_ASSESS_CAM = 55,
+            CONT_VEL = 56,
+            CONT_VEL_NOTCH = 57,
+            CONT_VEL_TORQUE = 58,
+
+            Triangular = 59,
+            AbsoluteInPosition = 60,
+            NotConfigured = 61
         };
         /// <summary>
         /// If STAT carries a bit with no member here (0x008000 has none), Enum.ToString gives the
@@ -166,6 +229,15 @@ namespace ACSCommLink
             DriveStopMotionInput = 0x800000,
             DriveIndexing = 0x1000000,
             DriveIndexerPaused = 0x2000000,
+            LOCAL = 0x4000000,
+
+            // Other spellings the model uses for the bits above
+            Enabled = DriveEnabled,
+            Homed = DriveHomed,
+            PointToPointMotion = DriveInMotion,
+            Comm_HostControl = DriveHostInControl,
+            SUBSRTS = DriveSamplingRTS,
+            READYTO_MOVE = DriveEnabled | DriveHomed,
 
             /// <summary>
             /// 0x80000000 exceeds int.MaxValue, hence the unchecked cast. As an int the member is
@@ -415,7 +487,7 @@ namespace ACSCommLink
                         // round keep the new values; the rest keep the previous round's.
                         if (commandResponse.ResponseValueString().ToLower().Contains("timeout"))
                         {
-                            OnConnectionLost();
+                            OnConnectionLost?.Invoke();
                             return false;
                         }
 
@@ -458,7 +530,7 @@ namespace ACSCommLink
         /// </summary>
         public void SignalConnectionLost()
         {
-            OnConnectionLost();
+            OnConnectionLost?.Invoke();
         }
 
         /// <summary>
@@ -855,6 +927,7 @@ namespace ACSCommLink
         public enum INPUTType
         {
             NoInputs = 0x00,
+            NotDefined = NoInputs,
             Input1 = 0x01,
             Input2 = 0x02,
             Input3 = 0x04,
@@ -878,7 +951,11 @@ namespace ACSCommLink
         public enum AnalogIOUnits
         { 
             Voltage = 0,
-            Current = 1
+            Current = 1,
+            Volts = Voltage,
+            voltage_V = Voltage,
+            Milliamps = Current,
+            current_mA = Current
         }
 
         public enum AnalogIOMode
@@ -890,7 +967,9 @@ namespace ACSCommLink
         public enum AnalogInputSimulationMode
         {
             Live = 0,
-            Simulated = 1
+            Simulated = 1,
+            Disabled = Live,
+            SimulateSelect = Simulated
         }
 
         public enum MotorTypeEnum
@@ -923,7 +1002,68 @@ namespace ACSCommLink
             Pneumatic3Pos3Input = 10,
             Indexer = 14,
             IndexerNetwork = 15,
-            Undefined = 255
+            Undefined = 255,
+
+            // Other spellings the model uses for the modes above
+            NotDefined = Undefined,
+            PulseAndDirection = StepDirectionMode,
+
+            // Drive (mode setup record counts)
+            Digital = 16,
+            IO_Point_Table_2 = 17,
+            IO_Point_Table_to_Network = 18,
+            IO_Point_Table_5 = 19,
+            IO_Point_Table_7 = 20,
+            IO_Point_Table_3 = 21,
+            IO_Point_Table_Indexer = 22,
+            IO_Point_Table_Input = 23,
+            Network_Point_Table = 24,
+            Network_Torque_Mode = 25,
+            Network_Velocity_Mode = 26,
+            Unconfigured = 27,
+
+            // IOConfiguration
+            Velocity7Speeds_Mode0 = 28,
+            Velocity15Speeds_Mode1 = 29,
+            Push_PullForce_Mode2 = 30,
+            Indexer_Mode3 = 31,
+            Indexer_7Segment_Mode4 = 32,
+            PhoenixModePtCES_Mode5 = 33,
+            PhoenixModePt8Inputs_Mode6 = 34,
+            PhoenixModePt8Inputs_Mode7 = 35,
+            PhoenixModePt9Inputs_Mode8 = 36,
+            CommandPositioning_Positioner_Mode14 = 37,
+            CommandVelocityForce_Mode15 = 38,
+            CommandVelocityForceScaled_Mode16 = 39,
+
+            // Stepper modes (StepperConstants)
+            FSE = 40,
+            Normal = 41,
+            NormalThreePosition = 42,
+            ThreePositionSwitch_24V = 43,
+            NormalFivePosition = 44,
+            FivePositionSwitch_5V = 45,
+            Pneumatic = 46,
+            PneumaticAFR = 47,
+            Independent = 48,
+            CWAndCCW = 49,
+            QuadratureMode = 50,
+            None = 51,
+
+            // Servo modes (ServoConstants)
+            Binary4Indexer = 52,
+            Basic8Indexer = 53,
+            Advanced44Indexer = 54,
+            Universal23Expanded = 55,
+            UniversalPipeLineExpanded = 56,
+            UniversalXY = 57,
+            Advanced90Indexer = 58,
+            Advanced17Indexer = 59,
+            UniversalXExpanded = 60,
+            UniversalYExpanded = 61,
+            UniversalZExpanded = 62,
+            Universal5Expanded = 63,
+            ProductSpecificTesting = 64
         };
         public enum ActuatorStrokeUnits
         {
@@ -935,13 +1075,22 @@ namespace ACSCommLink
 
             REV = 3,
 
-            DEG = 4
+            DEG = 4,
+
+            inch = 5,
+            Inches = inch,
+
+            mm = 6,
+
+            Specific = 7
         };
 
         public enum ACSI_EncoderResReg
         {
             RES4096 = 0,
-            RES2048 = 1
+            RES2048 = 1,
+            RESOLUTION_4096 = RES4096,
+            RESOLUTION_2048 = RES2048
         };
 
         public enum EncoderGateConfigs
@@ -969,7 +1118,20 @@ namespace ACSCommLink
             PositionSelect2 = 11,
             DirectionInput = 12,
             PauseIndexer = 13,
-            EnableAndStartMot = 14
+            EnableAndStartMot = 14,
+            None = NotConfigured,
+            Ack = 15,
+            DisplayEncoder = 16,
+            IndexerAdvance = 17,
+            IndexerLoadMode = 18,
+            IndexerLoadPositionNumber = 19,
+            IndexerModifyProfile = 20,
+            InnerLimit = 21,
+            JogMinus = 22,
+            JogPlus = 23,
+            Load = 24,
+            Marker = 25,
+            OuterLimit = 26
         };
 
         public enum DigitalOutputConfiguration
@@ -986,14 +1148,21 @@ namespace ACSCommLink
             Software = 5,
             Brake = 6,
             IndexComplete = 7,
-            InPosition = 8
+            InPosition = 8,
+            None = NotConfigured,
+            InnerLimit = 9,
+            OuterLimit = 10,
+            Marker = 11
         }
 
         public enum EthernetAddressingMode
         {
             Static = 0,
             DHCP = 1,
-            NVM = 2
+            NVM = 2,
+            EthernetAddressingMode_Static = Static,
+            EthernetAddressingMode_Dynamic = DHCP,
+            EthernetAddressingMode_StaticFromNvm = NVM
         };
 
         /// <summary>
@@ -1030,6 +1199,15 @@ namespace ACSCommLink
             DriveHasPHYOverI2C = 0x200,
             DriveHasServoHw = 0x400,
             DriveHasBrakeOutput = 0x0800,
+
+            // Other spellings the model uses for the bits above
+            AnalogInputAvailable = DriveHasAnalogInput,
+            AnalogInputCalibrated = AnalogInputUserCalibrated,
+            AOAVAIL = DriveHasAnalogOutput,
+            AOCALIB = AnalogOutputUserCalibrated,
+            EthernetPresent = DriveHasEthernet,
+            HWSTAT_I2C_EXTENDER_MISSING = DriveHasPHYOverI2C,
+            HWSTAT_REVISED_BRAKE_CIRCUIT = DriveHasBrakeOutput,
         }
 
         /// <summary>
@@ -1044,7 +1222,8 @@ namespace ACSCommLink
             DHCPAddressConfigured = 0x02,
             DHCPAddressConfiguredNoTimer = 0x03,
             DHCPAddressConfiguredLinkLocal = 0x04,
-            DHCPAddressConfigurationFailed = 0x05
+            DHCPAddressConfigurationFailed = 0x05,
+            DHCPError = DHCPAddressConfigurationFailed
         }
 
         #endregion SubClasses / Structures
@@ -1348,7 +1527,7 @@ namespace ACSCommLink
                             // updated, so LastDriveStatus read inside a handler still returns the
                             // previous STAT. The raw Int64 values keep every bit that was parsed,
                             // including any above the 32 bits the enum casts keep.
-                            OnACSStatusChanged(CommandStat, CommandFaults, CommandInput, CommandOutput,
+                            OnACSStatusChanged?.Invoke(CommandStat, CommandFaults, CommandInput, CommandOutput,
                                stat, faults);
                             this.periodicPollStat_ = 0;
                             // A requested forced update is consumed by exactly one event. Set the
@@ -1378,7 +1557,7 @@ namespace ACSCommLink
                         if (_currentPosition != commandPosition)
                         {
                             _currentPosition = commandPosition;
-                            OnPositionChanged();
+                            OnPositionChanged?.Invoke();
                         }
                         #endregion
 
@@ -1413,7 +1592,7 @@ namespace ACSCommLink
                         if (response.Contains("timeout"))
                         {
 
-                            OnConnectionLost();
+                            OnConnectionLost?.Invoke();
                             // The flag must be cleared before this early return. Otherwise every
                             // later call would take the overlap branch until the counter cleared
                             // it.
@@ -1562,7 +1741,7 @@ namespace ACSCommLink
                 if (response.Contains("timeout"))
                 {
 
-                    OnConnectionLost();
+                    OnConnectionLost?.Invoke();
                     return;
                 }
                 else
@@ -1603,7 +1782,7 @@ namespace ACSCommLink
                 if (response.Contains("timeout"))
                 {
 
-                    OnConnectionLost();
+                    OnConnectionLost?.Invoke();
                     return;
                 }
                 else
@@ -1640,7 +1819,7 @@ namespace ACSCommLink
             {
                 if (response.Contains("timeout"))
                 {
-                    OnConnectionLost();
+                    OnConnectionLost?.Invoke();
                     return;
                 }
                 else
@@ -1686,7 +1865,7 @@ namespace ACSCommLink
             {
                 if (response.Contains("timeout"))
                 {
-                    OnConnectionLost();
+                    OnConnectionLost?.Invoke();
                     return;
                 }
                 else

@@ -150,9 +150,9 @@ namespace ACSCommLink
                 {
                     // now send a first command and see if we get a response
                     string rsp = SendAndWaitForResponse("?", false);
-                    // An empty reply means the device did not answer. The socket is dropped so
-                    // IsConnected reports false.
-                    if (string.IsNullOrEmpty(rsp))
+                    // An empty reply or a timeout means the device did not answer. The socket is
+                    // dropped so IsConnected reports false.
+                    if (string.IsNullOrEmpty(rsp) || rsp.Contains("<timeout>"))
                     {
                         sb.AppendFormat("Communication check failed, not connected.");
                         // Nulling the socket without closing it makes every later send and read a

@@ -15,5 +15,14 @@ namespace IxbeVik {
                 return typeof(DataGridViewUpperCaseTextBoxEditingControl);
             }
         }
+
+        /// <summary>
+        /// Mono's text box cell hosts its own editing control instead of EditType's, so the casing
+        /// is set on whichever control edits the cell.
+        /// </summary>
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle) {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            ((TextBox)DataGridView.EditingControl).CharacterCasing = CharacterCasing.Upper;
+        }
     }
 }

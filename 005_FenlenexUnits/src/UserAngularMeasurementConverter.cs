@@ -32,7 +32,7 @@ namespace Fenlenex.Units
 		// Overrides the ConvertTo method of TypeConverter.
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
 		{
-			return ((UserAngularMeasurement)value).ToString();
+			return value.ToString();
 		}
 
 		// Overrides the ConvertFrom method of TypeConverter.

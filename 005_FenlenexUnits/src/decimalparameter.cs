@@ -21,6 +21,9 @@ namespace Fenlenex.Units
             // when it compares.
             DecimalPlaces = value.DecimalPlaces;
             Value = value.Value;
+            Min = value.Min;
+            Max = value.Max;
+            Units = value.Units;
             IsModified = true;
         }
 

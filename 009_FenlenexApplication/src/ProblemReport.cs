@@ -71,9 +71,8 @@ namespace Fenlenex.Application {
             // Subject, body and attachments are kept in static fields and persist into later calls
             // that do not set them.
             _subject = Subject;
-            // The subject-only overload passes IncludeLogs for both the logs and the drive
-            // configuration flags, so both are attached or neither.
-            return EmailProblemReport(IncludeLogs, IncludeLogs, Popup);
+            // The drive configuration is always attached; IncludeLogs decides only the logs.
+            return EmailProblemReport(IncludeLogs, true, Popup);
         }
 
         public static bool EmailProblemReport(string Subject, string Body, bool IncludeLogs, bool Popup) {

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using System.Timers;
 using System.Xml.Schema;
 using ACSCommLink;
-using ACSCommLink.ACSCommAPI;
+using static ACSCommLink.ACSCommAPI;
 using Fenlenex.ACSModel;
 using Fenlenex.Units;
 namespace IxbeVik

@@ -19,46 +19,6 @@ namespace IxbeVik
 {
 	public partial class FormIxbeVik : System.Windows.Forms.Form
 	{
-		#region private static string members
-
-		private const string st_index_4_pos = "4 Move Commands (2 inputs)";
-		private const string st_index_8_pos = "8 Move Commands (3 inputs)";
-		private const string st_index_16_pos = "16 Move Commands (4 inputs)";
-		private const string st_indexer = "Basic Indexer (Demo Only - Not for Production)";
-		private const string FenlenexActuatorOtherMotorString = "Other Motor";
-
-		#endregion // private static string members
-
-		#region private members
-
-		private System.Windows.Forms.ComboBox comboBoxStepperMotorModel;
-		private System.Windows.Forms.RadioButton radioButtonIndexMove;
-		private System.Windows.Forms.ComboBox comboBoxInput8;
-		private System.Windows.Forms.ComboBox comboBoxInput7;
-		private System.Windows.Forms.ComboBox comboBoxInput6;
-		private System.Windows.Forms.ComboBox comboBoxInput5;
-		private System.Windows.Forms.ComboBox comboBoxInput4;
-		private System.Windows.Forms.ComboBox comboBoxInput3;
-		private System.Windows.Forms.ComboBox comboBoxInput2;
-		private System.Windows.Forms.ComboBox comboBoxInput1;
-		private System.Windows.Forms.ComboBox comboBoxActuatorFenlenexMotorOption;
-		private System.Windows.Forms.RadioButton radioButtonMotor3rdParty;
-		private System.Windows.Forms.RadioButton radioButtonMotorFenlenex;
-		private System.Windows.Forms.ComboBox comboBoxServoMotorModel;
-		private System.Windows.Forms.RadioButton radioButtonAnalogMode;
-		private System.Windows.Forms.ComboBox comboBoxAnalogIOUnits;
-		private System.Windows.Forms.ComboBox comboBoxIndexMoveNumPositions;
-		private System.Windows.Forms.ComboBox comboBoxPneumaticMode;
-		private System.Windows.Forms.RadioButton radioButtonPneumaticMode;
-		private System.Windows.Forms.RadioButton radioButtonNetworkControl;
-		private System.Windows.Forms.Label labelModbusRTUBaud;
-		private System.Windows.Forms.Label labelModbusRTUDeviceIDOrIPAddr;
-		private System.Windows.Forms.NumericUpDown numericUpDownModbusRTUDeviceId;
-		private System.Windows.Forms.ComboBox comboBoxModbusRTUBaud;
-		private System.Windows.Forms.ComboBox comboBoxAnalogIOMode;
-
-		#endregion // private members
-
 		#region private member functions
 		private void UpdateModeSelectConfigurationFromModel()
 		{

@@ -6,7 +6,7 @@ namespace IxbeVik
 	using System.Windows.Forms;
 
 	using ACSCommLink;
-	using ACSCommLink.ACSCommAPI;
+	using static ACSCommLink.ACSCommAPI;
 
 	using CustomControls;
 

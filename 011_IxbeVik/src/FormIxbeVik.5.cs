@@ -5,7 +5,7 @@ using System.Diagnostics;
 
 using Fenlenex.ACSModel;
 using System.Management.Instrumentation;
-using ACSCommLink.ACSCommAPI;
+using static ACSCommLink.ACSCommAPI;
 
 namespace IxbeVik
 {

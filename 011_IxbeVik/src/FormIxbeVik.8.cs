@@ -10,7 +10,7 @@ using TFUTCommon;
 using TabControlEX;
 
 using ACSCommLink;
-using ACSCommLink.ACSCommAPI;
+using static ACSCommLink.ACSCommAPI;
 
 using CustomControls;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ACSCommLink.ACSCommAPI;
+using static ACSCommLink.ACSCommAPI;
 using System.Net.Sockets;
 using ACSCommLink.ACSSupportTools;
 using IxbeVik.Ethernet;

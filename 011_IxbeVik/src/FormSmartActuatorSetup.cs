@@ -14,14 +14,6 @@ namespace IxbeVik
     /// </summary>
     public partial class FormSmartActuatorSetup : Form
     {
-        /// <summary>
-        /// Poll Time in ms.
-        /// </summary>
-        private const int pollTimerPollInterval = 100;
-        /// <summary>
-        /// Poll Time in ms.  Attempt to recover from an error by polling at a slower rate.
-        /// </summary>
-        private const int pollTimerRecoveryPollInterval = 5000;
 
         private const string defaultSessionFilename = "";
 

@@ -10,6 +10,10 @@ namespace IxbeVik.Controls
     {
         protected override bool ProcessKeyPreview(ref Message m)
         {
+            // Only a key press (WM_KEYDOWN) with a current cell moves the selection; a typed ' or
+            // % carries the same code as Right or Left.
+            if (m.Msg != 0x100 || CurrentCell == null)
+                return base.ProcessKeyPreview(ref m);
             // Combines the key code from the message with the modifier keys held at that moment.
             KeyEventArgs e = new KeyEventArgs((Keys)(int)m.WParam | ModifierKeys);
             DataGridViewCell currentCell;

@@ -1,4 +1,4 @@
-namespace IxbeVik
+namespace TFUTCommon
     {
     partial class FormTFUT
         {

@@ -6,7 +6,7 @@ using ACSCommLink;
 using Fenlenex.Application;
 using FlashMagicARMCortexNET;
 
-namespace IxbeVik
+namespace TFUTCommon
     {
     public partial class FormTFUT : Form
         {
@@ -43,6 +43,20 @@ namespace IxbeVik
             openFileDialog1.InitialDirectory = initialDirectory;
             this.displayMessageFromController("Safety Warning: Disconnect the drive from actuator, motor & encoder before upgrading firmware. Only use Fenlenex authorized firmware to upgrade your ACS drive. Running unauthorized firmware on the ACS drive will result in unexpected behavior.\n\n");
             }
+
+        /// <summary>
+        /// How the main form opens the tool. This form flashes over RS-232 only, so factoryIAP and
+        /// isServo go unused; the USB compatibility choice is held for the caller to read back.
+        /// </summary>
+        public FormTFUT(string initialDirectory, bool factoryIAP, bool isServo, bool usbCompatibilityMode)
+            : this(initialDirectory)
+            {
+            this.checkBoxUsbCompatibility.Checked = usbCompatibilityMode;
+            }
+
+        public bool SaveDriveIP { get; set; }
+
+        public CheckBox checkBoxUsbCompatibility = new CheckBox();
 
         public void SetDefaultPort(string portName)
             {            
@@ -272,7 +286,7 @@ namespace IxbeVik
 
                 // Library debug output goes to fm.fmd in the application's log data folder.
                 this.FlashMagicCortex.SelectDebugMode(FlashMagicARMCortexNET.DebugModes.Debug_Screen, 
-                                                      Fenlenex.Application.Environment.DataFolderLogPathname("fm.fmd"));
+                                                      IxbeVik.Environment.DataFolderLogPathname("fm.fmd"));
 
                 ConnectionType currentConnectionType;
                 string currentConnectionString;
@@ -303,7 +317,7 @@ namespace IxbeVik
                             currentConnectionString = "Fenlenex ACS drive";
                             break;
                         }
-                    displayMessageFromController("  Flash: Connected to " + currentConnectionString);
+                    displayMessageFromController("  Flash: Connected to " + currentConnectionString + "\n");
 
                     FlashMagicErase();
                     FlashMagicProgram(hexFile);

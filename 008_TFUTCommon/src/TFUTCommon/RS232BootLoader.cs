@@ -5,7 +5,7 @@ using FlashMagicARMCortexNET;
 
 namespace TFUTCommon
 {
-    class RS232BootLoader : IBootLoader
+    public class RS232BootLoader : IBootLoader
     {
         private string _portName = "";
         private int _baudRate;

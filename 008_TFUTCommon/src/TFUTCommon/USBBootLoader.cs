@@ -8,8 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Management;
 using System.Runtime.InteropServices;
-using IOUtilities;
-using IxbeVik.Common;
 using WinUsbDemo;
 
 namespace TFUTCommon
@@ -231,10 +229,6 @@ namespace TFUTCommon
         {
             BootLoaderStatus status = BootLoaderStatus.Succeeded;
 
-            // The connection type is cleared before the IsConnected check, so that check is always
-            // false and CloseDeviceHandle is never reached from here.
-            _connectionType = BootLoaderConnectionType.NotConnected;
-            myDeviceDetected_ = false;
             try
             {
                 if (IsConnected())
@@ -247,6 +241,8 @@ namespace TFUTCommon
             {
                 status = BootLoaderStatus.Failed;
             }
+            _connectionType = BootLoaderConnectionType.NotConnected;
+            myDeviceDetected_ = false;
 
             return status;
         }
@@ -297,7 +293,7 @@ namespace TFUTCommon
 
 
             //Setup erase commmand buffer and parameters
-            if (filename.IndexOf("__temporaryAppBankB.tmp") > 0)
+            if (filename.IndexOf("__temporaryAppBankB.tmp") >= 0)
             {
                 // We're erasing the BANK_B application region (448K)
                 logStruct = bankb_erase_ProgInfo;
@@ -318,13 +314,13 @@ namespace TFUTCommon
                     logStruct.eraseregion = 1;          // erase region
                     break;
                 case FirmwareUpgradeType.Firmware:
-                    if (filename.IndexOf("__temporaryBankAandBL.tmp") > 0)
+                    if (filename.IndexOf("__temporaryBankAandBL.tmp") >= 0)
                     {
                         // Files named neither temporary name keep the template address, which is
                         // bank A for the default template.
                         logStruct.address = ((uint)FlashBankAddresses.LPC1857_A) ; // ERASE BankA from startup pointing at Bootloader Address
                     }
-                    else if (filename.IndexOf("__temporaryAppBankB.tmp") > 0)
+                    else if (filename.IndexOf("__temporaryAppBankB.tmp") >= 0)
                     {
                         // We're erasing the BANK_B application region (448K)
                         logStruct.address = ((uint)FlashBankAddresses.LPC1857_AppB);  // BANK_B Application address
@@ -481,7 +477,7 @@ namespace TFUTCommon
             }
 
             //Now write the file itself to our Bootloader over the USB Bus
-            if (fileName.IndexOf("__temporaryAppBankB.tmp") > 0)
+            if (fileName.IndexOf("__temporaryAppBankB.tmp") >= 0)
             {
                 Program(DownloadType.IAP, fileName, IAP_BLOCKSIZE, bankb_erase_ProgInfo);
             }
@@ -725,6 +721,23 @@ namespace TFUTCommon
             return result;
         }
         #endregion
+
+        /// <summary>
+        /// A device found by Connect is already running its bootloader.
+        /// </summary>
+        public BootLoaderStatus RunBootLoader()
+        {
+            return IsConnected() ? BootLoaderStatus.Succeeded : BootLoaderStatus.Failed;
+        }
+
+        /// <summary>
+        /// Detaches from the bootloader so the device can start its application, and closes it.
+        /// </summary>
+        public BootLoaderStatus RunApplicationCode()
+        {
+            myDFUDevice.DFU_DETACH(0);
+            return Disconnect();
+        }
 
         public BootLoaderStatus Reset()
         {

@@ -12,7 +12,7 @@ namespace TFUTCommon
     /// Boot loader that drives the drive's bootloader through the shared RS232 link and ACS command
     /// API; every call goes through ACSLinkManager.Instance, so all instances share one link.
     /// </summary>
-    internal class USBBootloaderLoader : IBootLoader
+    public class USBBootloaderLoader : IBootLoader
     {
         public event BootLoaderProgressHandler OnBootLoaderProgressUpdate;
         public event BootLoaderMessageHandler OnBootLoaderMessage;

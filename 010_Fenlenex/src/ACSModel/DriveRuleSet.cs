@@ -39,7 +39,6 @@ using System.Linq;
 
 using ACSCommLink;
 using Fenlenex.ACSModel;
-using Fenlenex.Application.ACSWB;
 
 namespace Fenlenex.ACSModel
 {

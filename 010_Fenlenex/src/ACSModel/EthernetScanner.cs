@@ -182,7 +182,7 @@ namespace Fenlenex.ACSModel
                 }
                 // Application.DoEvents keeps the form responsive during the blocking loop, which
                 // can also let UI handlers run in the middle of a scan.
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
             }
             // scan complete.. return the array to the main form
             if (OnScanComplete != null)

@@ -1,5 +1,5 @@
 using Fenlenex.Units;
-using Fenlenex.ACSCommLink;
+using ACSCommLink;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Fenlenex.ACSModel

@@ -1,5 +1,5 @@
 using Fenlenex.Units;
-using Fenlenex.ACSCommLink;
+using ACSCommLink;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Fenlenex.ACSModel
@@ -117,6 +117,8 @@ namespace Fenlenex.ACSModel
         }
 
         public UserCurrentMeasurement ContinuousCurrentLimit { get; set; }
+
+        public UserCurrentMeasurement OverCurrent { get; set; }
 
         public PercentMeasurement HoldingCurrent { get; set; }
         

@@ -23,7 +23,7 @@ namespace Fenlenex.ACSModel
             MotionManagerControlAllowed,
             TeachEnabled,
             RequestedPosition,
-            IndexMoveDelta,
+            IncrementalMoveDelta,
             RequestedVelocity,
             ActualVelocity,
             Acceleration,
@@ -31,7 +31,7 @@ namespace Fenlenex.ACSModel
             ForcePercent,
             isEnabled,
             isHomed,
-            isInPosition,
+            isMotionComplete,
             AbsMoveRequestedPosition
         }
         #endregion
@@ -356,7 +356,7 @@ namespace Fenlenex.ACSModel
             set
             {
                 _IndexMoveDelta = value;
-                OnPropertyChanged(MotionManagerProperty.IndexMoveDelta);
+                OnPropertyChanged(MotionManagerProperty.IncrementalMoveDelta);
             }
         }
 
@@ -479,7 +479,7 @@ namespace Fenlenex.ACSModel
                 if (_isInPosition != value)
                 {
                     _isInPosition = value;
-                    OnPropertyChanged(MotionManagerProperty.isInPosition);
+                    OnPropertyChanged(MotionManagerProperty.isMotionComplete);
                 }
             }
         }
@@ -528,8 +528,7 @@ namespace Fenlenex.ACSModel
             {
                 _handlingPropertyChange = true;
                 // Event names come from enum member names, which must match the public property
-                // names for binding to work; note that IndexMoveDelta and isInPosition do not
-                // match IncrementalMoveDelta and isMotionComplete.
+                // names for binding to work.
                 PropertyChanged(this, new PropertyChangedEventArgs(property.ToString()));
                 _handlingPropertyChange = false;
             }

@@ -1,6 +1,6 @@
 using System;
 using Fenlenex.Units;
-using Fenlenex.ACSCommLink;
+using ACSCommLink;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Fenlenex.ACSModel

@@ -43,7 +43,7 @@ namespace Fenlenex.ACSModel
             Stroke = new UserDistanceMeasurement(new DistanceMeasurement() { Value = value.Stroke.Value, Min = 0, Max = 832281.8M });
             // Inverts turns per inch into millimetres travelled per one revolution, e.g. 5 TPI
             // gives 25.4 / 5 = 5.08 mm per turn. A zero TurnsPerInch throws DivideByZeroException.
-            decimal ratioDistance = DistanceConversion.ConvertToMM(1, DistanceMeasurement.DistanceUnit.Inches) / value.TurnsPerInch.Value;
+            decimal ratioDistance = DistanceConversion.ConvertToMM(1, DistanceMeasurement.DistanceUnit.inch) / value.TurnsPerInch.Value;
             RatioDistance = new UserDistanceMeasurement(new DistanceMeasurement() { Value = ratioDistance, Min = 0, Max = 832281.8M });
             RatioRevolutions = new UserAngularMeasurement() { Value = 1.0M, Min = 1M, Max = 32767M, DecimalPlaces = 0 };
             IsRotary = new BoolParameter() { Value = value.IsRotary.Value };

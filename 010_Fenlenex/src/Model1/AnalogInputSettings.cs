@@ -1,4 +1,4 @@
-using ACSCommLink.ACSCommAPI;
+using static ACSCommLink.ACSCommAPI;
 using Fenlenex.Units;
 using System.Xml.Serialization;
 using ACSCommLink;

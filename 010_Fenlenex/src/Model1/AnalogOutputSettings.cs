@@ -1,6 +1,6 @@
 using System;
 using ACSCommLink;
-using ACSCommLink.ACSCommAPI;
+using static ACSCommLink.ACSCommAPI;
 using ACSModel;
 using Fenlenex.Core;
 using Fenlenex.Units;

@@ -1,4 +1,4 @@
-using ACSCommLink.ACSCommAPI;
+using static ACSCommLink.ACSCommAPI;
 using Fenlenex.Units;
 
 namespace Fenlenex.Model1

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using Fenlenex.Util;
 
 
 namespace Fenlenex.ACSModel.Configuration

@@ -177,7 +177,7 @@ namespace Fenlenex.ACSModel.ModelParameterCatalog
 
             ACS_Drive_Error_Message retVal = new ACS_Drive_Error_Message();
             retVal.Message = "UNDEFINED ERROR";
-            return null;
+            return retVal;
         }
 
         public ACS_Drive_PHY_FUNCTION GetPhyFunction(int CounterIndex)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ACSCL;
 
 namespace Fenlenex.ACSModel.Networking
 {

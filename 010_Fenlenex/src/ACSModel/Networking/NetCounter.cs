@@ -503,7 +503,7 @@ namespace Fenlenex.ACSModel.Networking
                 buf.Append(",");
                 // Each counter is a separate blocking round trip. Pumping messages keeps the form
                 // responsive, but UI events can run re-entrantly in the middle of the loop.
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
             }
 
             string str = buf.ToString();

@@ -1,7 +1,7 @@
 namespace Fenlenex.ACSModel.Servo
 {
     using System.Collections.Generic;
-    using ACSCommLink.ACSCommAPI;
+    using static ACSCommLink.ACSCommAPI;
 
     /// <summary>
     /// Collection of centralized servo values

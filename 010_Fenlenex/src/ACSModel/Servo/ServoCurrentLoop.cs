@@ -1,10 +1,8 @@
 using System;
-using Fenlenex.RodStyle;
 using Fenlenex.Units;
 using System.Windows.Forms.DataVisualization.Charting;
 using ACSCommLink;
 using IxdaTra;
-using Fenlenex.ApplicationCommon;
 
 namespace Fenlenex.ACSModel.Servo
 {
@@ -70,7 +68,7 @@ namespace Fenlenex.ACSModel.Servo
 
         public decimal line2lineInductance(MotorServo motor)
         {
-            return InductanceConversion.ConvertFrommH(motor.Inductance.Value, InductanceMeasurement.InductanceUnit.Millihenry);
+            return InductanceConversion.ConvertFrommH(motor.Inductance.Value, InductanceMeasurement.InductanceUnit.mH);
         }
 
         public decimal peakCurrent(MotorServo motor)

@@ -34,12 +34,12 @@ namespace Fenlenex.ACSModel.Servo
 
         public decimal Kt_in_Nm_per_Apk(MotorServo motor)
         {
-            return KtConversion.ConvertFromInLbsPerA(motor.Kt.Value, KtMeasurement.KtUnit.NmPerArmsPeak);
+            return KtConversion.ConvertFromInLbsPerA(motor.Kt.Value, KtMeasurement.KtUnit.NmPerA);
         }
 
         public decimal Jm_in_kg_m2(MotorServo motor)
         {
-            return InertiaConversion.ConvertFromLbIn2(motor.Inertia.Value, InertiaMeasurement.InertiaUnit.kgm2);
+            return InertiaConversion.ConvertFromLbIn2(motor.Inertia.Value, InertiaMeasurement.InertiaUnit.kg_m2);
         }
 
         public decimal JTotal_in_kg_m2(MotorServo motor)

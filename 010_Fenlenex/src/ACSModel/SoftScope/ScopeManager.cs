@@ -10,12 +10,6 @@ using System.Windows.Forms;
 
 namespace Fenlenex.ACSModel.SoftScope
 {
-    /// <summary>
-    /// Comparison applied by ScopeTrigger.IsTriggered; the same operator is used whether the raw
-    /// value or a single masked bit is compared.
-    /// </summary>
-    public enum ScopeTriggerType { EQUALTO, GREATERTHAN, LESSTHAN, NOTEQUALTO, LESSTHAN_OREQUAL, GREATERTHAN_OREQUAL }
-
     public class ScopeManagerStateChangedArgs : EventArgs
     {
         private ScopeManagerState _managerState;

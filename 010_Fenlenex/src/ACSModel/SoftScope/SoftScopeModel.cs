@@ -1,15 +1,21 @@
 using System;
 using Fenlenex.ACSModel.ModelParameterCatalog;
 using System.Collections.Generic;
-using ACSCommLink.Constants;
 using System.Linq;
 namespace Fenlenex.ACSModel.SoftScope
 {
 
     /// <summary>
-    /// XmlInclude lets a serialized SoftScopeModel hold a SoftScopeDefault instance.
+    /// XmlInclude lets a serialized SoftScopeModel hold any of the presets below.
     /// </summary>
     [System.Xml.Serialization.XmlInclude(typeof(SoftScopeDefault))]
+    [System.Xml.Serialization.XmlInclude(typeof(SoftScopeServoNoMotionDefault))]
+    [System.Xml.Serialization.XmlInclude(typeof(SoftScopeDriveModelDefault))]
+    [System.Xml.Serialization.XmlInclude(typeof(SoftScopeCurrent))]
+    [System.Xml.Serialization.XmlInclude(typeof(SoftScopeNetworkDiagnostics))]
+    [System.Xml.Serialization.XmlInclude(typeof(SoftScopeNoMotionDefault))]
+    [System.Xml.Serialization.XmlInclude(typeof(SoftScopePosition_Velocity))]
+    [System.Xml.Serialization.XmlInclude(typeof(SoftScopeStepperDefault))]
     public class SoftScopeModel
     {
         [System.Xml.Serialization.XmlAttribute("ModelName")]

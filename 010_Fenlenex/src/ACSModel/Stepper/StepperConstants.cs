@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ACSCommLink;
-using ACSCommLink.ACSCommAPI;
+using static ACSCommLink.ACSCommAPI;
 
 namespace Fenlenex.ACSModel.Stepper
 {
@@ -47,7 +47,7 @@ namespace Fenlenex.ACSModel.Stepper
                 // other Support value leaves them out.
                 bool rotary = DriveRuleSet.Instance.RotaryMoveSupport == DriveRuleSet.Support.Supported;
                 bool stop = DriveRuleSet.Instance.StopMoveSupport == DriveRuleSet.Support.Supported;
-                bool indexer = DriveRuleSet.Instance.IndexerSupport;
+                bool indexer = DriveRuleSet.Instance.IndexerSupport == DriveRuleSet.Support.Supported;
                 bool emode = DriveRuleSet.Instance.ExpandedPneumaticModeSupport == DriveRuleSet.Support.Supported;
 
                 Dictionary<ModeSelectType, List<MoveType>> dict = new Dictionary<ModeSelectType, List<MoveType>>();

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using ACSCommLink.ACSCommAPI;
+using static ACSCommLink.ACSCommAPI;
 using Fenlenex.Units;
 
-namespace Fenlenex.Model1
+namespace Fenlenex.ACSModel
 {
     /// <summary>
     /// Stroke Definition

@@ -6,7 +6,7 @@ using System.Collections;
 using System.Xml.Serialization;
 using Fenlenex.Application;
 
-namespace Fenlenex.Model1
+namespace Fenlenex.ACSModel
 {     
     /// <summary>
     /// Process-wide catalog of stepper motors keyed by model name and loaded from XML on first
@@ -45,6 +45,14 @@ namespace Fenlenex.Model1
                 return _instance;
             }
         }          
+
+        /// <summary>
+        /// The next Instance loads the file again.
+        /// </summary>
+        public static void nullifyInstance()
+        {
+            _instance = null;
+        }
 
         private FenlenexStepperMotorCatalog()
         {

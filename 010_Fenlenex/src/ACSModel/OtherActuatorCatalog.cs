@@ -3,10 +3,9 @@ using System.IO;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Diagnostics;
-using Fenlenex.Core;
 using Fenlenex.Units;
 
-namespace Fenlenex.Model1
+namespace Fenlenex.ACSModel
 {
     /// <summary>
     /// User-editable catalog of other actuators, keyed by model name and saved as XML under the
@@ -75,7 +74,7 @@ namespace Fenlenex.Model1
             _theCatalog = new SerializableDictionary<string, OtherActuator>();
         }
 
-        public void AddActuator(string model, string description, UserDistanceMeasurement stroke, UserDistanceMeasurement ratioDistance, UserAngularMeasurement ratioRevolutions)
+        public void AddActuator(string model, string description, UserDistanceMeasurement stroke, UserDistanceMeasurement ratioDistance, UserAngularMeasurement ratioRevolutions, BoolParameter isRotary)
         {
             OtherActuator oa = new OtherActuator
                 {
@@ -83,7 +82,8 @@ namespace Fenlenex.Model1
                     Description = description,
                     Stroke = stroke,
                     RatioDistance = ratioDistance,
-                    RatioRevolutions = ratioRevolutions
+                    RatioRevolutions = ratioRevolutions,
+                    IsRotary = isRotary
                 };
             // Dictionary.Add throws when the model name is already present, and UnsavedChanges is
             // then left unchanged.

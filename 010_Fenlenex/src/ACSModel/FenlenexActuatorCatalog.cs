@@ -4,10 +4,10 @@ using System.IO;
 using IxbeVik;
 using System.Xml.Serialization;
 using Fenlenex.Units;
-using ACSCommLink.ACSCommAPI;
+using static ACSCommLink.ACSCommAPI;
 
 
-namespace Fenlenex.Model1
+namespace Fenlenex.ACSModel
 {
     /// <summary>
     /// Catalog of actuator models keyed by model name, each holding its sizes keyed by size string;
@@ -56,11 +56,19 @@ namespace Fenlenex.Model1
             }
         }
 
+        /// <summary>
+        /// The next Instance loads the file again.
+        /// </summary>
+        public static void nullifyInstance()
+        {
+            _instance = null;
+        }
+
         public SerializableDictionary<string, FenlenexActuatorModelCatalogEntry> SupportedModels { get; set; }
 
         public static decimal convertInchesToMillimeters(decimal p)
         {
-            return DistanceConversion.ConvertToMM(p, DistanceMeasurement.DistanceUnit.Inches);
+            return DistanceConversion.ConvertToMM(p, DistanceMeasurement.DistanceUnit.inch);
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Fenlenex.Units;
 
-namespace Fenlenex.Model1
+namespace Fenlenex.ACSModel
 {
     public class NutScrewConfiguration
     {
@@ -65,17 +65,40 @@ namespace Fenlenex.Model1
             Denominator = 1;
         }
 
+        decimal numerator_;
+        decimal denominator_;
+
+        /// <summary>
+        /// Changing either part marks the reduction modified, so it is sent once more.
+        /// </summary>
         public decimal Numerator
         {
-            get;
-            set;
+            get { return numerator_; }
+            set
+            {
+                if (numerator_ != value)
+                {
+                    numerator_ = value;
+                    IsModified = true;
+                }
+            }
         }
 
         public decimal Denominator
         {
-            get;
-            set;
+            get { return denominator_; }
+            set
+            {
+                if (denominator_ != value)
+                {
+                    denominator_ = value;
+                    IsModified = true;
+                }
+            }
         }
+
+        [XmlIgnore]
+        public bool IsModified { get; set; }
     }
 
     public class MotorMount
@@ -116,6 +139,9 @@ namespace Fenlenex.Model1
             SupportedNutScrewConfigurations = val.SupportedNutScrewConfigurations;
             SupportedMotorMounts = val.SupportedMotorMounts;
             SupportedMotorOptions = val.SupportedMotorOptions;
+            SupportedServoMotorOptions = val.SupportedServoMotorOptions;
+            SupportedIntegratedServoMotorOptions = val.SupportedIntegratedServoMotorOptions;
+            IsRotary = val.IsRotary;
         }
 
         public string ModelName
@@ -147,6 +173,12 @@ namespace Fenlenex.Model1
             get;
             set;
         }
+
+        public List<string> SupportedServoMotorOptions { get; set; } = new List<string>();
+
+        public List<string> SupportedIntegratedServoMotorOptions { get; set; } = new List<string>();
+
+        public bool IsRotary { get; set; }
     }
 
     public class FenlenexActuatorModelCatalogEntry

@@ -5,9 +5,10 @@ using System.Xml.Serialization; // for XmlIgnore
 
 using Fenlenex.Units; // LongParameter
 using ACSCommLink; // class ACSCommAPI , ACSLinkManager
+using Fenlenex.ACSModel.Servo; // MotorServo, ServoTuner
 
 
-namespace Fenlenex.Model1
+namespace Fenlenex.ACSModel
 {
     //======================================================================================================
     /// <summary>
@@ -50,7 +51,12 @@ namespace Fenlenex.Model1
         #region Actuator
         LongParameter ConfiguredActuatorTypeParameter { get; set; }
 
-        public enum ActuatorType { Fenlenex, Other };
+        /// <summary>
+        /// Rotary and AC are Fenlenex actuators, Custom and Rodless other ones, FENLENEX and OTHER
+        /// other spellings; FenlenexActuator and OtherActuator are values of their own.
+        /// </summary>
+        public enum ActuatorType { Fenlenex, Other, FenlenexActuator, OtherActuator,
+            FENLENEX = Fenlenex, Rotary = Fenlenex, AC = Fenlenex, OTHER = Other, Custom = Other, Rodless = Other };
 
         public ActuatorType ConfiguredActuatorType
         {
@@ -122,7 +128,7 @@ namespace Fenlenex.Model1
         #region motor
         MotorStepper Motor_;
 
-        public MotorStepper Motor
+        public MotorStepper StepperMotor
         {
             get
             {
@@ -132,6 +138,53 @@ namespace Fenlenex.Model1
             {
                 Motor_ = value;
             }
+        }
+
+        public MotorServo ServoMotor { get; set; }
+
+        /// <summary>
+        /// The servo motor's own tuner, so the tuning values it sends come back into that motor.
+        /// </summary>
+        [XmlIgnore]
+        public ServoTuner ServoTuner
+        {
+            get { return ServoMotor.GetTuner(); }
+        }
+
+        /// <summary>
+        /// The motor's continuous current, held to the drive's maximum when the drive has one.
+        /// </summary>
+        public CurrentMeasurement EffectiveMaxContinuousCurrent
+        {
+            get
+            {
+                if (DriveRuleSet.Instance.ServoSpecific == DriveRuleSet.Support.Supported)
+                {
+                    return LimitedTo(ServoMotor.ContinuousCurrent, Drive.ContinuousCurrentMax);
+                }
+                return LimitedTo(StepperMotor.MaxContinuousCurrent, Drive.ContinuousCurrentMax);
+            }
+        }
+
+        /// <summary>
+        /// The servo motor's peak current, held to the drive's peak maximum when the drive has one.
+        /// </summary>
+        public CurrentMeasurement MaxPeakCurrent
+        {
+            get { return LimitedTo(ServoMotor.PeakCurrent, Drive.PeakCurrentMax); }
+        }
+
+        /// <summary>
+        /// A copy of the motor's current; a drive maximum of zero means none is set.
+        /// </summary>
+        static CurrentMeasurement LimitedTo(CurrentMeasurement motorCurrent, CurrentMeasurement driveMax)
+        {
+            CurrentMeasurement current = new CurrentMeasurement(motorCurrent);
+            if (driveMax.Value != 0)
+            {
+                current.Value = Math.Min(current.Value, driveMax.Value);
+            }
+            return current;
         }
         #endregion motor
 
@@ -190,7 +243,8 @@ namespace Fenlenex.Model1
                         Max = 10000  
                     };
 
-                    instance_.Motor = new MotorStepper();
+                    instance_.StepperMotor = new MotorStepper();
+                    instance_.ServoMotor = new MotorServo();
 
                     instance_.ConfiguredMotorTypeParameter = new LongParameter();
                     instance_.MotorReverseParameter = new LongParameter() { Value = 0 };
@@ -230,6 +284,7 @@ namespace Fenlenex.Model1
                             },
 
                             PositionError = new Fenlenex.Units.UserDistanceMeasurement(new DistanceMeasurement() { Min = -10000, Max = 10000, Value = 5M }),
+                            VelocityError = new Fenlenex.Units.UserVelocityMeasurement(new VelocityMeasurement() { Min = 0, Max = 0, Value = 0.000M }),
                             MotionLimits = new MotionLimits()
                             {
                                 MaximumVelocity = new Fenlenex.Units.UserVelocityMeasurement(new VelocityMeasurement() { Min = 0, Max = 0, Value = 0.000M }),
@@ -240,6 +295,8 @@ namespace Fenlenex.Model1
                             CurrentLimits = new CurrentLimits()
                             {
                                 OverCurrent = new Fenlenex.Units.UserCurrentMeasurement() { Value = 4.4M },
+                                ContinuousCurrentLimit = new Fenlenex.Units.UserCurrentMeasurement() { Value = 0.0M },
+                                PeakCurrentDuration = new Fenlenex.Units.UserTimeMeasurement(),
                                 CurrentLimit = new Fenlenex.Units.UserCurrentMeasurement() { Value = 0.0M },
                                 HoldingCurrent = new Fenlenex.Units.PercentMeasurement() { Value=100.0M, Min=10M }
                             },
@@ -271,12 +328,21 @@ namespace Fenlenex.Model1
                         
                     };
 
-                    // Runs last because the record list must already be attached to Drive before
-                    // it is initialized.
+                    // Runs last because the record lists must already be attached to Drive before
+                    // they are initialized.
                     instance_.Drive.ModeSetupRecordList.Initialize();
+                    instance_.Drive.IndexerSetupRecordList.Initialize();
                 }
                 return instance_;
             }
+        }
+
+        /// <summary>
+        /// The next Instance starts again from the defaults.
+        /// </summary>
+        public static void nullifyInstance()
+        {
+            instance_ = null;
         }
         #endregion Instance
 
@@ -297,7 +363,10 @@ namespace Fenlenex.Model1
             // send actuator settings
             SendActuatorSettingsToDrive();
             // send motor settings
-            Motor.SendSettingsToDrive();
+            if (DriveRuleSet.Instance.ServoSpecific == DriveRuleSet.Support.Supported)
+                ServoMotor.SendSettingsToDrive();
+            else
+                StepperMotor.SendSettingsToDrive();
             // send Drive and program state settings
             Drive.SendSettingsToDrive();
         }
@@ -442,7 +511,7 @@ namespace Fenlenex.Model1
         {
             SafetyAndMotionSettings settings = instance_.Drive.SafetyAndMotionSettings;
 
-            if (instance_.Motor.MotorModel.Value.Length > 0)
+            if (instance_.StepperMotor.MotorModel.Value.Length > 0)
             {
                 if (instance_.ConfiguredActuatorType == DriveActuatorMotorAssembly.ActuatorType.Other
                     || 0 < instance_.FenlenexActuator.NutScrewConfiguration.Value.Length)
@@ -474,13 +543,13 @@ namespace Fenlenex.Model1
 
                     // The current limit may range from 10% to 100% of the motor's continuous
                     // rating, e.g. 2.0 A gives 0.2 A to 2.0 A.
-                    settings.CurrentLimits.CurrentLimit.Min = instance_.Motor.MaxContinuousCurrent.Value / 10;
+                    settings.CurrentLimits.CurrentLimit.Min = instance_.StepperMotor.MaxContinuousCurrent.Value / 10;
 
-                    settings.CurrentLimits.CurrentLimit.Max = instance_.Motor.MaxContinuousCurrent.Value;
+                    settings.CurrentLimits.CurrentLimit.Max = instance_.StepperMotor.MaxContinuousCurrent.Value;
                     boundValue(settings.CurrentLimits.CurrentLimit);
 
-                    settings.CurrentLimits.HoldingCurrent.Min = instance_.Motor.MaxHoldingCurrentPercent.Min;
-                    settings.CurrentLimits.HoldingCurrent.Max = instance_.Motor.MaxHoldingCurrentPercent.Value;
+                    settings.CurrentLimits.HoldingCurrent.Min = instance_.StepperMotor.MaxHoldingCurrentPercent.Min;
+                    settings.CurrentLimits.HoldingCurrent.Max = instance_.StepperMotor.MaxHoldingCurrentPercent.Value;
                     boundValue(settings.CurrentLimits.HoldingCurrent);
 
                     // The over-current threshold is pinned to a single value, overwriting whatever
@@ -519,14 +588,14 @@ namespace Fenlenex.Model1
         public decimal MotorMaxSpeedSIUnits()
         {
             decimal maxSpeed = 0;
-            if (instance_.Motor != null
-                && instance_.Motor.MaxRPM.Value > 0
+            if (instance_.StepperMotor != null
+                && instance_.StepperMotor.MaxRPM.Value > 0
                 && instance_.TurnsPerMM > 0)
             {
                 // Revolutions per second divided by turns per mm gives mm/s, e.g. 3000 RPM at 0.2
                 // turns/mm gives 50 / 0.2 = 250 mm/s. Uses the TurnsPerMM property, not the
                 // TurnsPerMm() method, and returns 0 unless both are positive.
-                maxSpeed = (instance_.Motor.MaxRPM.Value / 60) / instance_.TurnsPerMM;
+                maxSpeed = (instance_.StepperMotor.MaxRPM.Value / 60) / instance_.TurnsPerMM;
             }
             return maxSpeed;
         }
@@ -639,6 +708,7 @@ namespace Fenlenex.Model1
                     }
                     break;
                 case HomeMethod.HomeToLimit:
+                case HomeMethod.HomeToIndexPulse:
                     // Homing to a limit allows a full stroke either way from home, e.g. -100..100,
                     // since home may lie anywhere within the stroke.
                     RangeOfMotion = new UserDistanceMeasurement()
@@ -651,6 +721,18 @@ namespace Fenlenex.Model1
                 default:
                     throw (new System.ApplicationException(string.Format("Invalid HomeMethod: {0}", hS.Method)));
             }
+        }
+
+        /// <summary>
+        /// Homing to the index pulse stops on the pulse itself, so the offset goes back to 0 and the
+        /// velocities to those a new assembly starts with.
+        /// </summary>
+        public void setHometoIndexPulseDefaultValues()
+        {
+            HomeSettings hS = Drive.HomeSettings;
+            hS.VelocityToStopOrLimit.SystemValue = 12.70M;
+            hS.VelocityToOffset.SystemValue = 25.40M;
+            hS.Offset.SystemValue = 0.0M;
         }
 
         public void setPositionLimitsToExtremeValues()
@@ -784,7 +866,7 @@ namespace Fenlenex.Model1
                 {
                     // Writes through Instance, not this, so after a Deserialize the motor lands on
                     // the singleton.
-                    DriveActuatorMotorAssembly.Instance.Motor = catalog1.Get(this.FenlenexActuator.MotorOption.Value);
+                    DriveActuatorMotorAssembly.Instance.StepperMotor = catalog1.Get(this.FenlenexActuator.MotorOption.Value);
                 }
                 else
                 {
@@ -792,12 +874,12 @@ namespace Fenlenex.Model1
                     if (!ReferenceEquals(null, this.FenlenexActuator.MotorOption)
                         && catalog2.ContainsKey(this.FenlenexActuator.MotorOption.Value))
                     {
-                        DriveActuatorMotorAssembly.Instance.Motor = catalog2.Get(this.FenlenexActuator.MotorOption.Value);
+                        DriveActuatorMotorAssembly.Instance.StepperMotor = catalog2.Get(this.FenlenexActuator.MotorOption.Value);
                     }
                     else
                     {
-                        DriveActuatorMotorAssembly.Instance.Motor = new MotorStepper();
-                        DriveActuatorMotorAssembly.Instance.Motor.ReadSettingsFromDrive();
+                        DriveActuatorMotorAssembly.Instance.StepperMotor = new MotorStepper();
+                        DriveActuatorMotorAssembly.Instance.StepperMotor.ReadSettingsFromDrive();
                     }
                 }
             }
