@@ -24,6 +24,11 @@ namespace ACSCommLink
         {
             Interlocked.Increment(ref counters_[(int)reg]);
         }
+
+        public static long GetCounter(ACSCommStatReg reg)
+        {
+            return Interlocked.Read(ref counters_[(int)reg]);
+        }
     }
 
     /// <summary>

@@ -236,7 +236,7 @@ namespace ACSSend
                             if (portMatchIP.Success)
                             {
                                 //Set the IP address
-                                ACSLinkManager.Instance.EthernetUDPLink().Address = IPAddress.Parse(portMatchIP.Value.Replace("port=", ""));
+                                ACSLinkManager.Instance.EthernetUDPLink().Address = IPAddress.Parse(portMatchIP.Value.Substring("port=".Length));
 
                                 //set the communication type 
                                 ACSLinkManager.Instance.CurrentLinkType = ACSLinkManager.LinkSelectionType.LinkTypeEthernetUDP;

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Fenlenex.ACSModel.Extensions;
 using ACSCommLink;
-using ACSCommLink.ACSCommAPI.Extensions;
 
 namespace IxbeVik
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using Fenlenex.ACSModel;
 using Fenlenex.ACSModel.SoftScope;
 using ACSCommLink;
-using IxbeVik.Control_MotionApp;
 using IxbeVik;
 
 namespace IxbeVik

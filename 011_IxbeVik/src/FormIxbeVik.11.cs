@@ -5,15 +5,9 @@ using System.Windows.Forms;
 using ACSCommLink;
 using IPAddressControlLib;
 using Fenlenex.ACSModel;
-using Fenlenex.ACSModel.HardwareUI;
 using Fenlenex.ACSModel.Servo;
-using Fenlenex.ACSModel.Utility;
-using Fenlenex.NotesDisclaimers;
 using Fenlenex.Units;
 using IxdaTra;
-using Fenlenex.UI.Utility;
-using Fenlenex.UI.Model.TFUTDrive;
-using EventHandlers =  Fenlenex.ACSModel.EventHandlers;
 
 namespace IxbeVik
 {

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 
 
 using Fenlenex.ACSModel;
-using Fenlenex.Controls;
 using Fenlenex.Units;
 
 using Dotnetrix.Controls;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Xml.Serialization;
 
-using Fenlenex.Model1;
 using Fenlenex.ACSModel;
 
 using Fenlenex.Application;
@@ -754,7 +753,7 @@ namespace IxbeVik
             {
                 // Hidden LEDs are also switched off, so they do not show a stale state when shown
                 // again.
-                led.UpdateImage(UserControlLED.LEDState.LEDOff);
+                led.UpdateImage(UserControlLED.LEDState.Off);
             }
 
             label.Visible = isVisible;

@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 
 using ACSCommLink;
 
@@ -14,12 +13,7 @@ using CustomControls;
 using IPAddressControlLib;
 
 using Fenlenex.ACSModel;
-using Fenlenex.Application.Model;
-using Fenlenex.Common.DriveSetup;
-using Fenlenex.MotorLibrary;
-using Fenlenex.Tuning;
 using Fenlenex.Units;
-using Fenlenex.UserApplications;
 
 namespace IxbeVik
 {

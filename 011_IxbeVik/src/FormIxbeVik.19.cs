@@ -7,10 +7,7 @@ using Dotnetrix.Controls;
 using Microsoft.Win32;
 using Fenlenex.ACSModel;
 using ACSCommLink;
-using TM = Fenlenex.Model1;
 using TFUTCommon;
-using TFUTCustomControls;
-using TMPDevices;
 
 using Forms = System.Windows.Forms;
 

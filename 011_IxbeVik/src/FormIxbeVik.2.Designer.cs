@@ -1,6 +1,5 @@
 using CustomControls;
 using ACSCommLink;
-using ACSCommLink.Log;
 using IxdaTra;
 using System;
 using System.Drawing;
@@ -9,11 +8,7 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Fenlenex.ACSModel;
-using Fenlenex.ACSModel.Motor;
 using Fenlenex.ACSModel.Servo;
-using Fenlenex.ACSModel.Motor.PartsDatabase;
-using Fenlenex.ACSModel.Actuator;
-using Fenlenex.UnitConverter;
 
 namespace IxbeVik
 {

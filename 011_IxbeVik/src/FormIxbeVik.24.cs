@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -10,6 +11,17 @@ namespace IxbeVik
 {
     public partial class FormIxbeVik
     {
+        private readonly Dictionary<string, ACSCommAPI.DigitalInputConfiguration> digitalInputConfigMap =
+                new Dictionary<string, ACSCommAPI.DigitalInputConfiguration>();
+
+        private readonly Dictionary<string, ACSCommAPI.DigitalOutputConfiguration> digitalOutputConfigMap =
+                new Dictionary<string, ACSCommAPI.DigitalOutputConfiguration>();
+
+        private readonly string c_str_HomeToHardStop = "To Hard Stop";
+        private readonly string c_str_HomeToLimit = "To Limit Switch";
+
+        private int _timeToWaitForMoveStart = -1;
+
         /// <summary>
         /// Poll Time in ms.
         /// </summary>
@@ -30,7 +42,7 @@ namespace IxbeVik
             Environment.ApplicationFolder = Path.GetDirectoryName(Application.ExecutablePath);
             Environment.CreateDataFolders();
             CurrentFilePathname = Environment.DataFolderPathname("");
-            UserUnits.Instance.Deserialize(Environment.DataFolderPathname(UserUnits.Instance.SerializedFileName));
+            UserUnits.Instance.Deserialize(Environment.DataFolderPathname(UserUnits.Instance.SerializedFileName), UserUnits.Instance.UnitsVersion);
             UserUnits.Instance.OnUserUnitsChanged += OnUserUnitsChanged;
 
             BindMotionManagerEventHandlers();
@@ -97,7 +109,6 @@ namespace IxbeVik
             _formMonitorDigitalIO = new FormDigitalIO();
             _formMonitorAnalogIO = new FormMonitorAnalogIO();
             _formMonitorStatus = new FormMonitorStatus();
-            _formTuningFilter = new FormTuningFilter();
         }
 
         //DTC-77 
@@ -359,6 +370,7 @@ namespace IxbeVik
                 ClearPreviousMaximumVelocity();  //   DriveModel deserialize and testing against old max velocity changes derived min/max positions.
 
                 DriveActuatorMotorAssembly.Instance.Deserialize(pathname);
+                _loadedFileFWVersion = DriveActuatorMotorAssembly.Instance.Drive.Version ?? string.Empty;
                 // Instance is read again by each step below, so they use whatever instance
                 // Deserialize leaves in place.
                 DriveActuatorMotorAssembly.Instance.Drive.UpdateHWStatus();
@@ -426,6 +438,8 @@ namespace IxbeVik
 
         private void tuningFilterToolStripMenuItem_Click(object sender, EventArgs e) {
             toolStripStatusLabel.Text = "";
+            // The tuning window is one instance, taken when it is needed (see FormTuningFilter).
+            _formTuningFilter = FormTuningFilter.Instance;
             _formTuningFilter.Show();
         }
 
@@ -517,6 +531,7 @@ namespace IxbeVik
         }
 
         private void toolStripButtonTuningFilter_Click(object sender, EventArgs e) {
+            _formTuningFilter = FormTuningFilter.Instance;
             _formTuningFilter.Show();
             _formTuningFilter.BringToFront();
         }

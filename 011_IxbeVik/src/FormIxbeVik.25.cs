@@ -635,5 +635,12 @@ namespace IxbeVik
                 updateModeSelectIndexedButtons();
             }
         }
+
+        #region Set Text Inter-thread methods
+        /// <summary>
+        /// Signature for marshalling text updates to the UI thread via Invoke.
+        /// </summary>
+        private delegate void SetTextCallback(string str);
+        #endregion
     }
 }

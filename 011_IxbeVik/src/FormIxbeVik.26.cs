@@ -47,6 +47,28 @@ namespace IxbeVik
         /// </summary>
         private readonly List<Form> _updatedForms = new List<Form>();
 
+        private readonly string c_str_HomeToIndex = "To Index Pulse";
+
+        /// <summary>
+        /// Motor model prefix the offline drive model limits the motor lists to; empty for none.
+        /// </summary>
+        private string _offlineMotorPrefixFilter = string.Empty;
+
+        /// <summary>
+        /// The servo motor model chosen before the current one; empty until one is chosen.
+        /// </summary>
+        private string previousItem = string.Empty;
+
+        /// <summary>
+        /// Shows the description of the motor option under the mouse in the motor option lists.
+        /// </summary>
+        private readonly ToolTip motorTooltip = new ToolTip();
+
+        /// <summary>
+        /// The drive firmware version the last loaded settings file was written with.
+        /// </summary>
+        private string _loadedFileFWVersion = string.Empty;
+
         private void FormIxbeVik_Load(object sender, EventArgs e)
         {
             // Started to configure an actuator unattended, the form connects at once; the prompts
@@ -104,12 +126,11 @@ namespace IxbeVik
         }
 
         /// <summary>
-        /// A session waypoint is loaded like a settings file, through the temporary file.
+        /// A session waypoint is a saved settings file and loads like one.
         /// </summary>
-        private void loadFromExisting(DriveActuatorMotorAssembly driveModel)
+        private void loadFromExisting(string driveModelPathname)
         {
-            driveModel.Serialize(_existingFilename);
-            loadSettingsFile(_existingFilename);
+            loadSettingsFile(driveModelPathname);
         }
 
         private void ShowFenlenexHelpUrl(string manualNumber, string topic)

@@ -14,11 +14,7 @@ using System.Drawing.Imaging;
 using System.IO.Ports;
 using System.Reflection.Emit;
 
-using Fenlenex.MotionProfiles;
 
-using Fenlenex.RSWindowsForms;
-using Fenlenex.Logging;
-using TabControlEx;
 
 namespace IxbeVik
 {

@@ -14,20 +14,14 @@ using System.Windows.Forms.DataVisualization.Charting;
 using IPAddressControlLib;
 
 using CustomControls;
-using Fenlenex.Model;
-using Fenlenex.RodStyleActuator;
-using Fenlenex.TextStyleActuator;
 using Fenlenex.Units;
 
-using MotionProfiles.RTF;
 
-using THD27Reader;
 using Dotnetrix.Controls;
 
 using ACSCommLink;
 using TFUTCommon;
 
-using MotionHelper;
 
 namespace IxbeVik
 {

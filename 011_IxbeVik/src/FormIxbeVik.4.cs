@@ -16,8 +16,6 @@ namespace IxbeVik
 	using Fenlenex.ACSModel.Configuration;
 
 	using Fenlenex.Application;
-	using Fenlenex.Application.GUI;
-	using Fenlenex.FileHelperWrappers;
 	using Fenlenex.Units;
 
 	using IxdaTra;
@@ -79,7 +77,7 @@ namespace IxbeVik
 			    UserDistanceMeasurement	strokeLength = DriveActuatorMotorAssembly.Instance.ConfiguredStroke();
                 if (strokeLength != null)
                 { 
-                    RangeOfMotion		rangeOfMotion	  = DriveActuatorMotorAssembly.Instance.RangeOfMotion;
+                    UserDistanceMeasurement	rangeOfMotion	  = DriveActuatorMotorAssembly.Instance.RangeOfMotion;
 
 			        // This flag makes the scroll-limit ValueUpdated handler skip its
 			        // enforce-and-refresh pass while the four limit controls are being bound one

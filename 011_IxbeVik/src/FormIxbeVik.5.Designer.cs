@@ -860,7 +860,7 @@ namespace IxbeVik
       this.comboBoxPneumaticMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       this.comboBoxPneumaticMode.FormattingEnabled = true;
       this.comboBoxPneumaticMode.Items.AddRange(new object[] {
-            this.comboBoxPneumaticMode_item_Spring,
+            comboBoxPneumaticMode_item_Spring,
             "2 Position (2 input)",
             "3 Position (2 input)",
             "3 Position (3 input)"});

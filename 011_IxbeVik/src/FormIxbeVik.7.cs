@@ -5,11 +5,8 @@ namespace IxbeVik
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
     using System.Xml.Serialization;
-    using TabControlEX;
     using Fenlenex.ACSModel;
     using Fenlenex.Application;
-    using Fenlenex.Application.CANopen;
-    using Fenlenex.Application.CANopen.Configuration;
     using Fenlenex.Units;
     using ModeSelectType = ACSCommLink.ACSCommAPI.ModeSelectType;
     using DigitalInputConfiguration = ACSCommLink.ACSCommAPI.DigitalInputConfiguration;

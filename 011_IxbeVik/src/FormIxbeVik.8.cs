@@ -7,14 +7,12 @@ using Fenlenex.ACSModel;
 
 using TFUTCommon;
 
-using TabControlEX;
 
 using ACSCommLink;
 using static ACSCommLink.ACSCommAPI;
 
 using CustomControls;
 
-using Fenlenex.Model1;
 
 namespace IxbeVik 
 {

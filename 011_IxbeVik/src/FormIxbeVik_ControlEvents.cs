@@ -2,21 +2,13 @@ using System;
 using System.Windows.Forms;
 using static ACSCommLink.ACSCommAPI;
 using System.Net.Sockets;
-using ACSCommLink.ACSSupportTools;
-using IxbeVik.Ethernet;
 using Fenlenex.Units;
 using Fenlenex.ACSModel;
 using ACSCommLink;
-using TFUTCommon.Firmware;
 using TFUTCommon;
-using IxbeVik.CSV;
 using System.Xml.Serialization;
 using Fenlenex.Application;
-using TFUTCommon.Networking;
-using Fenlenex.ACSModel.DeviceProfile;
 using IxbeVik.Controls;
-using IxbeVik.Configurations;
-using Messages;
 
 namespace IxbeVik
 {

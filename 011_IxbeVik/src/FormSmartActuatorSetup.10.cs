@@ -7,11 +7,5 @@ namespace IxbeVik
 {
     public partial class FormSmartActuatorSetup : Form
     {
-        #region Set Text Inter-thread methods
-        /// <summary>
-        /// Signature for marshalling text updates to the UI thread via Invoke.
-        /// </summary>
-        private delegate void SetTextCallback(string str);
-        #endregion
     }
 }

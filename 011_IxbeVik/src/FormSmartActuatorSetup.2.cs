@@ -10,16 +10,6 @@ using IxbeVik.Properties;
 
 namespace IxbeVik {
     public partial class FormSmartActuatorSetup : Form {
-        private readonly Dictionary<string, ACSCommAPI.DigitalInputConfiguration> digitalInputConfigMap =
-                new Dictionary<string, ACSCommAPI.DigitalInputConfiguration>();
-
-        private readonly Dictionary<string, ACSCommAPI.DigitalOutputConfiguration> digitalOutputConfigMap =
-                new Dictionary<string, ACSCommAPI.DigitalOutputConfiguration>();
-
-        private readonly string c_str_HomeToHardStop = "To Hard Stop";
-        private readonly string c_str_HomeToLimit = "To Limit Switch";
-
-        private int _timeToWaitForMoveStart = -1;
 
 
 

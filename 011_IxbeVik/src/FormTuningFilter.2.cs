@@ -7,9 +7,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using Fenlenex.ACSModel;
 using Fenlenex.Units;
 using IxdaTra;
-using FilteredTrajectoryShared;
-using Fenlenex.ACSModel.View;
-using Fenlenex.ACSModel.MeasureSystem;
 
 
 namespace IxbeVik
@@ -57,7 +54,7 @@ namespace IxbeVik
 					manager.Move();
 					// Onboard scope capture is started only after the move is issued, and only if
 					// the drive supports onboard sampling.
-					if (DriveRuleSet.Instance.OnboardSampling == DriveRuleSet.Support.Support)
+					if (DriveRuleSet.Instance.OnboardSampling == DriveRuleSet.Support.Supported)
 					{
 						this.initializeScope();
 						if (!ACSCommLink.ACSCommAPI.Instance.SUBSTART.Send().WasSuccessful())
@@ -180,7 +177,7 @@ namespace IxbeVik
 
 		private void buttonQuickReference_Click(object sender, EventArgs e)
 		{
-			string appFolderPath = Fenlenex.Model1.Environment.ApplicationFolderManualPathname(".");
+			string appFolderPath = Environment.ApplicationFolderManualPathname(".");
 			// Strips the trailing character of the "." path before appending the PDF file name.
 			string pdfFilePath = appFolderPath.Remove(appFolderPath.Length - 1) + "ACS_TuningQuickReference.pdf";
 			try

@@ -1,6 +1,6 @@
 // Stand-in for an ACS motor drive, which can't be had here. It keeps the drive's parameter table
-// (every name ACSCommAPI declares, with start-up values for what the programs read) and answers
-// the drive's command language on both of its links:
+// (every name ACSCommAPI declares, and OSTIME, the milliseconds since start; start-up values for
+// what the programs read) and answers the drive's command language on both of its links:
 //   UDP   one datagram is the command, "\r" and a CRC16 of those bytes (high byte first); the reply
 //         ends in the same kind of CRC. Bound to 127.0.0.1:7023 unless -address= / -port= say else.
 //   RS-232  the drive end of a socat pty pair (-tty=<path>); commands end in "\r", reply lines in
@@ -28,11 +28,11 @@ namespace StandInDrive
     [Flags]
     enum Kind { Read = 1, Write = 2, Command = 4, Indexed = 8, Register = 16 }
 
-    class Drive
+    partial class Drive
     {
         private static readonly string[] startUpValues = {
             "DRVMDL=\"ACS SV2048ED\"", "DRVPART=\"SV2048ED\"", "DRVNAME=\"ACS-AXIS\"", "DRVSERIAL=\"000001\"", "SER=\"000001\"",
-            "VER=1.24", "NETVER=1.05", "HWREV=3", "HWSTAT=1314", "STAT=0", "FAULTS=0", "INPUT=0", "OUTPUT=0", "CPOS=0", "CVEL=0",
+            "VER=1.24", "BLMAXTFR=128", "NETVER=1.05", "HWREV=3", "HWSTAT=1314", "STAT=0", "FAULTS=0", "INPUT=0", "OUTPUT=0", "CPOS=0", "CVEL=0",
             "#=1", "@=0", "MODSEL=0", "HOSTNAME=\"ACS-AXIS\"", "MACADDR=\"00:50:C2:00:00:01\"", "IPADDR=\"127.0.0.1\"",
             "IPMASK=\"255.0.0.0\"", "IPGW=\"127.0.0.1\"", "SUNIT=\"SM\"" };
 
@@ -40,6 +40,11 @@ namespace StandInDrive
         private readonly Dictionary<string, string> values = new Dictionary<string, string>();
         private readonly object key = new object();
         private int sample = 0;
+        /// <summary>
+        /// The table as FLSTO last stored it; FLRET brings it back, FLDEFAULT the start-up values.
+        /// </summary>
+        private Dictionary<string, string> flash = null;
+        private readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 
         public Drive()
         {
@@ -56,6 +61,7 @@ namespace StandInDrive
                 AddKind(parameter.Name, kind);
             }
             AddKind("#", Kind.Read | Kind.Write);
+            AddKind("OSTIME", Kind.Read);
             foreach (string name in new[] { "ENCREG", "PHYREG", "PHYMIB", "NETSTAT", "NETERR" })
                 AddKind(name, Kind.Read | Kind.Write | Kind.Register);
             foreach (string value in startUpValues)
@@ -75,6 +81,7 @@ namespace StandInDrive
         {
             lock (key)
             {
+                values["OSTIME"] = clock.ElapsedMilliseconds.ToString();
                 StringBuilder reply = new StringBuilder();
                 foreach (string part in SplitOutsideQuotes(line.Trim()))
                 {
@@ -99,7 +106,7 @@ namespace StandInDrive
 
             if (query)
             {
-                if ((kind & Kind.Read) == 0 || (argument != null) != ((kind & Kind.Register) != 0))
+                if ((kind & Kind.Read) == 0 || (argument != null && (kind & Kind.Register) == 0))
                     return "Invalid query of " + name;
                 string value;
                 reply.Append(values.TryGetValue(Key(name, kind, argument), out value) ? value : "0").Append(";\r\n");
@@ -123,6 +130,8 @@ namespace StandInDrive
                 return null;
             }
             values[Key(name, kind, null)] = argument;
+            if (name == "BLAPPLY")
+                Apply();
             return null;
         }
 
@@ -132,7 +141,7 @@ namespace StandInDrive
         /// </summary>
         private string Key(string name, Kind kind, string register)
         {
-            if ((kind & Kind.Register) != 0)
+            if ((kind & Kind.Register) != 0 && register != null)
                 return name + "@" + Number(register.Trim('"'));
             return (kind & Kind.Indexed) != 0 ? name + "#" + values["#"] : name;
         }
@@ -160,6 +169,17 @@ namespace StandInDrive
                 case "CLFAULTS": values["FAULTS"] = "0"; break;
                 case "RUN": values["CPOS"] = values.ContainsKey("POS#" + values["#"]) ? values["POS#" + values["#"]] : "0"; break;
                 case "SUBSTART": sample = 0; break;
+                case "FLSTO": flash = new Dictionary<string, string>(values); break;
+                case "FLRET":
+                    if (flash != null)
+                        foreach (KeyValuePair<string, string> saved in flash)
+                            values[saved.Key] = saved.Value;
+                    break;
+                case "FLDEFAULT":
+                    values.Clear();
+                    foreach (string value in startUpValues)
+                        values[value.Substring(0, value.IndexOf('='))] = value.Substring(value.IndexOf('=') + 1);
+                    break;
             }
         }
 
@@ -243,6 +263,7 @@ namespace StandInDrive
             {
                 Console.WriteLine("Stand-in drive on serial {0}", tty);
                 StringBuilder line = new StringBuilder();
+                List<byte> frame = null;
                 byte[] buffer = new byte[256];
                 int length;
                 while ((length = port.Read(buffer, 0, buffer.Length)) > 0)
@@ -251,7 +272,16 @@ namespace StandInDrive
                     {
                         char c = (char)buffer[i];
                         byte[] reply = null;
-                        if (c == '$' && line.Length == 0)
+                        if (frame != null || (c == '@' && line.Length == 0 && drive.FrameLength > 0))
+                        {
+                            (frame = frame ?? new List<byte>()).Add(buffer[i]);
+                            if (frame.Count == drive.FrameLength)
+                            {
+                                reply = Encoding.ASCII.GetBytes(drive.Block(frame.ToArray()));
+                                frame = null;
+                            }
+                        }
+                        else if (c == '$' && line.Length == 0)
                             reply = drive.Subscription();
                         else if (c == '\r')
                         {

@@ -316,7 +316,6 @@ namespace Fenlenex.ACSModel
                         RequestedPosition = new Fenlenex.Units.UserDistanceMeasurement(new DistanceMeasurement() { Min = -10000, Max = 10000, Value = 0.0M }),
                         IncrementalMoveDelta = new Fenlenex.Units.UserDistanceMeasurement(new DistanceMeasurement() { Min = -10000, Max = 10000, Value = 12.70M }),
                         RequestedVelocity = new Fenlenex.Units.UserVelocityMeasurement(new VelocityMeasurement() { Min = 0, Max = 0, Value = 25.4M }),
-                        ActualVelocity = new Fenlenex.Units.UserVelocityMeasurement(new VelocityMeasurement() { Min = 0, Max = 0, Value = 0.00M }),
                         Acceleration = new Fenlenex.Units.UserAccelerationMeasurement(new AccelerationMeasurement() { Min = 0, Max = 0, Value = 254.0M }),
                         Deceleration = new Fenlenex.Units.UserAccelerationMeasurement(new AccelerationMeasurement() { Min = 0, Max = 0, Value = 254.0M }),
                         ForcePercent = new Fenlenex.Units.PercentMeasurement() { Min = 10, Value=100.0M },

@@ -1,0 +1,132 @@
+using System;
+using System.Linq;
+using ACSCommLink;
+using Fenlenex.ACSModel;
+using Fenlenex.Units;
+using Xunit;
+
+namespace IxbeVik.Tests.Model
+{
+    /// <summary>
+    /// The drive model's jobs through Drive, MotionManager and the mode records, against the
+    /// stand-in drive that .ci/run starts.
+    /// </summary>
+    public class DriveTests
+    {
+        internal static Drive ConnectedDrive()
+        {
+            ACSLinkManager.Instance.CurrentLinkType = ACSLinkManager.LinkSelectionType.Ethernet;
+            ACSLinkManager.Instance.EthernetUDPLink().Connect(StandIn.Address);
+            Assert.True(ACSLinkManager.Instance.CurrentLink().IsConnected());
+            Drive drive = DriveActuatorMotorAssembly.Instance.Drive;
+            drive.ReadDriveModelFromDrive();
+            return drive;
+        }
+
+        [Fact]
+        public void SettingsRoundTripThroughTheDrive()
+        {
+            Drive drive = ConnectedDrive();
+            drive.ReadSettingsFromDrive();
+            drive.Name.Value = "AXIS-7";
+            drive.ModeSelectType = ACSCommAPI.ModeSelectType.Network_Point_Table;
+            drive.IOConfiguration.DigIn2 = ACSCommAPI.DigitalInputConfiguration.Home;
+            drive.ModeSetupRecordList.modeSetupRecords[2].Distance.Value = 1.5m;
+            drive.SendSettingsToDrive();
+
+            drive.Name.Value = "";
+            drive.ModeSelectType = ACSCommAPI.ModeSelectType.Digital;
+            drive.IOConfiguration.DigIn2 = ACSCommAPI.DigitalInputConfiguration.None;
+            drive.ModeSetupRecordList.modeSetupRecords[2].Distance.Value = 0m;
+            drive.ReadSettingsFromDrive();
+            Assert.Equal("AXIS-7", drive.Name.Value);
+            Assert.Equal(ACSCommAPI.ModeSelectType.Network_Point_Table, drive.ModeSelectType);
+            Assert.Equal(16u, drive.ModeSetupRecordList.numberOfModeSetupRecords);
+            Assert.Equal(ACSCommAPI.DigitalInputConfiguration.Home, drive.IOConfiguration.DigIn2);
+            Assert.Equal(1.5m, drive.ModeSetupRecordList.modeSetupRecords[2].Distance.Value);
+        }
+
+        [Fact]
+        public void FlashAndFactoryDefaultsReachTheDrive()
+        {
+            Drive drive = ConnectedDrive();
+            ACSCommAPI.Instance.DRVNAME.Set("\"STORED\"");
+            drive.WriteParametersToFlash();
+            ACSCommAPI.Instance.DRVNAME.Set("\"CHANGED\"");
+            drive.ReadParametersFromFlash();
+            Assert.Equal("STORED", ACSCommAPI.Instance.DRVNAME.Get().ResponseValueString());
+            drive.RestoreFactoryDefaults();
+            Assert.Equal("ACS-AXIS", ACSCommAPI.Instance.DRVNAME.Get().ResponseValueString());
+        }
+
+        [Fact]
+        public void DriveModelPicksServoOrStepper()
+        {
+            Drive drive = ConnectedDrive();
+            try
+            {
+                Assert.Equal("SV2048ED", drive.DriveModel.Value);
+                Assert.IsType<ServoEthernetSettings>(drive.EthernetSettings);
+                ACSCommAPI.Instance.DRVPART.Set("\"ST1048ED\"");
+                drive.ReadDriveModelFromDrive();
+                Assert.IsType<EthernetSettings>(drive.EthernetSettings);
+            }
+            finally
+            {
+                ACSCommAPI.Instance.DRVPART.Set("\"SV2048ED\"");
+                drive.ReadDriveModelFromDrive();
+            }
+        }
+
+        [Fact]
+        public void MotionManagerEnablesHomesMovesAndStops()
+        {
+            Drive drive = ConnectedDrive();
+            MotionManager motion = DriveActuatorMotorAssembly.Instance.MotionManager;
+            motion.EnableDrive();
+            motion.Home();
+            ACSCommAPI.Instance.PollACSStatus();
+            Assert.True(motion.isEnabled);
+            Assert.True(motion.isHomed);
+
+            motion.RequestedPosition.Value = 0.5m;
+            motion.MoveType = ACSCommAPI.MoveType.Absolute;
+            Assert.True(motion.Move());
+            motion.PollCurrentMoveStatus();
+            Assert.Equal(motion.RequestedPosition.SystemValue, motion.PolledPosition.SystemValue);
+            Assert.Equal(ACSCommAPI.MoveType.Absolute, motion.PolledMoveType);
+            motion.Stop();
+            motion.DisableDrive();
+            ACSCommAPI.Instance.PollACSStatus();
+            Assert.False(motion.isEnabled);
+        }
+
+        [Fact]
+        public void SequencerRunsModeRecordsInTurn()
+        {
+            Drive drive = ConnectedDrive();
+            MotionManager motion = DriveActuatorMotorAssembly.Instance.MotionManager;
+            motion.Home();
+            ACSCommAPI.Instance.PollACSStatus();
+            drive.ModeSelectType = ACSCommAPI.ModeSelectType.Network_Point_Table;
+            for (int i = 0; i < 2; i++)
+            {
+                ModeSetupRecord record = drive.ModeSetupRecordList.modeSetupRecords[i];
+                record.Type = ACSCommAPI.MoveType.PERFORM_POSITION_MOVE;
+                record.Distance.Value = i + 0.25m;
+                record.Velocity.Value = 1m;
+                record.Accel.Value = record.Decel.Value = 10m;
+            }
+            MotionSequencer sequencer = drive.MotionSequencer;
+            sequencer.Reset();
+            sequencer.SequenceList = new[] { 0, 1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
+
+            Assert.Equal(0, sequencer.RunNext());
+            Assert.Equal(drive.ModeSetupRecordList.modeSetupRecords[0].Distance.SystemValue, ACSCommAPI.Instance.CurrentPosition());
+            Assert.Equal(1, sequencer.RunNext());
+            Assert.Equal(drive.ModeSetupRecordList.modeSetupRecords[1].Distance.SystemValue, ACSCommAPI.Instance.CurrentPosition());
+            Assert.Equal(-1, sequencer.RunNext());
+            Assert.False(sequencer.RunInProgress);
+        }
+    }
+}
