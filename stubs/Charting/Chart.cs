@@ -389,7 +389,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
             foreach (ChartArea area in ChartAreas)
             {
-                if (area.Visible && area.PlotRect.Width > 1 && area.PlotRect.Height > 1)
+                if (isShown(area))
                 {
                     drawArea(g, area);
                 }
@@ -397,7 +397,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             for (int i = 0; i < Series.Count; i++)
             {
                 ChartArea area = areaOf(Series[i]);
-                if (area != null && area.Visible && area.PlotRect.Width > 1 && area.PlotRect.Height > 1)
+                if (area != null && isShown(area))
                 {
                     g.SetClip(area.PlotRect);
                     drawSeries(g, area, Series[i], seriesColor(i));
@@ -406,7 +406,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
             foreach (ChartArea area in ChartAreas)
             {
-                if (area.Visible && area.PlotRect.Width > 1 && area.PlotRect.Height > 1)
+                if (isShown(area))
                 {
                     g.SetClip(area.PlotRect);
                     drawCursor(g, area.CursorX);
@@ -419,6 +419,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 drawAnnotation(g, annotation as VerticalLineAnnotation, size);
             }
             drawLegends(g, size);
+        }
+
+        private static bool isShown(ChartArea area)
+        {
+            return area.Visible && area.PlotRect.Width > 1 && area.PlotRect.Height > 1;
         }
 
         private Color seriesColor(int index)

@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using ACSCommLink;
 using Fenlenex.ACSModel;
 using Fenlenex.Units;
@@ -47,6 +52,51 @@ namespace IxbeVik.Tests.Model
         }
 
         [Fact]
+        public void UnparseableReplyIsAskedAgain()
+        {
+            Drive drive = ConnectedDrive();
+            ACSCommAPI.Instance.AIOUNITS.Set(0L);
+            ACSCommAPI.Instance.AIMIN.Set(2.5m);
+            // A relay between link and drive spoils the first reply to ?AIMIN.
+            UdpClient relay = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+            new Thread(() =>
+            {
+                UdpClient toDrive = new UdpClient(StandIn.Address, ACSUDPLink.defaultPort);
+                bool spoilt = false;
+                try
+                {
+                    while (true)
+                    {
+                        IPEndPoint from = null, back = null;
+                        byte[] query = relay.Receive(ref from);
+                        toDrive.Send(query, query.Length);
+                        byte[] reply = toDrive.Receive(ref back);
+                        if (!spoilt && Encoding.ASCII.GetString(query).StartsWith("?AIMIN"))
+                        {
+                            spoilt = true;
+                            reply = Encoding.ASCII.GetBytes("#?;\r\nOK\r\n");
+                            ushort crc = ACSCrc.CRC16(reply, (ushort)reply.Length);
+                            reply = reply.Concat(new[] { (byte)(crc >> 8), (byte)crc }).ToArray();
+                        }
+                        relay.Send(reply, reply.Length, from);
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                ACSLinkManager.Instance.EthernetUDPLink().Connect("127.0.0.1", ((IPEndPoint)relay.Client.LocalEndPoint).Port);
+                drive.ReadSettingsFromDrive();
+            }
+            finally
+            {
+                relay.Close();
+                ACSLinkManager.Instance.EthernetUDPLink().Connect(StandIn.Address);
+            }
+            Assert.Equal(2.5m, drive.AnalogIOVoltageMin.Value);
+        }
+
+        [Fact]
         public void FlashAndFactoryDefaultsReachTheDrive()
         {
             Drive drive = ConnectedDrive();
@@ -89,16 +139,42 @@ namespace IxbeVik.Tests.Model
             Assert.True(motion.isEnabled);
             Assert.True(motion.isHomed);
 
-            motion.RequestedPosition.Value = 0.5m;
+            // The drive works in mm: a 1 in move goes out as 25.4 and polls back as 1 in.
+            UserUnits.Instance.ConfiguredUserUnitGroup = UserUnits.UserUnitGroup.US;
+            motion.RequestedPosition.Value = 1m;
             motion.MoveType = ACSCommAPI.MoveType.Absolute;
             Assert.True(motion.Move());
+            ACSCommAPI.Instance.PollACSStatus();
+            Assert.Equal(25.4m, ACSCommAPI.Instance.CurrentPosition());
             motion.PollCurrentMoveStatus();
-            Assert.Equal(motion.RequestedPosition.SystemValue, motion.PolledPosition.SystemValue);
+            Assert.Equal(1m, motion.PolledPosition.Value);
             Assert.Equal(ACSCommAPI.MoveType.Absolute, motion.PolledMoveType);
             motion.Stop();
             motion.DisableDrive();
             ACSCommAPI.Instance.PollACSStatus();
             Assert.False(motion.isEnabled);
+        }
+
+        [Fact]
+        public void ScanFindsTheDriveOnTheSubnet()
+        {
+            Drive drive = ConnectedDrive();
+            ACSCommAPI.Instance.DRVNAME.Set("\"SCANNED\"");
+            ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
+            int retries = ACSUDPLink.Retries;
+            ACSUDPLink.Retries = 0;
+            List<string> found = null;
+            EthernetScanner scanner = new EthernetScanner() { TryConnect = true };
+            scanner.OnScanComplete += addresses => found = addresses;
+            try
+            {
+                scanner.RunScan(StandIn.Address);
+            }
+            finally
+            {
+                ACSUDPLink.Retries = retries;
+            }
+            Assert.Contains("SCANNED - " + StandIn.Address, found);
         }
 
         [Fact]
