@@ -195,7 +195,17 @@ namespace ACSCommLink
 
             Triangular = 59,
             AbsoluteInPosition = 60,
-            NotConfigured = 61
+            NotConfigured = 61,
+
+            // Main form (mode setup and indexer rows)
+            MOVE_TYPE_9_PT = 62,
+            MOVE_TYPE_11_PVT = 63,
+            MOVE_TYPE_12_PARAMETER_SET_SWITCH = 64,
+            MOVE_TYPE_13_MECHANICAL_ZERO = 65,
+            MOVE_TYPE_14_ENABLE = 66,
+            MOVE_TYPE_16_PT_NO_DWELL = 67,
+            VelocityWait = 68,
+            SyncMoveAddToQueuePosWait = 69
         };
         /// <summary>
         /// If STAT carries a bit with no member here (0x008000 has none), Enum.ToString gives the
@@ -230,6 +240,7 @@ namespace ACSCommLink
             DriveIndexing = 0x1000000,
             DriveIndexerPaused = 0x2000000,
             LOCAL = 0x4000000,
+            DownloadInitComplete = 0x8000000,
 
             // Other spellings the model uses for the bits above
             Enabled = DriveEnabled,
@@ -955,13 +966,23 @@ namespace ACSCommLink
             Volts = Voltage,
             voltage_V = Voltage,
             Milliamps = Current,
-            current_mA = Current
+            current_mA = Current,
+
+            // Spellings the main form uses
+            ANALOG_IO_UNITS_0_VOLTS = Voltage,
+            ANALOG_IO_UNITS_1_AMPERES = Current,
+            Volt = Voltage,
+            Milliamp = Current,
+            Q_MIL_VOLT = Voltage,
+            Q_MIL_AMP = Current
         }
 
         public enum AnalogIOMode
         {
             Position = 0,
-            Velocity = 1
+            Velocity = 1,
+            ANALOG_IO_MODE_0_POSITION = Position,
+            ANALOG_IO_MODE_1_VELOCITY = Velocity
         }
 
         public enum AnalogInputSimulationMode
@@ -969,14 +990,20 @@ namespace ACSCommLink
             Live = 0,
             Simulated = 1,
             Disabled = Live,
-            SimulateSelect = Simulated
+            SimulateSelect = Simulated,
+            ANALOG_INPUT_SIMULATION_0_SIMULATION_OFF = Live,
+            ANALOG_INPUT_SIMULATION_1_SIMULATION_ON = Simulated
         }
 
         public enum MotorTypeEnum
         {
             Fenlenex = 0,
             Other = 1,
-            FenlenexStepper = 2
+            FenlenexStepper = 2,
+            FenlenexMotor = Fenlenex,
+            OtherMotor = Other,
+            Stepper = FenlenexStepper,
+            STEPPER = FenlenexStepper
         }
 
         public enum ModeSelectType
@@ -1063,7 +1090,54 @@ namespace ACSCommLink
             UniversalYExpanded = 61,
             UniversalZExpanded = 62,
             Universal5Expanded = 63,
-            ProductSpecificTesting = 64
+            ProductSpecificTesting = 64,
+
+            // Main form (FormIxbeVik): other spellings of the modes above
+            Index4PosMode = Index4Pos,
+            Index8PosMode = Index8Pos,
+            Index16PosMode = Index16Pos,
+            IndexerMode = Indexer,
+            INDEXER = Indexer,
+            AnalogMode = AnalogPosition,
+            ModbusMode = NetworkControlled,
+            PneumaticMode = Pneumatic2Pos2Input,
+            PneumaticAdvanceRetractMode = Pneumatic3Pos3Input,
+
+            // Main form (FormIxbeVik)
+            Pneumatic4PosMode = 65,
+            Pneumatic8PosMode = 66,
+            ClosedLoopStepper4PosMode = 67,
+            ClosedLoopStepper16PosMode = 68,
+            ClosedLoopStepperAnalogMode = 69,
+            IncrementalOpenLoopStepperMode = 70,
+            InverseResolverLSB = 71,
+            INDEX_5_BIT = 72,
+            PROFILER_ETHERNET_IP = 73,
+            MODE_SWITCH_SPEED_FAULT = 74,
+            ClassicRC = 75,
+            SingleSpeed25 = 76,
+            SingleSpeed37 = 77,
+            DualSpeed25 = 78,
+            DigitalIO4 = 79,
+            DigitalIO8 = 80,
+            DigitalIO16 = 81,
+            Analog2 = 82,
+            Analog3 = 83,
+            DriveAndIP = 84,
+            Teach = 85,
+            PulseTrainAndIP = 86,
+            PulseTrainAndIOWithCommonExternalHomeSwitch = 87,
+            DriveIndexer = 88,
+            DriveIndexerSplit = 89,
+            DriveIndexerExtended = 90,
+            SMv2LogicEncoder = 91,
+            SMv2LogicHallEffect = 92,
+            SMv2AnalogHallEffect = 93,
+            DriveAndIndexerPulseTrain = 94,
+            SMv2Analog = 95,
+            TorqueMode = 96,
+            VelocityMode = 97,
+            DefaultList = 98
         };
         public enum ActuatorStrokeUnits
         {
@@ -1082,7 +1156,9 @@ namespace ACSCommLink
 
             mm = 6,
 
-            Specific = 7
+            Specific = 7,
+
+            Meters = 8
         };
 
         public enum ACSI_EncoderResReg
@@ -1090,7 +1166,8 @@ namespace ACSCommLink
             RES4096 = 0,
             RES2048 = 1,
             RESOLUTION_4096 = RES4096,
-            RESOLUTION_2048 = RES2048
+            RESOLUTION_2048 = RES2048,
+            E_8192 = 2
         };
 
         public enum EncoderGateConfigs
@@ -1131,7 +1208,46 @@ namespace ACSCommLink
             JogPlus = 23,
             Load = 24,
             Marker = 25,
-            OuterLimit = 26
+            OuterLimit = 26,
+
+            // Main form (FormIxbeVik): other spellings of the functions above
+            INPUT_CONFIG_NOT_CONFIGURED = NotConfigured,
+            EnableAndStartMotion = EnableAndStartMot,
+            Start = StartMotion,
+            Stop = Estop,
+            HomeExt = Home,
+            Increment = IndexerAdvance,
+            JogIn = JogMinus,
+            JogOut = JogPlus,
+            MoveSelectBit1 = PositionSelect1,
+            MoveSelectBit2 = PositionSelect2,
+            MoveSelectBit3 = PositionSelect3,
+            MoveSelectBit4 = PositionSelect4,
+            MoveSelect0 = PositionSelect1,
+            MoveSelect1 = PositionSelect2,
+            MoveSelect2 = PositionSelect3,
+            PositionBitZero = PositionSelect1,
+            PositionBitOne = PositionSelect2,
+            PositionBitTwo = PositionSelect3,
+            PositionBitThree = PositionSelect4,
+            PositionBit1 = PositionSelect1,
+            // FormIndexerConfig lights its MS1 to MS4 LEDs for these four
+            ModeSetup1 = PositionSelect1,
+            ModeSetup2 = PositionSelect2,
+            Jog5 = PositionSelect3,
+            Jog6 = PositionSelect4,
+
+            // Main form (FormIxbeVik)
+            General = 27,
+            FaultReset = 28,
+            ResetFaultInput = FaultReset,
+            Clear = 29,
+            Xfr = 30,
+            IndexerProfile = 31,
+            PositionAsync = 32,
+            PositionRequest = 33,
+            JogHighLow = 34,
+            Retract = 35
         };
 
         public enum DigitalOutputConfiguration
@@ -1152,7 +1268,16 @@ namespace ACSCommLink
             None = NotConfigured,
             InnerLimit = 9,
             OuterLimit = 10,
-            Marker = 11
+            Marker = 11,
+
+            // Main form (FormIxbeVik)
+            BRAKE = Brake,
+            FaultRelay = Fault,
+            MotionCompleteRelay = MotionComplete,
+            NetworkFaultRelay = 12,
+            OutputC = 13,
+            STOCircuit = 14,
+            InPosition2 = 15
         }
 
         public enum EthernetAddressingMode

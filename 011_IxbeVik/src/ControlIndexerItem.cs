@@ -153,19 +153,19 @@ namespace IxbeVik
         /// </summary>
         int PSPosFound(ACSCommAPI.DigitalInputConfiguration iConfig)
         {
-            if (iConfig == ACSCommAPI.DigitalInputConfiguration.MS1)
+            if (iConfig == ACSCommAPI.DigitalInputConfiguration.PositionSelect1)
             {
                 return 1;
             }
-            else if (iConfig == ACSCommAPI.DigitalInputConfiguration.MS2)
+            else if (iConfig == ACSCommAPI.DigitalInputConfiguration.PositionSelect2)
             {
                 return 2;
             }
-            else if (iConfig == ACSCommAPI.DigitalInputConfiguration.MS3)
+            else if (iConfig == ACSCommAPI.DigitalInputConfiguration.PositionSelect3)
             {
                 return 3;
             }
-            else if (iConfig == ACSCommAPI.DigitalInputConfiguration.MS4)
+            else if (iConfig == ACSCommAPI.DigitalInputConfiguration.PositionSelect4)
             {
                 return 4;
             }
@@ -579,11 +579,11 @@ namespace IxbeVik
                     comboBoxMilliseconds.Visible = labelMilliseconds.Visible = false;
                 }
                 else
-                if ((Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[comboBoxPosIndex.SelectedIndex - 1].Type == ACSCommAPI.MoveType.PositionWait) ||
+                if ((Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[comboBoxPosIndex.SelectedIndex - 1].Type == ACSCommAPI.MoveType.AbsoluteInPosition) ||
                     (Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[comboBoxPosIndex.SelectedIndex - 1].Type == ACSCommAPI.MoveType.VelocityWait) ||
                     (Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[comboBoxPosIndex.SelectedIndex - 1].Type == ACSCommAPI.MoveType.SyncMoveAddToQueuePosWait) ||
                     (Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[comboBoxPosIndex.SelectedIndex - 1].Type == ACSCommAPI.MoveType.Home) ||
-                    (Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[comboBoxPosIndex.SelectedIndex - 1].Type == ACSCommAPI.MoveType.Find))
+                    (Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[comboBoxPosIndex.SelectedIndex - 1].Type == ACSCommAPI.MoveType.MoveTouch))
                 {
                     comboBoxMilliseconds.Visible = labelMilliseconds.Visible = true;
                     labelMilliseconds.Text = "Active (ms):";

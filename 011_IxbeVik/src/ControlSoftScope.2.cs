@@ -21,8 +21,8 @@ namespace IxbeVik
         /// <param name="filename"></param>
         public void LoadModelFromCSV(string filename)
         {
-            // The trigger time parsed from the file is stored here, but _triggerTime is assigned
-            // before the file is read, so it always receives 0.
+            // The trigger time parsed from the file is stored here and handed to _triggerTime once
+            // the file has been read.
             double temporaryTriggerTime = 0;
 
             // clear out any previous sets of data:
@@ -36,7 +36,6 @@ namespace IxbeVik
             chart1.Titles.Add(filename);
             chart1.Titles[0].ForeColor = chart1.Legends[0].ForeColor;
 
-            _triggerTime = temporaryTriggerTime;
             string bufferName = string.Empty;
 
             using (StreamReader reader = new StreamReader(File.OpenRead(filename)))
@@ -238,6 +237,7 @@ namespace IxbeVik
                     }
                 }
                 // Points are plotted only once the whole file has been read without a Cancel.
+                _triggerTime = temporaryTriggerTime;
                 graphPoints();
             }
         }
@@ -426,7 +426,7 @@ namespace IxbeVik
 
         private void ControlSoftScope_VisibleChanged(object sender, EventArgs e)
         {
-            _samplingParameterForm.Hide();
+            _samplingParameters.Hide();
         }
 
         private void seriesMathToolToolStripMenuItem_Click(object sender, EventArgs e)
@@ -434,7 +434,7 @@ namespace IxbeVik
             // A new math form is created when the old one was closed, since a disposed form cannot
             // be shown again.
             if (_scopeMath == null || _scopeMath.IsDisposed)
-                _scopeMath = new FormScopeMath();
+                _scopeMath = new FormScopeMath(chart1);
 
             _scopeMath.Show();
         }

@@ -585,7 +585,7 @@ namespace IxbeVik
             ScopeManagerState scopeManagerState = ((ScopeManagerStateChangedArgs)args).ManagerState;
             switch (scopeManagerState)
             {
-                case ScopeManagerState.AutomaticListening:
+                case ScopeManagerState.ListeningForTrigger:
                     // With auto trigger off, a sound tells the user the scope is armed and
                     // waiting.
                     if (!checkBoxAutoTrigger.Checked)
@@ -593,7 +593,7 @@ namespace IxbeVik
                         System.Media.SystemSounds.Exclamation.Play();
                     }
                     break;
-                case ScopeManagerState.Ready:
+                case ScopeManagerState.DoneSampling:
                     // Buffers are filled and the trigger time is stored before graphing, so the
                     // graph uses this capture's data.
                     populateBuffers();
@@ -610,7 +610,7 @@ namespace IxbeVik
                         //if using OnboardSampling then before (soft)triggering  you need to make sure the motor configuration is controlled by TMI
                         if(  _manager.GetType()== typeof(FastScopeManager) 
                             &&
-                            !ACSCommAPI.Instance.CurrentSTAT().HasFlag(ACSCommAPI.STATType.ControlledByTMI)
+                            !ACSCommAPI.Instance.CurrentSTAT().HasFlag(ACSCommAPI.STATType.DriveHostInControl)
                             )
                         {
                             MessageBox.Show("Function only available when TMI is in control of motion", "OnBoard Sampling Alert",
@@ -627,12 +627,12 @@ namespace IxbeVik
                         }
                     }
                     break;
-                case ScopeManagerState.Clear:
+                case ScopeManagerState.Idle:
                     buttonAutoTrigger.Enabled = buttonStartListening.Enabled =
     panelSelectChannels.Enabled = _samplingParameters.panelSamplingParameters.Enabled = true;
                     buttonSoftwareTrigger.Enabled = buttonStopListening.Enabled = false;
                     break;
-                case ScopeManagerState.ConnectionLost:
+                case ScopeManagerState.NoConnection:
                     // The manager is reset before the message box, because the box blocks until it
                     // is closed.
                     _manager.Reset();

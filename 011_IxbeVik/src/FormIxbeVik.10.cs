@@ -31,7 +31,7 @@ namespace IxbeVik
             // address mode. Otherwise it shows only the IP, mask and gateway.
             switch (DriveActuatorMotorAssembly.Instance.Drive.CurrentACSNetworkType)
             {
-                case Drive.ACSNetworkType.kModbusRTU:
+                case Drive.ACSNetworkType.ModbusRTU:
                     // Check for available Modbus RS485 capability
                     if (DriveActuatorMotorAssembly.Instance.Drive.RS485Settings.isAvailable())
                     {
@@ -44,7 +44,7 @@ namespace IxbeVik
                     }
                     break;
 
-                case Drive.ACSNetworkType.kEthernetIP:
+                case Drive.ACSNetworkType.EthernetIP:
                     if (!DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.isAvailable())
                     {
                         // The stepper rule is tested first, so a stepper drive always gets the
@@ -106,7 +106,7 @@ namespace IxbeVik
                     }
                     break;
 
-                case Drive.ACSNetworkType.kModbusTCP:
+                case Drive.ACSNetworkType.ModbusTCP:
                     if (!DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.isAvailable())
                     {
                         if (DriveRuleSet.Instance.StepperSpecific == DriveRuleSet.Support.kRequired)
@@ -158,7 +158,7 @@ namespace IxbeVik
                     }
                     break;
 
-                case Drive.ACSNetworkType.kEthernetCAT:
+                case Drive.ACSNetworkType.EtherCAT:
                     if (!DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.isAvailable())
                     {
                         if (DriveRuleSet.Instance.StepperSpecific == DriveRuleSet.Support.kRequired)
@@ -210,7 +210,7 @@ namespace IxbeVik
                     }
                     break;
 
-                case Drive.ACSNetworkType.kProfiNet:
+                case Drive.ACSNetworkType.PROFINET:
                     if (!DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.isAvailable())
                     {
                         if (DriveRuleSet.Instance.StepperSpecific == DriveRuleSet.Support.kRequired)

@@ -424,11 +424,11 @@ namespace IxbeVik
                         // models.
                         if (DriveActuatorMotorAssembly.Instance.Drive.DriveModel.Value.ToLower().Contains("ed") || DriveActuatorMotorAssembly.Instance.Drive.DriveModel.Value.ToLower().Contains("eip"))
                         {
-                            DriveActuatorMotorAssembly.Instance.Drive.CurrentACSNetworkType = Drive.ACSNetworkType.ETHERNETIP;
+                            DriveActuatorMotorAssembly.Instance.Drive.CurrentACSNetworkType = Drive.ACSNetworkType.EthernetIP;
                         }
                         else if (DriveActuatorMotorAssembly.Instance.Drive.DriveModel.Value.ToLower().Contains("md") || DriveActuatorMotorAssembly.Instance.Drive.DriveModel.Value.ToLower().Contains("mbtcp"))
                         {
-                            DriveActuatorMotorAssembly.Instance.Drive.CurrentACSNetworkType = Drive.ACSNetworkType.MODBUSTCP;
+                            DriveActuatorMotorAssembly.Instance.Drive.CurrentACSNetworkType = Drive.ACSNetworkType.ModbusTCP;
                         }
                         else if (DriveActuatorMotorAssembly.Instance.Drive.DriveModel.Value.ToLower().Contains("pnet"))
                         {
@@ -506,7 +506,7 @@ namespace IxbeVik
                         // to plain INDEXER.
                         if (DriveActuatorMotorAssembly.Instance.Drive.CurrentACSNetworkType == Drive.ACSNetworkType.BASIC)
                         {
-                            if ((DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType == ACSCommAPI.ModeSelectType.INDEXER_ETHERNET_IP) ||
+                            if ((DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType == ACSCommAPI.ModeSelectType.IndexerNetwork) ||
                                 (DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType == ACSCommAPI.ModeSelectType.PROFILER_ETHERNET_IP))
                             {
                                 DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType = ACSCommAPI.ModeSelectType.INDEXER;

@@ -61,7 +61,7 @@ namespace IxbeVik
                     // to the drive right after a successful read.
                     if (DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType == ACSCommAPI.ModeSelectType.MODE_SWITCH_SPEED_FAULT)
                     {
-                        DriveActuatorMotorAssembly.Instance.Drive.AISimulationMode = ACSCommAPI.AnalogInputSimulationMode.Analog_Const_All_Off;
+                        DriveActuatorMotorAssembly.Instance.Drive.AISimulationMode = ACSCommAPI.AnalogInputSimulationMode.Live;
                         DriveActuatorMotorAssembly.Instance.Drive.SendSettingsToDrive();
                     }
                 }
@@ -158,7 +158,7 @@ namespace IxbeVik
                         bool rateFlag = false;
                         bool isAvailable = false;
 
-                        if (DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.LinkDuplex == EthernetSettings.LinkDuplexMode.HALF_DUPLEX)
+                        if (DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.LinkDuplex == EthernetSettings.LinkDuplexMode.Half)
                         {
                             speedFlag = true;
                         }
@@ -170,7 +170,7 @@ namespace IxbeVik
                             rateFlag = true;
                         }
 
-                        if (DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.LinkStatus == EthernetSettings.LinkStat.UP)
+                        if (DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.LinkStatus == EthernetSettings.LinkStat.Up)
                         {
                             isAvailable = true;
                         }
@@ -195,7 +195,7 @@ namespace IxbeVik
                             // is pointed to Ethernet Setup.
                             if (DriveRuleSet.Instance.EthernetSpeedDuplexConfig == DriveRuleSet.Support.Supported)
                             {
-                                if (DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.LinkConfig == ACSCommAPI.NetworkLinkConfig.AUTO_DETECT)
+                                if (DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.LinkConfig == ACSCommAPI.NetworkLinkConfig.AutoNegotiate)
                                 {
                                     speedText += "Common causes include a subperforming peripheral on the network\r\n";
                                     speedText += "running at a slower speed, or network wiring and connection issues\r\n\r\n";
@@ -829,16 +829,16 @@ namespace IxbeVik
                 {
                     // The Strokeunits for every drive should equal DistanceUnit Unless the 
                     // Drive is an a direct drive ACR from rotary and the DistanceUnits is not rotary
-                    if ((DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits == ACSCommAPI.ActuatorStrokeUnits.SU_REVOLUTIONS)
-                            && (UserUnits.Instance.DistanceUnit != DistanceMeasurement.DistanceUnit.Revolutions))
+                    if ((DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits == ACSCommAPI.ActuatorStrokeUnits.REV)
+                            && (UserUnits.Instance.DistanceUnit != DistanceMeasurement.DistanceUnit.rev))
                     {
-                        UserUnits.Instance.ConfiguredUserUnitRotaryGroup = UserUnits.UserUnitRotaryGroup.RevolutionsGroup;
+                        UserUnits.Instance.ConfiguredUserUnitRotaryGroup = UserUnits.UserUnitRotaryGroup.REV;
                         OnUserUnitsChanged(this, new EventArgs());
 
-                    } else if ((DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits == ACSCommAPI.ActuatorStrokeUnits.SU_DEGREES)
-                            && (UserUnits.Instance.DistanceUnit != DistanceMeasurement.DistanceUnit.Degrees))
+                    } else if ((DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits == ACSCommAPI.ActuatorStrokeUnits.DEG)
+                            && (UserUnits.Instance.DistanceUnit != DistanceMeasurement.DistanceUnit.degree))
                     {
-                        UserUnits.Instance.ConfiguredUserUnitRotaryGroup = UserUnits.UserUnitRotaryGroup.DegreesGroup;
+                        UserUnits.Instance.ConfiguredUserUnitRotaryGroup = UserUnits.UserUnitRotaryGroup.DEGREE;
                         OnUserUnitsChanged(this, new EventArgs());
                     }
 

@@ -365,7 +365,7 @@ namespace IxbeVik
                 if (DriveActuatorMotorAssembly.Instance.DriveConnected())
                 {
                     // The move itself will throw if the drive is already in  motion
-                    if (ACSCommLink.ACSCommAPI.Instance.LastDriveStatus.HasFlag(ACSCommLink.ACSCommAPI.STATType.ACSC_STAT_MOVE_ACTIVE))
+                    if (ACSCommLink.ACSCommAPI.Instance.LastDriveStatus.HasFlag(ACSCommLink.ACSCommAPI.STATType.DriveInMotion))
                     {
                         MessageBox.Show("Cannot execute move while the drive is in motion", "Warning - In Motion", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                         DriveActuatorMotorAssembly.Instance.Drive.MotionSequencer.Stop();
@@ -407,7 +407,7 @@ namespace IxbeVik
                     DriveActuatorMotorAssembly.Instance.SendSettingsToDrive();
                     // A run is refused while the drive reports a move in progress. The error is
                     // shown in the catch block.
-                    if (ACSCommLink.ACSCommAPI.Instance.LastDriveStatus.HasFlag(ACSCommLink.ACSCommAPI.STATType.ACSC_STAT_MOVE_ACTIVE))
+                    if (ACSCommLink.ACSCommAPI.Instance.LastDriveStatus.HasFlag(ACSCommLink.ACSCommAPI.STATType.DriveInMotion))
                     {
                         throw new Exception("Drive already in motion");
                     }
@@ -454,7 +454,7 @@ namespace IxbeVik
 
             // A step is allowed when the drive is idle, or when the move from the current to the
             // next position can be interrupted.
-            if (!ACSCommLink.ACSCommAPI.Instance.LastDriveStatus.HasFlag(ACSCommLink.ACSCommAPI.STATType.ACSC_STAT_MOVE_ACTIVE) || isOK)
+            if (!ACSCommLink.ACSCommAPI.Instance.LastDriveStatus.HasFlag(ACSCommLink.ACSCommAPI.STATType.DriveInMotion) || isOK)
             {
                 DriveActuatorMotorAssembly.Instance.Drive.MotionSequencer.RunInProgress = true;
 
@@ -775,9 +775,9 @@ namespace IxbeVik
             }
 
             // DigitalInputConfiguration 
-            ACSCommLink.ACSCommAPI.DigitalInputConfiguration MS1 = ACSCommLink.ACSCommAPI.DigitalInputConfiguration.ModeSelect1;
-            ACSCommLink.ACSCommAPI.DigitalInputConfiguration MS2 = ACSCommLink.ACSCommAPI.DigitalInputConfiguration.ModeSelect2;
-            ACSCommLink.ACSCommAPI.DigitalInputConfiguration MS3 = ACSCommLink.ACSCommAPI.DigitalInputConfiguration.ModeSelect3;
+            ACSCommLink.ACSCommAPI.DigitalInputConfiguration MS1 = ACSCommLink.ACSCommAPI.DigitalInputConfiguration.PositionSelect1;
+            ACSCommLink.ACSCommAPI.DigitalInputConfiguration MS2 = ACSCommLink.ACSCommAPI.DigitalInputConfiguration.PositionSelect2;
+            ACSCommLink.ACSCommAPI.DigitalInputConfiguration MS3 = ACSCommLink.ACSCommAPI.DigitalInputConfiguration.PositionSelect3;
             ACSCommLink.ACSCommAPI.DigitalInputConfiguration STP = ACSCommLink.ACSCommAPI.DigitalInputConfiguration.Stop;
 
             // Set show hide for each LED regardless which pin its input is mapped to.

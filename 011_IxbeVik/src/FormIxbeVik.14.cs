@@ -531,7 +531,7 @@ namespace IxbeVik
         }
 
         /// <summary>
-        /// Cut copies the row to the clipboard, then resets it to an empty label, Undefined type,
+        /// Cut copies the row to the clipboard, then resets it to an empty label, NotConfigured type,
         /// zeros, and 100 force percent.
         /// </summary>
         private void _buttonModeSetupRowCut_Click(object sender, EventArgs e)
@@ -546,7 +546,7 @@ namespace IxbeVik
                 _modeSetupClipboard = new ModeSetupRecord(DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[cdgv.CurrentRow.Index]);
 
                 DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[cdgv.CurrentRow.Index].Label = new StringParameter();
-                DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[cdgv.CurrentRow.Index].Type = ACSCommAPI.MoveType.Undefined;
+                DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[cdgv.CurrentRow.Index].Type = ACSCommAPI.MoveType.NotConfigured;
                 DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[cdgv.CurrentRow.Index].Distance.Value = new decimal( 0.0 );
                 DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[cdgv.CurrentRow.Index].Velocity.Value = new decimal(0.0);
                 DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[cdgv.CurrentRow.Index].Accel.Value = new decimal(0.0);
@@ -671,9 +671,9 @@ namespace IxbeVik
                                           MessageBoxButtons.YesNo ) != DialogResult.Yes) )
                 { return; }
 
-                // The type is reset to Undefined, so a taught row still needs a move type before
+                // The type is reset to NotConfigured, so a taught row still needs a move type before
                 // it is valid.
-                r.Type = ACSCommAPI.MoveType.Undefined;
+                r.Type = ACSCommAPI.MoveType.NotConfigured;
                 r.Distance.Value = motionManager.ActualPosition.Value;
                 //We only get to teach for host in control and mm enabled (TeachEnabled blocks it)
                 if ( (radioButtonSoftwareControlled.Checked) && (motionManager.isEnabled) )

@@ -104,41 +104,41 @@ namespace IxbeVik
                     // units. Every other size name falls back to revolutions.
                     if (sizeName.ToLower() == "degrees")
                     {
-                        DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits = ActuatorStrokeUnits.Degrees;
+                        DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits = ActuatorStrokeUnits.DEG;
                     }
                     else
                     {
-                        DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits = ActuatorStrokeUnits.Revs;
+                        DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits = ActuatorStrokeUnits.REV;
                     }
 
                     // Rescaling happens only when the stroke units actually changed and the user
                     // units do not already match them. Selecting a size whose units are already in
                     // use leaves every stored value untouched.
-                    if (DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits != strokeUnits && ((DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits == ActuatorStrokeUnits.Revs && UserUnits.Instance.DistanceUnit != DistanceMeasurement.DistanceUnit.Revolutions) || (DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits == ActuatorStrokeUnits.Degrees && UserUnits.Instance.DistanceUnit != DistanceMeasurement.DistanceUnit.Degrees)))
+                    if (DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits != strokeUnits && ((DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits == ActuatorStrokeUnits.REV && UserUnits.Instance.DistanceUnit != DistanceMeasurement.DistanceUnit.rev) || (DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits == ActuatorStrokeUnits.DEG && UserUnits.Instance.DistanceUnit != DistanceMeasurement.DistanceUnit.degree)))
                     {
-                        if (DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits == ActuatorStrokeUnits.Revs)
+                        if (DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits == ActuatorStrokeUnits.REV)
                         {
                             // The rescale flag is set only when the old user unit is the other
                             // rotary unit. A switch away from any other unit changes the unit
                             // group without rescaling values.
-                            if (UserUnits.Instance.DistanceUnit == DistanceMeasurement.DistanceUnit.Degrees)
+                            if (UserUnits.Instance.DistanceUnit == DistanceMeasurement.DistanceUnit.degree)
                             {
                                 degreesToRevolutions = true;
                             }
 
-                            UserUnits.Instance.ConfiguredUserUnitRotaryGroup = UserUnits.UserUnitRotaryGroup.RevolutionBased;
+                            UserUnits.Instance.ConfiguredUserUnitRotaryGroup = UserUnits.UserUnitRotaryGroup.REV;
                             // Listeners are told about the new unit group before the warning is
                             // shown and before the values are rescaled.
                             OnUserUnitsChanged(this, new EventArgs());
                         }
                         else
                         {
-                            if (UserUnits.Instance.DistanceUnit == DistanceMeasurement.DistanceUnit.Revolutions)
+                            if (UserUnits.Instance.DistanceUnit == DistanceMeasurement.DistanceUnit.rev)
                             {
                                 revolutionsToDegrees = true;
                             }
 
-                            UserUnits.Instance.ConfiguredUserUnitRotaryGroup = UserUnits.UserUnitRotaryGroup.DegreeBased;
+                            UserUnits.Instance.ConfiguredUserUnitRotaryGroup = UserUnits.UserUnitRotaryGroup.DEGREE;
                             OnUserUnitsChanged(this, new EventArgs());
                         }
 

@@ -344,20 +344,20 @@ namespace IxbeVik
                         switch (DriveActuatorMotorAssembly.Instance.FenlenexActuator.StrokeUnits)
                         {
                             case ACSCommAPI.ActuatorStrokeUnits.Inches:
-                                numericUpDownActuatorFenlenexStroke.Value = DistanceConversion.ConvertFromMM(DriveActuatorMotorAssembly.Instance.FenlenexActuator.Stroke.Value, DistanceMeasurement.DistanceUnit.Inch);
+                                numericUpDownActuatorFenlenexStroke.Value = DistanceConversion.ConvertFromMM(DriveActuatorMotorAssembly.Instance.FenlenexActuator.Stroke.Value, DistanceMeasurement.DistanceUnit.inch);
                                 break;
-                            case ACSCommAPI.ActuatorStrokeUnits.Millimeters:
-                                numericUpDownActuatorFenlenexStroke.Value = DistanceConversion.ConvertFromMM(DriveActuatorMotorAssembly.Instance.FenlenexActuator.Stroke.Value, DistanceMeasurement.DistanceUnit.Millimeter);
+                            case ACSCommAPI.ActuatorStrokeUnits.mm:
+                                numericUpDownActuatorFenlenexStroke.Value = DistanceConversion.ConvertFromMM(DriveActuatorMotorAssembly.Instance.FenlenexActuator.Stroke.Value, DistanceMeasurement.DistanceUnit.millimeter);
                                 break;
                             case ACSCommAPI.ActuatorStrokeUnits.Meters:
-                                numericUpDownActuatorFenlenexStroke.Value = DistanceConversion.ConvertFromMM(DriveActuatorMotorAssembly.Instance.FenlenexActuator.Stroke.Value, DistanceMeasurement.DistanceUnit.Meter);
+                                numericUpDownActuatorFenlenexStroke.Value = DistanceConversion.ConvertFromMM(DriveActuatorMotorAssembly.Instance.FenlenexActuator.Stroke.Value, DistanceMeasurement.DistanceUnit.meter);
                                 break;
                             // Revolutions are rounded to a whole number and clamped to the
                             // control's range. The widening above was computed from the raw value
                             // in millimetres and may not cover the converted count.
-                            case ACSCommAPI.ActuatorStrokeUnits.Revolutions:
+                            case ACSCommAPI.ActuatorStrokeUnits.REV:
                                 decimal revolutions = Math.Round( DistanceConversion.ConvertFromMM( DriveActuatorMotorAssembly.Instance.FenlenexActuator.Stroke.Value, 
-                                    DistanceMeasurement.DistanceUnit.Revolutions ) );
+                                    DistanceMeasurement.DistanceUnit.rev ) );
                                 if( revolutions > numericUpDownActuatorFenlenexStroke.Maximum )
                                     revolutions = numericUpDownActuatorFenlenexStroke.Maximum;
                                 else if( revolutions < numericUpDownActuatorFenlenexStroke.Minimum )
@@ -385,7 +385,7 @@ namespace IxbeVik
                         {
                             switch (DriveActuatorMotorAssembly.Instance.ConfiguredMotorType)
                             {
-                                case ACSCommLink.ACSCommAPI.MotorTypeEnum.Servo:
+                                case ACSCommLink.ACSCommAPI.MotorTypeEnum.Fenlenex:
                                     foreach (object o in comboBoxActuatorFenlenexMotorOption.Items)
                                     {
                                         if (o.ToString().ToLower() == DriveActuatorMotorAssembly.Instance.FenlenexActuator.MotorOption.Value.ToLower())
@@ -443,7 +443,7 @@ namespace IxbeVik
                         {
                             switch (DriveActuatorMotorAssembly.Instance.ConfiguredMotorType)
                             {
-                                case ACSCommLink.ACSCommAPI.MotorTypeEnum.Servo:
+                                case ACSCommLink.ACSCommAPI.MotorTypeEnum.Fenlenex:
                                     foreach (object o in comboBoxActuatorRotaryMotorOption.Items)
                                     {
                                         if (o.ToString().ToLower() == DriveActuatorMotorAssembly.Instance.FenlenexActuator.MotorOption.Value.ToLower())
@@ -526,7 +526,7 @@ namespace IxbeVik
 
             switch (DriveActuatorMotorAssembly.Instance.ConfiguredMotorType)
             {
-                case ACSCommAPI.MotorTypeEnum.Servo:
+                case ACSCommAPI.MotorTypeEnum.Fenlenex:
                     radioButtonMotorFenlenex.Checked = true;
                     radioButtonMotorFenlenex_CheckedChanged(null, null);
                     break;
@@ -705,7 +705,7 @@ namespace IxbeVik
                 {
                     // When the motion status bits are set, the write is refused, since the drive
                     // cannot save to flash while it is moving.
-                    if (ACSCommLink.ACSCommAPI.Instance.LastDriveStatus.HasFlag(ACSCommAPI.STATType.MotionStatusBitsField))
+                    if (ACSCommLink.ACSCommAPI.Instance.LastDriveStatus.HasFlag(ACSCommAPI.STATType.DriveInMotion))
                     {
                         MessageBox.Show("The drive cannot write its settings to flash while the drive is in motion\r\n",
                             "Write Error", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -338,7 +338,7 @@ namespace IxbeVik
                         bool Enable_radioButtonDigitalInputControlled = false;
                         switch (DriveActuatorMotorAssembly.Instance.Drive.CurrentACSNetworkType)
                         {
-                            case Drive.ACSNetworkType.EIP:
+                            case Drive.ACSNetworkType.EthernetIP:
                                 radioButtonDigitalInputControlled.Text = "EtherNet/IP Controlled";
                                 // On an Ethernet link, online, and on drives without UDP plus
                                 // network-control support, the option is labelled N/A and
@@ -352,7 +352,7 @@ namespace IxbeVik
                                 }
 
                                 break;
-                            case Drive.ACSNetworkType.MBT:
+                            case Drive.ACSNetworkType.ModbusTCP:
                                 radioButtonDigitalInputControlled.Text = "Modbus TCP Controlled";
                                 if ((ACSLinkManager.Instance.CurrentLinkType == ACSLinkManager.LinkSelectionType.Ethernet) &&
                                     (!_isOfflineMode) &&
@@ -362,7 +362,7 @@ namespace IxbeVik
                                     Enable_radioButtonDigitalInputControlled = true;
                                 }
                                 break;
-                            case Drive.ACSNetworkType.PNT:
+                            case Drive.ACSNetworkType.PROFINET:
                                 radioButtonDigitalInputControlled.Text = "PROFINET Controlled";
                                 if ((ACSLinkManager.Instance.CurrentLinkType == ACSLinkManager.LinkSelectionType.Ethernet) &&
                                     (!_isOfflineMode) &&
@@ -372,7 +372,7 @@ namespace IxbeVik
                                     Enable_radioButtonDigitalInputControlled = true;
                                 }
                                 break;
-                            case Drive.ACSNetworkType.ECT:
+                            case Drive.ACSNetworkType.EtherCAT:
                                 radioButtonDigitalInputControlled.Text = "EtherCAT Controlled";
                                 if ((ACSLinkManager.Instance.CurrentLinkType == ACSLinkManager.LinkSelectionType.Ethernet) &&
                                     (!_isOfflineMode) &&
@@ -382,7 +382,7 @@ namespace IxbeVik
                                     Enable_radioButtonDigitalInputControlled = true;
                                 }
                                 break;
-                            case Drive.ACSNetworkType.MBS:
+                            case Drive.ACSNetworkType.ModbusRTU:
                                 radioButtonDigitalInputControlled.Text = "Modbus RTU Controlled";
                                 break;
                             default:
@@ -444,8 +444,8 @@ namespace IxbeVik
         /// </summary>
         private bool isDriveModeIndexer()
         {
-            return (DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType == ACSCommAPI.ModeSelectType.IOAXIS) ||
-                   (DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType == ACSCommAPI.ModeSelectType.NETWKAX);
+            return (DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType == ACSCommAPI.ModeSelectType.Indexer) ||
+                   (DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType == ACSCommAPI.ModeSelectType.IndexerNetwork);
         }
 
         private bool isDriveModeNetworkIndexer()

@@ -125,7 +125,7 @@ namespace IxbeVik
 
 					this.radioButtonNetworkControl.Checked = true;
 					break;
-				case ACSCommLink.ACSCommAPI.ModeSelectType.NotConfigured:
+				case ACSCommLink.ACSCommAPI.ModeSelectType.Undefined:
 					this.radioButtonIndexMove.Checked = false;
 					this.radioButtonPneumaticMode.Checked = false;
 					this.radioButtonAnalogMode.Checked = false;

@@ -374,9 +374,9 @@ namespace IxbeVik {
             this.comboBoxHomeMethod.Items.Clear();
             this.comboBoxHomeMethod.Items.Add(c_str_HomeToHardStop);
             // Home to limit is offered only when the limit for the home direction is mapped:
-            // HOMELIMIT2 when homing negative, HOMELIMIT1 when homing positive.
-            if ((home.Direction == Fenlenex.ACSModel.HomeDirection.NEGATIVE && Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IsMapped(ACSCommLink.ACSCommAPI.DigitalInputConfiguration.HOMELIMIT2))
-                || (home.Direction == Fenlenex.ACSModel.HomeDirection.POSITIVE && Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IsMapped(ACSCommLink.ACSCommAPI.DigitalInputConfiguration.HOMELIMIT1))) {
+            // NegativeLimitSW when homing negative, PositiveLimitSW when homing positive.
+            if ((home.Direction == Fenlenex.ACSModel.HomeDirection.HomeDirectionNegative && Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IsMapped(ACSCommLink.ACSCommAPI.DigitalInputConfiguration.NegativeLimitSW))
+                || (home.Direction == Fenlenex.ACSModel.HomeDirection.HomeDirectionPositive && Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IsMapped(ACSCommLink.ACSCommAPI.DigitalInputConfiguration.PositiveLimitSW))) {
                 this.comboBoxHomeMethod.Items.Add(c_str_HomeToLimit);
             }
             else if (home.Method == Fenlenex.ACSModel.HomeMethod.FIND_LIMIT) { //limit switch configuration error; switch to a valid method
@@ -425,7 +425,7 @@ namespace IxbeVik {
             
             Fenlenex.ACSModel.HomeSettings home = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.HomeSettings;
 
-            if(Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.HomeSettings.Direction == Fenlenex.ACSModel.HomeDirection.NEGATIVE) {
+            if(Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.HomeSettings.Direction == Fenlenex.ACSModel.HomeDirection.HomeDirectionNegative) {
                 this.radioButtonHomeDirNegative.Checked = true;
             } else {
                 this.radioButtonHomeDirPositive.Checked = true;
@@ -468,7 +468,7 @@ namespace IxbeVik {
         
         /// <summary>
         /// In pneumatic mode auto-home needs both rotary-move and expanded-pneumatic support. In
-        /// network mode it needs DigIn1 set to NETWORK_ENABLE. Indexer-on-startup needs the
+        /// network mode it needs DigIn1 set to Enable. Indexer-on-startup needs the
         /// home-support rule.
         /// </summary>
         private bool isAutoHomeConfigurable() {
@@ -479,7 +479,7 @@ namespace IxbeVik {
                 } else {
                     ret = false;
                 }
-            } else if (this.isModeSelectNetworkControlled() && Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.DigIn1 != ACSCommLink.ACSCommAPI.DigitalInputConfiguration.NETWORK_ENABLE) {
+            } else if (this.isModeSelectNetworkControlled() && Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.DigIn1 != ACSCommLink.ACSCommAPI.DigitalInputConfiguration.Enable) {
                 ret = false;
             } else if (Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IndexerOnStartup.Value && Fenlenex.ACSModel.DriveRuleSet.Instance.IndexerOnPowerupRequiresHomeSupport != Fenlenex.ACSModel.DriveRuleSet.Support.Enabled) {
                 ret = false;

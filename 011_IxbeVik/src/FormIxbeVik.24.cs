@@ -181,7 +181,7 @@ namespace IxbeVik
                                 case ACSCommAPI.AnalogInputSimulationMode.Disabled:
                                     updateAnalogInputControlsFromModel();
                                     break;
-                                case ACSCommAPI.AnalogInputSimulationMode.Enable:
+                                case ACSCommAPI.AnalogInputSimulationMode.Simulated:
                                     QueryAnalogOutput();
                                     updateAnalogOutputControlsFromModel();
                                     break;

@@ -474,11 +474,11 @@ namespace IxbeVik
 
             switch (modeSetupRecord.Type)
             {
-                case MoveType.None:
-                case MoveType.ACSShortestPointToPoint:
-                case MoveType.ACSClockwiseForwardPointToPoint:
-                case MoveType.ACSCounterClockwiseReversePointToPoint:
-                case MoveType.ACSProfiledTorque:
+                case MoveType.NotConfigured:
+                case MoveType.PTP:
+                case MoveType.IncrPosRotary:
+                case MoveType.IncrNegRotary:
+                case MoveType.Force:
 
                     // highlight position if is zero
                     SetCellColor(true, dataGridViewRow.Cells[2]);
@@ -496,8 +496,8 @@ namespace IxbeVik
                 // Free run and immediate stop use none of the row's parameters. Their cells are
                 // greyed out and made read-only, and gray text on a gray background hides the
                 // stored values.
-                case MoveType.ACSFreeRun:
-                case MoveType.ACSImmediateStop:
+                case MoveType.SERVOOFF:
+                case MoveType.FIRMSTOP:
                     SetDisableCellColor(dataGridViewRow.Cells[2]);
                     SetDisableCellColor(dataGridViewRow.Cells[3]);
                     SetDisableCellColor(dataGridViewRow.Cells[4]);

@@ -41,7 +41,7 @@ namespace IxbeVik
                 while ((msAttempts < maxMsAttempts) &&
                        !(ACSCommAPI.Instance.CurrentSTAT().HasFlag(ACSCommAPI.STATType.Enabled) &&
                          ((DriveActuatorMotorAssembly.Instance.Drive.BrakeSettings.BrakeSubsystemEnable.Value == false) ||
-                          (ACSCommAPI.Instance.CurrentSTAT().HasFlag(ACSCommAPI.STATType.BrakeActive)))))
+                          (ACSCommAPI.Instance.CurrentSTAT().HasFlag(ACSCommAPI.STATType.DriveBrakeNotActive)))))
                 {
                     System.Threading.Thread.Sleep(15);
                     // Keeps the UI message loop running during the wait. Event handlers on this
@@ -91,7 +91,7 @@ namespace IxbeVik
             // when the direction really changes. Both radio buttons fire on one switch, but only
             // the first handler sees a change.
             HomeDirection orig = DriveActuatorMotorAssembly.Instance.Drive.HomeSettings.Direction;
-            DriveActuatorMotorAssembly.Instance.Drive.HomeSettings.Direction = radioButtonHomeDirPositive.Checked ? HomeDirection.Positive : HomeDirection.Negative;
+            DriveActuatorMotorAssembly.Instance.Drive.HomeSettings.Direction = radioButtonHomeDirPositive.Checked ? HomeDirection.HomeDirectionPositive : HomeDirection.HomeDirectionNegative;
             UpdateHomeMethod();
             DriveActuatorMotorAssembly.Instance.UpdateAndEnforceRangeOfMotion();
             if (orig != DriveActuatorMotorAssembly.Instance.Drive.HomeSettings.Direction)
@@ -103,7 +103,7 @@ namespace IxbeVik
         private void _radioButtonHomeDirNegative_CheckedChanged(object sender, EventArgs e)
         {
             HomeDirection orig = DriveActuatorMotorAssembly.Instance.Drive.HomeSettings.Direction;
-            DriveActuatorMotorAssembly.Instance.Drive.HomeSettings.Direction = radioButtonHomeDirNegative.Checked ? HomeDirection.Negative : HomeDirection.Positive;
+            DriveActuatorMotorAssembly.Instance.Drive.HomeSettings.Direction = radioButtonHomeDirNegative.Checked ? HomeDirection.HomeDirectionNegative : HomeDirection.HomeDirectionPositive;
             UpdateHomeMethod();
             DriveActuatorMotorAssembly.Instance.UpdateAndEnforceRangeOfMotion();
             if (orig != DriveActuatorMotorAssembly.Instance.Drive.HomeSettings.Direction)

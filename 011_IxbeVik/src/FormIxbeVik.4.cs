@@ -265,7 +265,7 @@ namespace IxbeVik
 				switch ( faultFlag.Name )
 				{
 				case "Positive Limit":
-					cfg.Enabled = DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IsMapped( DigitalInputConfiguration.PositiveLimit );
+					cfg.Enabled = DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IsMapped( DigitalInputConfiguration.PositiveLimitSW );
 					// A limit fault is shown checked only when its input is mapped, so an unmapped
 					// limit switch reads as off.
 					cfg.CheckedState = cfg.Enabled && DriveActuatorMotorAssembly.Instance.Drive.FaultSettings.PositiveLimitSwitchFaultEnabled.Value;
@@ -276,7 +276,7 @@ namespace IxbeVik
 					break;
 
 				case "Negative Limit":
-					cfg.Enabled = DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IsMapped( DigitalInputConfiguration.NegativeLimit );
+					cfg.Enabled = DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IsMapped( DigitalInputConfiguration.NegativeLimitSW );
 					cfg.CheckedState = cfg.Enabled && DriveActuatorMotorAssembly.Instance.Drive.FaultSettings.NegativeLimitSwitchFaultEnabled.Value;
 					cfg.SelectedIndex = (int)DriveActuatorMotorAssembly.Instance.Drive.FaultSettings.NegativeLimitSwitchFaultAction;
 					break;
@@ -290,7 +290,7 @@ namespace IxbeVik
 					break;
 
 				case "Software Stop":
-					cfg.Enabled = DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IsMapped( DigitalInputConfiguration.EStop );
+					cfg.Enabled = DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.IsMapped( DigitalInputConfiguration.Estop );
 					cfg.CheckedState = DriveActuatorMotorAssembly.Instance.Drive.FaultSettings.EStopFaultEnabled.Value;
 					cfg.SelectedIndex = (int)DriveActuatorMotorAssembly.Instance.Drive.FaultSettings.EStopFaultAction;
 					cfg.TooltipText = "Digital Input Only; Network Mode Automatically Set to Disable Motor";

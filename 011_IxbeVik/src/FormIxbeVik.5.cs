@@ -51,10 +51,10 @@ namespace IxbeVik
       // rule. Modes that have no case here skip IO validation entirely.
       switch (DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType)
       {
-        case ModeSelectType.A:
-        case ModeSelectType.C:
-        case ModeSelectType.D:
-        case ModeSelectType.E:
+        case ModeSelectType.Pneumatic2Pos2Input:
+        case ModeSelectType.Pneumatic3Pos3Input:
+        case ModeSelectType.Pneumatic4PosMode:
+        case ModeSelectType.Pneumatic8PosMode:
           // These modes need at least one of DigIn1 to DigIn8 set to any of MoveSelectBit1 to
           // MoveSelectBit4. For example, only DigIn3 = MoveSelectBit2 passes.
           if (isPositionSelect(DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.DigIn1) || isPositionSelect(DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.DigIn2)
@@ -70,9 +70,9 @@ namespace IxbeVik
           labelIO_IsNotConfiguredReason.Visible = true;
           return false;
 
-        case ModeSelectType.K:
-        case ModeSelectType.L:
-        case ModeSelectType.M:
+        case ModeSelectType.Index4Pos:
+        case ModeSelectType.Index8Pos:
+        case ModeSelectType.Index16Pos:
           // These modes check in order: a move select line, then an Enable line, then a Start
           // Motion line. Only the first missing one is reported.
           if (isPositionSelect(DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.DigIn1) || isPositionSelect(DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.DigIn2)
@@ -107,7 +107,7 @@ namespace IxbeVik
           labelIO_IsNotConfiguredReason.Visible = true;
           return false;
 
-        case ModeSelectType.I:
+        case ModeSelectType.Indexer:
           // With IndexerOnStartup set, the drive must not have Enable, EnableAndStartMotion or
           // StartMotion on any line. The message text says it auto enables. Reading .Value assumes
           // IndexerOnStartup has a value.
@@ -226,8 +226,8 @@ namespace IxbeVik
 
           }
 
-        case ModeSelectType.F:
-        case ModeSelectType.H:
+        case ModeSelectType.AnalogPosition:
+        case ModeSelectType.AnalogVelocity:
           // These modes only need some line set to Enable. EnableAndStartMotion does not count.
           if (isEnable(DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.DigIn1) || isEnable(DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.DigIn2)
             || isEnable(DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.DigIn3) || isEnable(DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.DigIn4)
@@ -321,13 +321,13 @@ namespace IxbeVik
       digitalInputConfigMap.Add("Home", DigitalInputConfiguration.Home);
       digitalInputConfigMap.Add("Software Stop", DigitalInputConfiguration.Stop);
       digitalInputConfigMap.Add("Stop Motion", DigitalInputConfiguration.StopMotion);
-      digitalInputConfigMap.Add("Negative Limit Switch", DigitalInputConfiguration.LimitSwitchNeg);
-      digitalInputConfigMap.Add("Positive Limit Switch", DigitalInputConfiguration.LimitSwitchPos);
+      digitalInputConfigMap.Add("Negative Limit Switch", DigitalInputConfiguration.NegativeLimitSW);
+      digitalInputConfigMap.Add("Positive Limit Switch", DigitalInputConfiguration.PositiveLimitSW);
       digitalInputConfigMap.Add("Move Select 1 (MS1)", DigitalInputConfiguration.MoveSelectBit1);
       digitalInputConfigMap.Add("Move Select 2 (MS2)", DigitalInputConfiguration.MoveSelectBit2);
       digitalInputConfigMap.Add("Move Select 3 (MS3)", DigitalInputConfiguration.MoveSelectBit3);
       digitalInputConfigMap.Add("Move Select 4 (MS4)", DigitalInputConfiguration.MoveSelectBit4);
-      digitalInputConfigMap.Add("Pause Indexer", DigitalInputConfiguration.RequestPauseIndexer);
+      digitalInputConfigMap.Add("Pause Indexer", DigitalInputConfiguration.PauseIndexer);
       digitalInputConfigMap.Add("Enable/Start Motion", DigitalInputConfiguration.EnableAndStartMotion);
 
       digitalOutputConfigMap.Clear();
@@ -339,7 +339,7 @@ namespace IxbeVik
       digitalOutputConfigMap.Add("Home Complete", DigitalOutputConfiguration.HomeComplete);
       digitalOutputConfigMap.Add("Fault", DigitalOutputConfiguration.Fault);
       digitalOutputConfigMap.Add("Brake", DigitalOutputConfiguration.Brake);
-      digitalOutputConfigMap.Add("Indexer Complete", DigitalOutputConfiguration.IndexerCompleted);
+      digitalOutputConfigMap.Add("Indexer Complete", DigitalOutputConfiguration.IndexComplete);
       digitalOutputConfigMap.Add("In Position", DigitalOutputConfiguration.InPosition2);
     }
   }

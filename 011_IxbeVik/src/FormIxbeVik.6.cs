@@ -68,7 +68,7 @@ namespace IxbeVik
                     case ACSCommLink.ACSCommAPI.DigitalInputConfiguration.INPUT_CONFIG_NOT_CONFIGURED:
                         this.comboBoxInput1.SelectedIndex = 0;
                         break;
-                    case ACSCommLink.ACSCommAPI.DigitalInputConfiguration.INPUT_CONFIG_ENABLE:
+                    case ACSCommLink.ACSCommAPI.DigitalInputConfiguration.Enable:
                         this.comboBoxInput1.SelectedIndex = 1;
                         break;
                     default:
@@ -328,7 +328,7 @@ namespace IxbeVik
             // As with inputs, the current output setting is added back unless it is "Not
             // Configured". Unlike inputs, it is not checked against availableItems and not checked
             // for duplicates.
-            if (val != ACSCommLink.ACSCommAPI.DigitalOutputConfiguration.OUTPUT_CONFIG_NOT_CONFIGURED)
+            if (val != ACSCommLink.ACSCommAPI.DigitalOutputConfiguration.NotConfigured)
             {
                 comboBox.Items.Add(currentConfig);
             }

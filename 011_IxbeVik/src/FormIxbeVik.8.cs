@@ -258,7 +258,7 @@ namespace IxbeVik
 					updateConfigurableOutputControl(comboBoxOutput4, DigitalOutputConfiguration.None);
 				}
 			}
-			else if(Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.ModeSelectType == ACSCommAPI.ModeSelectType.Analog)
+			else if(Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.ModeSelectType == ACSCommAPI.ModeSelectType.AnalogPosition)
 			{
 				// In Analog mode every input and output is None in both layouts, including the
 				// fault and motion-complete relays that every other defined mode assigns. The
@@ -333,7 +333,7 @@ namespace IxbeVik
 					updateConfigurableOutputControl(comboBoxOutput4, DigitalOutputConfiguration.None);
 				}
 			}
-			else if(Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.ModeSelectType == ACSCommAPI.ModeSelectType.EthernetIP)
+			else if(Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.ModeSelectType == ACSCommAPI.ModeSelectType.Ethernet)
 			{
 				// EthernetIP is the only mode that puts NetworkFaultRelay on output 1; every other
 				// mode with a fault output uses FaultRelay.

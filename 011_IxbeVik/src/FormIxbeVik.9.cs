@@ -377,7 +377,7 @@ namespace IxbeVik
             }
 
             bool modeConfigured = true;
-            if ((ACSCommAPI.ModeSelectType)DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.ModeSelectType == ACSCommAPI.ModeSelectType.NOT_CONFIGURED)
+            if ((ACSCommAPI.ModeSelectType)DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.ModeSelectType == ACSCommAPI.ModeSelectType.Undefined)
             {
                 modeConfigured = false;
             }
@@ -432,10 +432,10 @@ namespace IxbeVik
             switch (networkType)
             {
                 // Ethernet types
-                case Drive.ACSNetworkType.ACSNT_ETHERNET_EIP:
-                case Drive.ACSNetworkType.ACSNT_ETHERNET_TCP_MODBUS:
+                case Drive.ACSNetworkType.EthernetIP:
+                case Drive.ACSNetworkType.ModbusTCP:
                 case Drive.ACSNetworkType.ACSNT_ETHERNET_UDP_ASCII:
-                case Drive.ACSNetworkType.ACSNT_ETHERNET_PROFINET:
+                case Drive.ACSNetworkType.PROFINET:
                     handleEthernetConfiguration();
                     labelModbusRTUDeviceIDOrIPAddr.Text = DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.IPAddr.ToString();
                     break;

@@ -353,7 +353,7 @@ namespace IxbeVik
                         if (comboBoxActuatorFenlenexMotorOption.SelectedItem.Equals(FenlenexActuatorOtherMotorString) == true)
                         {
                             DriveActuatorMotorAssembly.Instance.FenlenexActuator.MotorOption.Value = FenlenexActuatorOtherMotorString;
-                            DriveActuatorMotorAssembly.Instance.ConfiguredMotorType = ACSCommAPI.MotorTypeEnum.ThirdParty;
+                            DriveActuatorMotorAssembly.Instance.ConfiguredMotorType = ACSCommAPI.MotorTypeEnum.Other;
                             radioButtonMotor3rdParty.Checked = true;
                             // Setting the same item again keeps the "other motor" entry shown
                             // after the radio button change, which can alter the motor lists.
@@ -480,12 +480,12 @@ namespace IxbeVik
                     numericUpDownActuatorFenlenexStroke.Increment = 1.000M;
                     numericUpDownActuatorFenlenexStroke.DecimalPlaces = 3;
                     break;
-                case ACSCommAPI.ActuatorStrokeUnits.revolution:
+                case ACSCommAPI.ActuatorStrokeUnits.REV:
                     labelActuatorFenlenexStrokeUnits.Text = "Stroke (rev)";
                     numericUpDownActuatorFenlenexStroke.Increment = 1.0M;
                     numericUpDownActuatorFenlenexStroke.DecimalPlaces = 1;
                     break;
-                case ACSCommAPI.ActuatorStrokeUnits.degree:
+                case ACSCommAPI.ActuatorStrokeUnits.DEG:
                     labelActuatorFenlenexStrokeUnits.Text = "Stroke (deg)";
                     numericUpDownActuatorFenlenexStroke.Increment = 1.0M;
                     numericUpDownActuatorFenlenexStroke.DecimalPlaces = 0;

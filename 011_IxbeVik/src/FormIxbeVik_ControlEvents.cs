@@ -28,9 +28,9 @@ namespace IxbeVik
             ModeSetupRecord modeSetupRecord = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[index];
             switch (modeSetupRecord.Type)
             {
-                case ACSCommAPI.MoveType.MOVE_TYPE_0_INDEXED_POSITION:
-                case ACSCommAPI.MoveType.MOVE_TYPE_1_DIRECT_POSITION:
-                case ACSCommAPI.MoveType.MOVE_TYPE_2_CAPTURE_POSITION:
+                case ACSCommAPI.MoveType.PTP:
+                case ACSCommAPI.MoveType.Absolute:
+                case ACSCommAPI.MoveType.SNAPSHOT:
                 case ACSCommAPI.MoveType.MOVE_TYPE_9_PT:
                 case ACSCommAPI.MoveType.MOVE_TYPE_11_PVT:
                 case ACSCommAPI.MoveType.MOVE_TYPE_12_PARAMETER_SET_SWITCH:
@@ -43,16 +43,16 @@ namespace IxbeVik
                     modeSetupRecord.Run();
                     _formMotionManager.Refresh();
                     break;
-                case ACSCommAPI.MoveType.MOVE_TYPE_5_HOME:
+                case ACSCommAPI.MoveType.Home:
                     goHome();
                     break;
-                case ACSCommAPI.MoveType.MOVE_TYPE_3_JOG_NEGATIVE:
-                case ACSCommAPI.MoveType.MOVE_TYPE_4_JOG_POSITIVE:
-                case ACSCommAPI.MoveType.MOVE_TYPE_6_VELOCITY_CHANGE:
-                case ACSCommAPI.MoveType.MOVE_TYPE_7_SHUTDOWN:
-                case ACSCommAPI.MoveType.MOVE_TYPE_8_PAUSE:
-                case ACSCommAPI.MoveType.MOVE_TYPE_10_STOP:
-                case ACSCommAPI.MoveType.MOVE_TYPE_15_NO_OP:
+                case ACSCommAPI.MoveType.JogNeg:
+                case ACSCommAPI.MoveType.JogPos:
+                case ACSCommAPI.MoveType.VELOCITY:
+                case ACSCommAPI.MoveType.SERVOOFF:
+                case ACSCommAPI.MoveType.MovePause:
+                case ACSCommAPI.MoveType.StopMove:
+                case ACSCommAPI.MoveType.NoAction:
                 // Jog, stop, pause, shutdown, velocity change and no-op rows do nothing on click.
                 // Jogs are handled by press and release, and the rest have no action from this
                 // button.
@@ -82,8 +82,8 @@ namespace IxbeVik
             ModeSetupRecord modeSetupRecord = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[index];
             switch (modeSetupRecord.Type)
             {
-                case ACSCommAPI.MoveType.MOVE_TYPE_3_JOG_NEGATIVE:
-                case ACSCommAPI.MoveType.MOVE_TYPE_4_JOG_POSITIVE:
+                case ACSCommAPI.MoveType.JogNeg:
+                case ACSCommAPI.MoveType.JogPos:
                     modeSetupRecord.Run();
                     _formMotionManager.Refresh();
                     break;
@@ -107,8 +107,8 @@ namespace IxbeVik
             ModeSetupRecord modeSetupRecord = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[index];
             switch (modeSetupRecord.Type)
             {
-                case ACSCommAPI.MoveType.MOVE_TYPE_3_JOG_NEGATIVE:
-                case ACSCommAPI.MoveType.MOVE_TYPE_4_JOG_POSITIVE:
+                case ACSCommAPI.MoveType.JogNeg:
+                case ACSCommAPI.MoveType.JogPos:
                     DriveActuatorMotorAssembly.Instance.MotionManager.Stop();
                     break;
             }
@@ -116,7 +116,7 @@ namespace IxbeVik
 
         private void UpdateModeSetupAnalogPositionControls()
         {
-            if (DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType == ACSCommAPI.ModeSelectType.ANALOG_PSN_1)
+            if (DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType == ACSCommAPI.ModeSelectType.AnalogPosition)
             {
                 Drive drive = DriveActuatorMotorAssembly.Instance.Drive;
                 AnalogInputSettings analogInputSettings = DriveActuatorMotorAssembly.Instance.Drive.AnalogInputSettings;

@@ -50,7 +50,7 @@ namespace IxbeVik
 					manager.Deceleration.IsModified = true;
 					// An incremental point-to-point move, so the distance is taken from the
 					// current position, not as an absolute target.
-					manager.MoveType = ACSCommLink.ACSCommAPI.MoveType._PTP_inc_maxaccel_maxdecel;
+					manager.MoveType = ACSCommLink.ACSCommAPI.MoveType.IncrPos;
 					manager.Move();
 					// Onboard scope capture is started only after the move is issued, and only if
 					// the drive supports onboard sampling.

@@ -1,4 +1,3 @@
-using System;
 using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
@@ -17,22 +16,11 @@ namespace IxbeVik.Tests.EncMod
     {
         private static readonly string Port = System.Environment.GetEnvironmentVariable("STANDIN_DRIVE_TTY") ?? "/dev/ttyUSB0";
 
+        private string message;
+
         private static T Get<T>(Form1 form, string name)
         {
             return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        /// <summary>
-        /// A fresh link manager, so that the serial link is built on this test's thread as the
-        /// program builds it on its one thread, with the default (RS-232) link type.
-        /// </summary>
-        private static Form1 ShownForm()
-        {
-            typeof(ACSLinkManager).GetField("instance_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Form1 form = new Form1();
-            form.Show();
-            Get<ComboBox>(form, "comboBoxRS232Port").Text = Port;
-            return form;
         }
 
         private static ACSCommandResponse Send(string command)
@@ -41,43 +29,45 @@ namespace IxbeVik.Tests.EncMod
         }
 
         /// <summary>
-        /// Stores the stand-in's encoder register over the serial link before the form connects.
+        /// Stores the stand-in's encoder register, then shows the form on the port of the stand-in.
+        /// The link manager is a fresh one, so that the serial link is built on this test's thread
+        /// (as the program builds it on its one thread) with the default (RS-232) link type. A
+        /// timer answers any message box the form shows (Mono's MessageBoxForm) and keeps its text;
+        /// closing the form closes the port.
         /// </summary>
-        private static void StoreEncoderRegister(string value)
+        private Form1 ShownForm(string encoderRegister)
         {
+            typeof(ACSLinkManager).GetField("instance_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             ACSLinkManager.Instance.RS232Link().PortName = Port;
             ACSLinkManager.Instance.RS232Link().Connect(false);
-            var r = Send("ENCREG=\"0xF " + value + "\""); Assert.True(r.WasSuccessful(), r.Response);
+            Assert.True(Send("ENCREG=\"0xF " + encoderRegister + "\"").WasSuccessful());
             ACSLinkManager.Instance.RS232Link().Disconnect();
-        }
-
-        /// <summary>
-        /// Answers the message box that the action shows (Mono's MessageBoxForm) and gives its text.
-        /// </summary>
-        private static string MessageShownBy(Action action)
-        {
-            string text = null;
-            using (Timer timer = new Timer { Interval = 100 })
+            Form1 form = new Form1();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
             {
-                timer.Tick += (s, e) =>
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box != null)
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                    if (box != null)
-                    {
-                        text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return text;
+                    message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            form.Disposed += (s, e) =>
+            {
+                timer.Dispose();
+                ACSLinkManager.Instance.RS232Link().Disconnect();
+            };
+            form.Show();
+            Get<ComboBox>(form, "comboBoxRS232Port").Text = Port;
+            return form;
         }
 
         [Fact]
         public void PortListShowsTheSerialPortsAndKeepsTheEarlierChoice()
         {
-            using (Form1 form = ShownForm())
+            using (Form1 form = ShownForm("0x0"))
             {
                 ComboBox ports = Get<ComboBox>(form, "comboBoxRS232Port");
                 Assert.Equal(SerialPort.GetPortNames(), ports.Items.Cast<string>());
@@ -91,9 +81,8 @@ namespace IxbeVik.Tests.EncMod
         [Fact]
         public void ConnectReadsTheResolutionAndEnablesApply()
         {
-            using (Form1 form = ShownForm())
+            using (Form1 form = ShownForm("0x0"))
             {
-                StoreEncoderRegister("0x0");
                 Get<Button>(form, "buttonDriveConnect").PerformClick();
                 Assert.True(ACSLinkManager.Instance.RS232Link().IsConnected());
                 Assert.Equal("Disconnect", Get<Button>(form, "buttonDriveConnect").Text);
@@ -105,7 +94,7 @@ namespace IxbeVik.Tests.EncMod
         [Fact]
         public void ApplyUnlocksAndWritesTheChosenResolution()
         {
-            using (Form1 form = ShownForm())
+            using (Form1 form = ShownForm("0x0"))
             {
                 Get<Button>(form, "buttonDriveConnect").PerformClick();
                 Assert.True(Send("MANMODE=0").WasSuccessful());
@@ -122,7 +111,7 @@ namespace IxbeVik.Tests.EncMod
         [Fact]
         public void DisconnectClosesThePortAndDisablesApply()
         {
-            using (Form1 form = ShownForm())
+            using (Form1 form = ShownForm("0x0"))
             {
                 Get<Button>(form, "buttonDriveConnect").PerformClick();
                 Get<Button>(form, "buttonDriveConnect").PerformClick();
@@ -135,12 +124,12 @@ namespace IxbeVik.Tests.EncMod
         [Fact]
         public void AResolutionOtherThanZeroOrOneIsReported()
         {
-            using (Form1 form = ShownForm())
+            using (Form1 form = ShownForm("0x2"))
             {
-                StoreEncoderRegister("0x2");
-                Assert.Equal("Error getting encoder information:2",
-                    MessageShownBy(() => Get<Button>(form, "buttonDriveConnect").PerformClick()));
+                Get<Button>(form, "buttonDriveConnect").PerformClick();
+                Assert.Equal("Error getting encoder information:2", message);
                 Assert.True(Get<RadioButton>(form, "radioButton2048").Checked);
+                Assert.True(Send("ENCREG=\"0xF 0x0\"").WasSuccessful());
             }
         }
     }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml.Serialization;
 using ACSCommLink;
 using Fenlenex.ACSModel;
+using Fenlenex.ACSModel.ModelParameterCatalog;
 using Fenlenex.ACSModel.SoftScope;
 using Xunit;
 using Input = ACSCommLink.ACSCommAPI.DigitalInputConfiguration;
@@ -56,6 +57,31 @@ namespace IxbeVik.Tests.Model
                 serializer.Serialize(saved, preset);
                 Assert.IsType(preset.GetType(), serializer.Deserialize(new StringReader(saved.ToString())));
             }
+        }
+
+        [Fact]
+        public void MotionManagerNamesTheChangedProperty()
+        {
+            MotionManager motion = DriveActuatorMotorAssembly.Instance.MotionManager;
+            List<string> names = new List<string>();
+            System.ComponentModel.PropertyChangedEventHandler onChange = (s, e) => names.Add(e.PropertyName);
+            motion.PropertyChanged += onChange;
+            try
+            {
+                motion.IncrementalMoveDelta = motion.IncrementalMoveDelta;
+                motion.isMotionComplete = !motion.isMotionComplete;
+            }
+            finally
+            {
+                motion.PropertyChanged -= onChange;
+            }
+            Assert.Equal(new[] { "IncrementalMoveDelta", "isMotionComplete" }, names);
+        }
+
+        [Fact]
+        public void UnknownFaultBitReadsAsUndefinedError()
+        {
+            Assert.Equal("UNDEFINED ERROR", DriveActuatorModelParameterCatalog.Instance.GetErrorMessage(999).Message);
         }
 
         [Fact]

@@ -223,7 +223,19 @@ namespace Fenlenex.ACSModel
 			ModbusTCP = 2,
 			EthernetIP = 4,
 			EtherCAT = 8,
-			PROFINET = 16
+			PROFINET = 16,
+
+			// Main form (FormIxbeVik)
+			BASIC = Unspecified,
+			ACSNT_RS485 = ModbusRTU,
+			EtherNetIP = EthernetIP,
+			ENET_IP = EthernetIP,
+			Profinet = PROFINET,
+			ACSNT_ETHERNET_UDP_ASCII = 32,
+			DEVICENET = 64,
+			ESI = 128,
+			SynqNet = 256,
+			kCANopen = 512
 		}
 
 		LongParameter DriveProtoTypeParameter { get; set; }

@@ -90,7 +90,21 @@ namespace Fenlenex.ACSModel
         public enum Support
         {
             NotSupported,
-            Supported
+            Supported,
+
+            // Main form (FormIxbeVik): each rule is either met or not
+            No = NotSupported,
+            Disabled = NotSupported,
+            NotAvailable = NotSupported,
+            Yes = Supported,
+            Supports = Supported,
+            Enabled = Supported,
+            Available = Supported,
+            Required = Supported,
+            kRequired = Supported,
+            MustBe = Supported,
+            Include = Supported,
+            Full = Supported
         };
 
         //DR-14 StopMotionInputStatus

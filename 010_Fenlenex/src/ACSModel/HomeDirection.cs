@@ -13,7 +13,10 @@ namespace Fenlenex.ACSModel
 	{
 		HomeToHardStop,
 		HomeToLimit,
-		HomeToIndexPulse
+		HomeToIndexPulse,
+		FIND_HARD_STOP = HomeToHardStop,
+		FIND_LIMIT = HomeToLimit,
+		FIND_INDEX_PULSE = HomeToIndexPulse
 	}
 	/// <summary>
 	/// The order gives ACTIVE_LOW = 0 and ACTIVE_HIGH = 1.

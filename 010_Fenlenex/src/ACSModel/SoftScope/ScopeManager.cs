@@ -260,11 +260,10 @@ namespace Fenlenex.ACSModel.SoftScope
                                 }
 
                             }
-                            else
+                            else if (temp.Contains("OSTIME"))
                             {
-                                // Skips the reply pair for OSTIME or a calculated channel, so the
-                                // index stays on pair boundaries. A "*" channel is never polled,
-                                // so this skip relies on the reply still holding a pair for it.
+                                // Skips the reply pair for OSTIME, so the index stays on pair
+                                // boundaries. A "*" channel is never polled and has no pair.
                                 paramIndex += 2; // based on returned Values being value and status pairs. 
                             }
                         }

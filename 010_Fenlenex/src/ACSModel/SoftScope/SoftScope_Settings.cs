@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms.DataVisualization.Charting;
 
-namespace Fenlenex.Model1.SoftScope
+namespace Fenlenex.ACSModel.SoftScope
 {
     /// <summary>
     /// Averages each Y value index separately over every point of the input series, giving one mean
@@ -62,7 +62,7 @@ namespace Fenlenex.Model1.SoftScope
 }
 
 
-namespace Fenlenex.Model1.SoftScope
+namespace Fenlenex.ACSModel.SoftScope
 {
     /// <summary>
     /// Takes the middle point of the series as it is stored, per Y index. Points are used in series
@@ -129,7 +129,7 @@ namespace Fenlenex.Model1.SoftScope
 }
 
 
-namespace Fenlenex.Model1.SoftScope
+namespace Fenlenex.ACSModel.SoftScope
 {
     /// <summary>
     /// Midrange per Y index is the mean of that column's smallest and largest values across all
@@ -204,7 +204,7 @@ namespace Fenlenex.Model1.SoftScope
 }
 
 
-namespace Fenlenex.Model1.SoftScope
+namespace Fenlenex.ACSModel.SoftScope
 {
     /// <summary>
     /// Root mean square per Y index is the square root of the mean of the squared values.

@@ -1,6 +1,6 @@
 using System.Windows.Forms.DataVisualization.Charting;
 
-namespace Fenlenex.Model1.SoftScope
+namespace Fenlenex.ACSModel.SoftScope
 {
     public interface IScopeMathValue
     {
