@@ -17,6 +17,10 @@ namespace ACSCommLink
 
         public bool WasSuccessful()
         {
+            // A subscription ("$") answers with bytes, which the links hand on as "b,b,...," with
+            // no OK; it fails as "<timeout>" or empty.
+            if (Command != null && Command.Contains("$"))
+                return !string.IsNullOrEmpty(Response) && !Response.Contains("timeout");
             string value;
             return Parse(out value);
         }

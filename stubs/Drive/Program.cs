@@ -168,7 +168,7 @@ namespace StandInDrive
                 case "HHERE": values["STAT"] = (Value("STAT") | 0x2).ToString(); values["CPOS"] = "0"; break;
                 case "CLFAULTS": values["FAULTS"] = "0"; break;
                 case "RUN": values["CPOS"] = values.ContainsKey("POS#" + values["#"]) ? values["POS#" + values["#"]] : "0"; break;
-                case "SUBSTART": sample = 0; break;
+                case "SUBSTART": sample = 0; values["STAT"] = (Value("STAT") | 0x20000).ToString(); break; // the capture is ready at once (sampling RTS)
                 case "FLSTO": flash = new Dictionary<string, string>(values); break;
                 case "FLRET":
                     if (flash != null)

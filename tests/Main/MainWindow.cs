@@ -1,0 +1,74 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace IxbeVik.Tests.Main
+{
+    /// <summary>
+    /// The main window created as Program.Main creates it, shown under Xvfb. Private members are
+    /// reached by name; a timer answers each message box the window shows (Mono's MessageBoxForm)
+    /// and keeps its text in Messages.
+    /// </summary>
+    internal sealed class MainWindow : IDisposable
+    {
+        public readonly FormIxbeVik Form;
+        public readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
+        private readonly Timer _boxes = new Timer { Interval = 100 };
+
+        public MainWindow(params string[] args)
+        {
+            _boxes.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                }
+            };
+            _boxes.Start();
+            Form = new FormIxbeVik(new StartupArguments(args));
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)Field(name).GetValue(Form);
+        }
+
+        public void Set(string name, object value)
+        {
+            Field(name).SetValue(Form, value);
+        }
+
+        public object Call(string method, params object[] args)
+        {
+            return typeof(FormIxbeVik).GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(Form, args);
+        }
+
+        /// <summary>Lets the window's timers and queued events run for the given time.</summary>
+        public void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        private static FieldInfo Field(string name)
+        {
+            return typeof(FormIxbeVik).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+        }
+
+        public void Dispose()
+        {
+            Form.Close();
+            Form.Dispose();
+            _boxes.Dispose();
+        }
+    }
+}
