@@ -84,7 +84,7 @@ namespace ACSCommLink
                 // to the last exchange even if the process ends abruptly.
                 commLog.AutoFlush = true;
                 commLog.WriteLine(string.Format("{0} {1}, ApplicationVersion={2}",
-                    DateTime.Now.ToString(), Assembly.GetEntryAssembly().ToString(),
+                    DateTime.Now.ToString(), Assembly.GetEntryAssembly(),
                     System.Windows.Forms.Application.ProductVersion.ToString()));
             }
             // The stopwatch starts with the object, so log times are relative to construction, not

@@ -62,6 +62,7 @@ namespace IxbeVik
             ACSCommAPI.Instance.OnACSStatusChanged += OnACSStatusChanged;
             ACSCommAPI.Instance.OnMotionStarted += OnMotionStarted;
             ACSCommAPI.Instance.OnMotionComplete += OnMotionComplete;
+            ACSCommAPI.Instance.OnConnectionLost += OnConnectionLost;
 
             UpdateMainTabsEnabled();
             InitializeIOTab();

@@ -1,11 +1,17 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Text.RegularExpressions;
+
+using Fenlenex.ACSModel;
 
 namespace IxbeVik
 {
     /// <summary>
-    /// Whether the drive's firmware suits this program. The program is built for the firmware
-    /// whose major.minor equals the program's own version: that firmware is compatible; an older
-    /// minor of the same major still works and an update is offered; anything else is not.
+    /// Whether the drive's firmware suits this program. The firmware revisions the program knows
+    /// for a drive model are those its rule set (DriveRuleSet) names for the model, as in
+    /// "SV2048ED:1.17". The newest of them is the firmware that goes with this program: a drive
+    /// running it is compatible; one running an older revision of the same major version, back to
+    /// the oldest known, works and the update is offered; any other revision is not compatible.
     /// </summary>
     public class VersionCompatibility
     {
@@ -17,25 +23,33 @@ namespace IxbeVik
             COMPATIBILITY_MANUFACTURING_MISMATCH
         }
 
-        /// <summary>
-        /// The firmware version this program is built for.
-        /// </summary>
-        public static ACSVersion LocalFirmwareVersion()
-        {
-            System.Version version = typeof(VersionCompatibility).Assembly.GetName().Version;
-            return new ACSVersion { major = version.Major, minor = version.Minor, build = version.Build };
-        }
-
         public CompatibilityCheck isCompatible(string model, string firmwareVersion, out ACSVersion localFirmwareVersion, out List<string> messages)
         {
-            localFirmwareVersion = LocalFirmwareVersion();
-            messages = new List<string> { string.Format("{0}.{1}.x", localFirmwareVersion.major, localFirmwareVersion.minor) };
-            ACSVersion drive = new ACSVersion();
-            if (!drive.Parse(firmwareVersion) || drive.major != localFirmwareVersion.major || drive.minor > localFirmwareVersion.minor)
+            messages = new List<string>();
+            foreach (PropertyInfo list in typeof(DriveRuleSet).GetProperties())
+            {
+                if (list.PropertyType == typeof(string[]))
+                {
+                    foreach (string entry in (string[])list.GetValue(DriveRuleSet.Instance))
+                    {
+                        string[] split = entry.Split(':');
+                        if (split.Length > 1 && Parse(split[1]) != null && split[0].ToLower().Contains(model.ToLower()) && !messages.Contains(split[1]))
+                        {
+                            messages.Add(split[1]);
+                        }
+                    }
+                }
+            }
+            messages.Sort((a, b) => Compare(Parse(a), Parse(b)));
+            localFirmwareVersion = messages.Count > 0 ? Parse(messages[messages.Count - 1]) : new ACSVersion();
+
+            ACSVersion drive = Parse(firmwareVersion);
+            if (drive == null || messages.Count == 0 || drive.major != localFirmwareVersion.major ||
+                Compare(drive, Parse(messages[0])) < 0 || Compare(drive, localFirmwareVersion) > 0)
             {
                 return CompatibilityCheck.INCOMPATIBLE;
             }
-            return drive.minor == localFirmwareVersion.minor ? CompatibilityCheck.COMPATIBLE : CompatibilityCheck.COMPATIBLE_WITH_UPDATE;
+            return Compare(drive, localFirmwareVersion) == 0 ? CompatibilityCheck.COMPATIBLE : CompatibilityCheck.COMPATIBLE_WITH_UPDATE;
         }
 
         /// <summary>
@@ -54,6 +68,21 @@ namespace IxbeVik
         {
             protocol = string.Empty;
             return string.Empty;
+        }
+
+        /// <summary>
+        /// The major.minor at the start of a version text such as "1.17" or "1.17.2\r"; null when
+        /// it holds no such numbers.
+        /// </summary>
+        internal static ACSVersion Parse(string text)
+        {
+            Match match = Regex.Match(text ?? string.Empty, @"^\s*([0-9]+)\.([0-9]+)");
+            return match.Success ? new ACSVersion { major = int.Parse(match.Groups[1].Value), minor = int.Parse(match.Groups[2].Value) } : null;
+        }
+
+        private static int Compare(ACSVersion a, ACSVersion b)
+        {
+            return a.major != b.major ? a.major.CompareTo(b.major) : a.minor.CompareTo(b.minor);
         }
     }
 }

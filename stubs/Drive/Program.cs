@@ -3,6 +3,7 @@
 // what the programs read) and answers the drive's command language on both of its links:
 //   UDP   one datagram is the command, "\r" and a CRC16 of those bytes (high byte first); the reply
 //         ends in the same kind of CRC. Bound to 127.0.0.1:7023 unless -address= / -port= say else.
+//         -VER=<major.minor> sets the firmware version it reports (VER, 1.21 unless said).
 //   RS-232  the drive end of a socat pty pair (-tty=<path>); commands end in "\r", reply lines in
 //         "\r\n". start.sh builds the pair and links the program end where SerialPort looks.
 // Language: "?NAME" answers "<value>;" then OK, "NAME=value" stores, a command answers OK, an unknown
@@ -10,7 +11,8 @@
 // IDXRCIDX, ...) and RUN use; "?NAME=\"0xF\"" reads register 0xF of a register name (ENCREG, PHYREG,
 // ...), which NAME="0xF 0x1" writes. Parts of a line split on ';' run in turn. A bare "?" or an
 // empty line (the connect handshake and autobaud) answers OK; "$" answers the next 16 bytes of the
-// subscription: four float32 samples of a sine test signal.
+// subscription: four float32 samples of a sine test signal. Commands set STAT bits as a drive does:
+// DRVON/DRVOFF enabled, HOME homed, RUN in motion (see MoveMilliseconds), CTRON/CTROFF host control.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -30,9 +32,9 @@ namespace StandInDrive
 
     partial class Drive
     {
-        private static readonly string[] startUpValues = {
+        internal static readonly string[] startUpValues = {
             "DRVMDL=\"ACS SV2048ED\"", "DRVPART=\"SV2048ED\"", "DRVNAME=\"ACS-AXIS\"", "DRVSERIAL=\"000001\"", "SER=\"000001\"",
-            "VER=1.24", "BLMAXTFR=128", "NETVER=1.05", "HWREV=3", "HWSTAT=1314", "STAT=0", "FAULTS=0", "INPUT=0", "OUTPUT=0", "CPOS=0", "CVEL=0",
+            "VER=1.21", "BLMAXTFR=128", "NETVER=1.05", "HWREV=3", "HWSTAT=1314", "STAT=0", "FAULTS=0", "INPUT=0", "OUTPUT=0", "CPOS=0", "CVEL=0",
             "#=1", "@=0", "MODSEL=0", "HOSTNAME=\"ACS-AXIS\"", "MACADDR=\"00:50:C2:00:00:01\"", "IPADDR=\"127.0.0.1\"",
             "IPMASK=\"255.0.0.0\"", "IPGW=\"127.0.0.1\"", "SUNIT=\"SM\"" };
 
@@ -45,6 +47,12 @@ namespace StandInDrive
         /// </summary>
         private Dictionary<string, string> flash = null;
         private readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        /// <summary>
+        /// A move (RUN) puts the position at its target at once and reports it in motion (STAT
+        /// 0x4) for this long, or until STOP or DRVOFF; then it is in position.
+        /// </summary>
+        private const long MoveMilliseconds = 300;
+        private long moveEnd = 0;
 
         public Drive()
         {
@@ -82,6 +90,8 @@ namespace StandInDrive
             lock (key)
             {
                 values["OSTIME"] = clock.ElapsedMilliseconds.ToString();
+                if (clock.ElapsedMilliseconds >= moveEnd)
+                    values["STAT"] = (Value("STAT") & ~0x4L).ToString();
                 StringBuilder reply = new StringBuilder();
                 foreach (string part in SplitOutsideQuotes(line.Trim()))
                 {
@@ -163,11 +173,18 @@ namespace StandInDrive
             switch (name)
             {
                 case "DRVON": values["STAT"] = (Value("STAT") | 0x1).ToString(); break;
-                case "DRVOFF": values["STAT"] = (Value("STAT") & ~0x1L).ToString(); break;
+                case "DRVOFF": values["STAT"] = (Value("STAT") & ~0x5L).ToString(); break;
                 case "HOME":
                 case "HHERE": values["STAT"] = (Value("STAT") | 0x2).ToString(); values["CPOS"] = "0"; break;
                 case "CLFAULTS": values["FAULTS"] = "0"; break;
-                case "RUN": values["CPOS"] = values.ContainsKey("POS#" + values["#"]) ? values["POS#" + values["#"]] : "0"; break;
+                case "RUN":
+                    values["CPOS"] = values.ContainsKey("POS#" + values["#"]) ? values["POS#" + values["#"]] : "0";
+                    values["STAT"] = (Value("STAT") | 0x4).ToString();
+                    moveEnd = clock.ElapsedMilliseconds + MoveMilliseconds;
+                    break;
+                case "STOP": values["STAT"] = (Value("STAT") & ~0x4L).ToString(); break;
+                case "CTRON": values["STAT"] = (Value("STAT") | 0x80000000L).ToString(); break;
+                case "CTROFF": values["STAT"] = (Value("STAT") & ~0x80000000L).ToString(); break;
                 case "SUBSTART": sample = 0; values["STAT"] = (Value("STAT") | 0x20000).ToString(); break; // the capture is ready at once (sampling RTS)
                 case "FLSTO": flash = new Dictionary<string, string>(values); break;
                 case "FLRET":
@@ -227,6 +244,7 @@ namespace StandInDrive
                 if (arg.StartsWith("-address=")) address = arg.Substring(9);
                 else if (arg.StartsWith("-port=")) port = int.Parse(arg.Substring(6));
                 else if (arg.StartsWith("-tty=")) tty = arg.Substring(5);
+                else if (arg.StartsWith("-VER=")) Drive.startUpValues[Array.FindIndex(Drive.startUpValues, v => v.StartsWith("VER="))] = arg.Substring(1);
             }
             Drive drive = new Drive();
             if (tty != null)

@@ -2,7 +2,7 @@
 # Starts the stand-in drive (Program.cs) on both links and runs until stopped:
 #   UDP on <address>:<port> (default 127.0.0.1:7023), and RS-232 through a socat pty pair whose
 #   program end is linked at <tty> (default /dev/ttyUSB0, a name SerialPort.GetPortNames lists).
-# Usage: stubs/Drive/start.sh [-address=127.0.0.x] [-port=N] [-tty=/dev/ttyUSBn]
+# Usage: stubs/Drive/start.sh [-address=127.0.0.x] [-port=N] [-tty=/dev/ttyUSBn] [-VER=major.minor]
 # Also builds bin/Drive/ptyshim.so (ptyshim.c); a program that opens the serial port needs
 # LD_PRELOAD=<that file> so that Mono's SerialPort can set DTR and RTS on the pty.
 set -e

@@ -44,7 +44,7 @@ namespace IxbeVik.Tests.ACSSend
             string name = "AXIS" + DateTime.Now.Ticks % 1000;
             string output = Run("-PORT=" + StandIn.Address, "?VER", "DRVNAME=\"" + name + "\"", "?DRVNAME");
             Assert.Contains("Connection Established!", output);
-            Assert.Contains("?VER ==> 1.24;\\rOK\\r", output);
+            Assert.Contains("?VER ==> 1.21;\\rOK\\r", output);
             Assert.Contains("DRVNAME=\"" + name + "\" ==> OK\\r", output);
             Assert.Contains("?DRVNAME ==> \"" + name + "\";\\rOK\\r", output);
         }
@@ -58,7 +58,7 @@ namespace IxbeVik.Tests.ACSSend
             string output = Run("-port=" + StandIn.Address, "-file=" + file, "-wait=1", "?VER");
             Assert.True(watch.Elapsed.TotalSeconds >= 1);
             int fromFile = output.IndexOf("?DRVNAME ==> \"FROMFILE\";");
-            Assert.True(fromFile >= 0 && fromFile < output.IndexOf("?VER ==> 1.24;"), output);
+            Assert.True(fromFile >= 0 && fromFile < output.IndexOf("?VER ==> 1.21;"), output);
             Assert.Contains("Press any key to continue...", output);
         }
 
@@ -76,7 +76,7 @@ namespace IxbeVik.Tests.ACSSend
         {
             string output = Run("-scan", "-baud=19200", "-autobaud", "-reset", "?VER");
             Assert.Contains("at 19200 baud... Found", output);
-            Assert.Contains("?VER ==> 1.24;\\rOK\\r", output);
+            Assert.Contains("?VER ==> 1.21;\\rOK\\r", output);
         }
 
         [Fact]

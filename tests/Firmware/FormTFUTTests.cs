@@ -38,9 +38,9 @@ namespace IxbeVik.Tests.Firmware
             form.Controls["textBoxHexFilePath"].Text = BootLoaderTests.MakeHexFile(4000);
             string status = Click("buttonProgram");
 
-            Assert.Contains("Upgrading ACS drive from 1.24 SV2048ED...\n", status);
+            Assert.Contains("Upgrading ACS drive from 1.21 SV2048ED...\n", status);
             Assert.Contains("  Flash: Connected to ACS drive\n  Flash: Erased\n", status);
-            Assert.Contains("Upgrade to 1.24 SV2048ED complete!\n", status);
+            Assert.Contains("Upgrade to 1.21 SV2048ED complete!\n", status);
             ProgressBar progressBar = (ProgressBar)form.Controls["progressBar"];
             Assert.Equal(4000, progressBar.Value);
         }
@@ -50,7 +50,7 @@ namespace IxbeVik.Tests.Firmware
         {
             string status = Click("buttonDriveInfo");
 
-            Assert.Contains("  Product Name:\tACS SV2048ED\n  Model:\tSV2048ED\n  Firmware Version:\t1.24\n  Drive Name:\tACS-AXIS\n", status);
+            Assert.Contains("  Product Name:\tACS SV2048ED\n  Model:\tSV2048ED\n  Firmware Version:\t1.21\n  Drive Name:\tACS-AXIS\n", status);
         }
     }
 }

@@ -15,6 +15,8 @@ namespace IxbeVik.Tests.Main
         public readonly FormIxbeVik Form;
         public readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
         private readonly Timer _boxes = new Timer { Interval = 100 };
+        /// <summary>The button message boxes are answered with; None closes them.</summary>
+        public DialogResult Answer = DialogResult.None;
 
         public MainWindow(params string[] args)
         {
@@ -23,11 +25,16 @@ namespace IxbeVik.Tests.Main
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.Close();
+                    if (Answer == DialogResult.None)
+                        box.Close();
+                    else
+                        box.DialogResult = Answer;
                 }
             };
             _boxes.Start();
             Form = new FormIxbeVik(new StartupArguments(args));
+            // The program's folder (catalogs, rule set) is where the tests are built, not the runner's.
+            Environment.ApplicationFolder = System.IO.Path.GetDirectoryName(typeof(MainWindow).Assembly.Location);
             Form.Show();
             Application.DoEvents();
         }

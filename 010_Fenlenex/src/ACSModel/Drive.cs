@@ -698,7 +698,27 @@ namespace Fenlenex.ACSModel
 				case ModeSelectType.Network_Point_Table:     // Network Point Table
 				case ModeSelectType.Network_Torque_Mode:     // Network Torque Mode
 				case ModeSelectType.Network_Velocity_Mode:   // Network Velocity Mode
+				// the modes the main form selects, each with the positions its name gives
+				case ModeSelectType.Index16Pos:
+				case ModeSelectType.NetworkControlled:
+				case ModeSelectType.Indexer:
+				case ModeSelectType.IndexerNetwork:
 					ret = 16;
+					break;
+				case ModeSelectType.Pneumatic2Pos2Input:
+					ret = 2;
+					break;
+				case ModeSelectType.Pneumatic3Pos2Input:
+				case ModeSelectType.Pneumatic3Pos3Input:
+					ret = 3;
+					break;
+				case ModeSelectType.Index4Pos:
+				case ModeSelectType.Pneumatic4PosMode:
+					ret = 4;
+					break;
+				case ModeSelectType.Index8Pos:
+				case ModeSelectType.Pneumatic8PosMode:
+					ret = 8;
 					break;
 			}
 			return ret;

@@ -55,6 +55,29 @@ namespace IxbeVik.Properties
             set { this["AllowACSTMIVersionMismatch"] = value; }
         }
 
+        /// <summary>
+        /// Releases of this program for other firmware, offered when the drive's firmware does not
+        /// suit this one (PreviousVersions): "MODEL:major.minor=download address" entries.
+        /// </summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string PreviousVersions
+        {
+            get { return (string)this["PreviousVersions"]; }
+            set { this["PreviousVersions"] = value; }
+        }
+
+        /// <summary>
+        /// An address of the subnet the network scan looks through first (a.b.c.0 to a.b.c.254).
+        /// </summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("127.0.0.1")]
+        public string ScanNetworkAddress
+        {
+            get { return (string)this["ScanNetworkAddress"]; }
+            set { this["ScanNetworkAddress"] = value; }
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("False")]
         public bool LegacyCDCCom
