@@ -1,17 +1,20 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 
 namespace Fenlenex.Application
 {
     /// <summary>
-    /// The saved positions and sizes of the program's windows, one per window name, kept in the
-    /// data folder (FormLayouts.txt, one "name x y width height" line each).
+    /// The saved positions and sizes of the program's tool windows, one per window class, kept in
+    /// the data folder (FormLayouts.txt, one "name x y width height" line each).
     /// </summary>
     public class ApplicationFormLayout
     {
         private static ApplicationFormLayout instance_;
         private readonly Dictionary<string, Rectangle> layouts_ = new Dictionary<string, Rectangle>();
+        private readonly Dictionary<string, Size> defaultSizes_ = new Dictionary<string, Size>();
+        private bool placing_;
 
         public static ApplicationFormLayout Instance
         {
@@ -45,6 +48,49 @@ namespace Fenlenex.Application
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Puts the window where it was last left, or, with no saved layout, at its default: the
+        /// top left corner of the screen in its own size. Its moves and size changes are kept from
+        /// then on.
+        /// </summary>
+        public void UpdateFormLayout(Form form)
+        {
+            string name = form.GetType().Name;
+            if (!defaultSizes_.ContainsKey(name))
+            {
+                defaultSizes_[name] = form.Size;
+            }
+            Rectangle layout;
+            if (!layouts_.TryGetValue(name, out layout))
+            {
+                layout = new Rectangle(Screen.PrimaryScreen.WorkingArea.Location, defaultSizes_[name]);
+            }
+            placing_ = true;
+            form.StartPosition = FormStartPosition.Manual;
+            form.Bounds = layout;
+            placing_ = false;
+            form.LocationChanged -= form_LayoutChanged;
+            form.LocationChanged += form_LayoutChanged;
+            form.SizeChanged -= form_LayoutChanged;
+            form.SizeChanged += form_LayoutChanged;
+        }
+
+        private void form_LayoutChanged(object sender, System.EventArgs e)
+        {
+            Form form = (Form)sender;
+            if (placing_ || form.WindowState != FormWindowState.Normal)
+            {
+                return;
+            }
+            layouts_[form.GetType().Name] = form.Bounds;
+            List<string> lines = new List<string>();
+            foreach (KeyValuePair<string, Rectangle> layout in layouts_)
+            {
+                lines.Add(string.Format("{0} {1} {2} {3} {4}", layout.Key, layout.Value.X, layout.Value.Y, layout.Value.Width, layout.Value.Height));
+            }
+            File.WriteAllLines(LayoutPathname, lines);
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace IxbeVik
             Label labelProduct = new Label();
             labelProduct.AutoSize = true;
             labelProduct.Font = new Font(Font.FontFamily, 12F, FontStyle.Bold);
-            labelProduct.Text = Application.ProductName;
+            labelProduct.Text = name.Name;
             labelProduct.Location = new Point(12, 12);
             Label labelVersion = new Label();
             labelVersion.AutoSize = true;
@@ -24,7 +24,6 @@ namespace IxbeVik
             labelVersion.Location = new Point(12, 44);
             Button buttonOK = new Button();
             buttonOK.Text = "OK";
-            buttonOK.DialogResult = DialogResult.OK;
             buttonOK.Location = new Point(197, 76);
             buttonOK.Click += (sender, e) => Close();
             Controls.AddRange(new Control[] { labelProduct, labelVersion, buttonOK });
@@ -34,7 +33,7 @@ namespace IxbeVik
             MaximizeBox = false;
             MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = "About " + Application.ProductName;
+            Text = "About " + name.Name;
         }
     }
 }

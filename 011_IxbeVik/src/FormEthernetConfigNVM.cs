@@ -1,20 +1,30 @@
 using System;
 
+using Fenlenex.ACSModel;
+
 namespace IxbeVik
 {
     /// <summary>
-    /// FormEthernetConfig for the drive's non-volatile Ethernet settings.
+    /// FormEthernetConfig for drives with non-volatile Ethernet settings: a third addressing mode
+    /// has the drive take its static address from its non-volatile settings (NVMEnabled).
     /// </summary>
     public class FormEthernetConfigNVM : FormEthernetConfig
     {
+        private readonly System.Windows.Forms.RadioButton radioButtonNVM = new System.Windows.Forms.RadioButton();
+
         public FormEthernetConfigNVM()
         {
+            radioButtonNVM.Text = "NVM";
+            radioButtonNVM.SetBounds(168, 12, 75, 22);
+            Controls.Add(radioButtonNVM);
+            radioButtonNVM.Checked = DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.NVMEnabled.Value;
             Text = "Ethernet Setup (NVM)";
         }
 
-        protected override void buttonSend_Click(object sender, EventArgs e)
+        protected override void PutSettings(EthernetSettings settings)
         {
-            SendSettings(true);
+            base.PutSettings(settings);
+            settings.NVMEnabled.Value = radioButtonNVM.Checked;
         }
     }
 }

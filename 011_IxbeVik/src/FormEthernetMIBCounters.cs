@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using Fenlenex.ACSModel;
@@ -7,8 +8,9 @@ using Fenlenex.ACSModel;
 namespace IxbeVik
 {
     /// <summary>
-    /// The Ethernet PHY's MIB counters, read every second while the window is open. Closing it
-    /// tells the owner through OnEthernetMIBCounterCloseRequested.
+    /// The Ethernet PHY of the drive (EthernetSettings.Phy): its MIB counters and its registers,
+    /// the shown page read again every second while the window is open. Closing it tells the owner
+    /// through OnEthernetMIBCounterCloseRequested.
     /// </summary>
     public class FormEthernetMIBCounters : Form
     {
@@ -16,22 +18,28 @@ namespace IxbeVik
 
         public event EthernetMIBCounterCloseRequestedHandler OnEthernetMIBCounterCloseRequested;
 
+        private readonly TabControl tabControlPhy = new TabControl();
         private readonly ListView listViewCounters = new ListView();
+        private readonly ListView listViewRegisters = new ListView();
         private readonly Timer timerRefresh = new Timer();
-        private readonly PHY _phy = new PHY();
 
         public FormEthernetMIBCounters()
         {
-            listViewCounters.View = View.Details;
-            listViewCounters.Columns.Add("Counter", 220);
-            listViewCounters.Columns.Add("Value", 100);
-            listViewCounters.Dock = DockStyle.Fill;
-            Controls.Add(listViewCounters);
-            ClientSize = new Size(360, 400);
+            AddPage("MIB Counters", listViewCounters, "Counter", "Value", "Total");
+            AddPage("Registers", listViewRegisters, "Register", "Address", "Value");
+            tabControlPhy.Dock = DockStyle.Fill;
+            Button buttonClear = new Button();
+            buttonClear.Text = "Clear Totals";
+            buttonClear.Dock = DockStyle.Bottom;
+            buttonClear.Click += (sender, e) => DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.Phy.ClearMIBCounterHistory();
+            Controls.Add(tabControlPhy);
+            Controls.Add(buttonClear);
+            ClientSize = new Size(440, 420);
             Text = "Ethernet MIB Counters";
             timerRefresh.Interval = 1000;
-            timerRefresh.Tick += (sender, e) => ReadCounters();
-            Shown += (sender, e) => { ReadCounters(); timerRefresh.Start(); };
+            timerRefresh.Tick += (sender, e) => ReadPhy();
+            Shown += (sender, e) => { ReadPhy(); timerRefresh.Start(); };
+            tabControlPhy.SelectedIndexChanged += (sender, e) => ReadPhy();
             FormClosed += (sender, e) =>
             {
                 timerRefresh.Stop();
@@ -42,19 +50,60 @@ namespace IxbeVik
             };
         }
 
-        private void ReadCounters()
+        private void AddPage(string text, ListView listView, params string[] columns)
         {
-            _phy.ReadMIBCounters();
-            listViewCounters.BeginUpdate();
-            listViewCounters.Items.Clear();
-            foreach (MIBCounterList counters in _phy.mibCounterGroups)
+            listView.View = View.Details;
+            listView.Dock = DockStyle.Fill;
+            listView.Columns.Add(columns[0], 240);
+            listView.Columns.Add(columns[1], 90);
+            listView.Columns.Add(columns[2], 90);
+            TabPage page = new TabPage(text);
+            page.Controls.Add(listView);
+            tabControlPhy.TabPages.Add(page);
+        }
+
+        /// <summary>
+        /// Reads the shown page only; each entry is one query to the drive. An entry that could not
+        /// be read shows the drive's reply instead of a value.
+        /// </summary>
+        private void ReadPhy()
+        {
+            PHY phy = DriveActuatorMotorAssembly.Instance.Drive.EthernetSettings.Phy;
+            int row = 0;
+            if (tabControlPhy.SelectedIndex == 0)
             {
-                foreach (PhyMIBCounter counter in counters)
+                phy.ReadMIBCounters();
+                foreach (MIBCounterList counters in new[] { phy.droppedPacketCounters }.Concat(phy.mibCounterGroups))
                 {
-                    listViewCounters.Items.Add(new ListViewItem(new[] { counter.Name, counter.Response }));
+                    foreach (PhyMIBCounter counter in counters)
+                    {
+                        ShowRow(listViewCounters, row++, counter.Name, counter.isValid() ? counter.Value.ToString() : counter.Response, counter.TotalValue.ToString());
+                    }
                 }
             }
-            listViewCounters.EndUpdate();
+            else
+            {
+                phy.ReadPhyRegisters();
+                foreach (PhyRegisterList registers in phy.phyRegisterGroups)
+                {
+                    foreach (PhyRegister register in registers)
+                    {
+                        ShowRow(listViewRegisters, row++, register.Name, register.AddressString, register.isValid() ? string.Format("0x{0:X4}", register.Value) : register.Response);
+                    }
+                }
+            }
+        }
+
+        private static void ShowRow(ListView listView, int row, params string[] texts)
+        {
+            if (row == listView.Items.Count)
+            {
+                listView.Items.Add(new ListViewItem(texts));
+            }
+            for (int i = 1; i < texts.Length; i++)
+            {
+                listView.Items[row].SubItems[i].Text = texts[i];
+            }
         }
     }
 }

@@ -29,8 +29,8 @@ namespace IxbeVik
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             Text = "Audible Fault Alarm";
             timerAlarm.Interval = 1000;
-            timerAlarm.Tick += (sender, e) => { if (_faults != ACSCommAPI.FAULTType.NoFaults && !checkBoxSilence.Checked) SystemSounds.Exclamation.Play(); };
-            timerAlarm.Start();
+            timerAlarm.Tick += (sender, e) => SystemSounds.Exclamation.Play();
+            checkBoxSilence.CheckedChanged += (sender, e) => ShowFaults();
             ACSCommAPI.Instance.OnACSStatusChanged += OnACSStatusChanged;
             FormClosed += (sender, e) => { timerAlarm.Stop(); ACSCommAPI.Instance.OnACSStatusChanged -= OnACSStatusChanged; };
             ShowFaults();
@@ -57,6 +57,8 @@ namespace IxbeVik
         {
             labelFault.Text = _faults == ACSCommAPI.FAULTType.NoFaults ? "No faults." : "Fault: " + _faults;
             labelFault.ForeColor = _faults == ACSCommAPI.FAULTType.NoFaults ? SystemColors.ControlText : Color.Red;
+            // The alarm sounds while a fault stands and the user has not silenced it.
+            timerAlarm.Enabled = _faults != ACSCommAPI.FAULTType.NoFaults && !checkBoxSilence.Checked;
         }
     }
 }

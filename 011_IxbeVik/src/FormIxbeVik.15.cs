@@ -652,15 +652,15 @@ namespace IxbeVik
                 // A stroke of 0 skips conversion and all limit updates.
                 if (numericUpDownActuatorFenlenexStroke.Value > 0)
                 {
-                    // The SM, REV and DEG units are taken as millimetres unchanged, and SK is
-                    // treated as inches. For example, SK 2 is stored as 50.8 mm. Any other unit
+                    // The SM, mm, REV and DEG units are taken as millimetres unchanged, and SK and
+                    // inch as inches. For example, SK 2 is stored as 50.8 mm. Any other unit
                     // leaves the stored stroke as it was, but the limits below are still
                     // recomputed.
-                    if (comboBoxActuatorFenlenexUnits.Text.Equals("SM")||comboBoxActuatorFenlenexUnits.Text.Equals("REV")||comboBoxActuatorFenlenexUnits.Text.Equals("DEG"))
+                    if (comboBoxActuatorFenlenexUnits.Text.Equals("SM")||comboBoxActuatorFenlenexUnits.Text.Equals("mm")||comboBoxActuatorFenlenexUnits.Text.Equals("REV")||comboBoxActuatorFenlenexUnits.Text.Equals("DEG"))
                     {   // SM units specified -- don't convert value, just set it in "MM"
                         DriveActuatorMotorAssembly.Instance.SetStrokeInMM(numericUpDownActuatorFenlenexStroke.Value);
                     }
-                    else if (comboBoxActuatorFenlenexUnits.Text.Equals("SK"))
+                    else if (comboBoxActuatorFenlenexUnits.Text.Equals("SK") || comboBoxActuatorFenlenexUnits.Text.Equals("inch"))
                     {   // SK units are specified - convert value to "MM", since rest of model is in MM
                         DriveActuatorMotorAssembly.Instance.SetStrokeInInches(numericUpDownActuatorFenlenexStroke.Value);
                     }

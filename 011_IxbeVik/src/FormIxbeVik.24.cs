@@ -110,6 +110,7 @@ namespace IxbeVik
             _formMonitorDigitalIO = new FormDigitalIO();
             _formMonitorAnalogIO = new FormMonitorAnalogIO();
             _formMonitorStatus = new FormMonitorStatus();
+            _formMonitorFaultHistory = new FormMonitorFaultHistory();
         }
 
         //DTC-77 
@@ -169,6 +170,10 @@ namespace IxbeVik
                     // interval.
                     pollTimerRecoveringFromError = false;
                     pollTimer_.Interval = pollTimerPollInterval;
+
+                    if (monitorCurrentMove_ && tabControlTMI.SelectedIndex == (int)MainTabName.ModeSetup) {
+                        UpdateCurrentMoveFromDrive();
+                    }
 
                     // In analog mode, the host-in-control and simulation mode settings decide
                     // which side the screen shows: the drive's own inputs, its output, or both.
@@ -356,7 +361,13 @@ namespace IxbeVik
 
             if (openFileDialog1.ShowDialog() == DialogResult.OK) {
                 CurrentFilePathname = openFileDialog1.FileName;
-                loadSettingsFile(CurrentFilePathname);
+                // A file that is not a configuration fails in Deserialize; its reason is shown, as
+                // Save shows a write failure.
+                try {
+                    loadSettingsFile(CurrentFilePathname);
+                } catch (Exception ex) {
+                    MessageBox.Show(string.Format("Unable to read file: {0}", ex.Message));
+                }
             }
         }
 
@@ -381,6 +392,13 @@ namespace IxbeVik
                 DriveActuatorMotorAssembly.Instance.TurnsPerMM = DriveActuatorMotorAssembly.Instance.TurnsPerMm();
                 DriveActuatorMotorAssembly.Instance.UpdateRangeOfMotion();
                 DriveActuatorMotorAssembly.Instance.Drive.SetAnalogIOMinMax();
+
+                // The servo tuning of the file is offered to the user, who may take the motor's
+                // defaults instead; a file from an unknown or older version asks again.
+                if (DriveRuleSet.Instance.TuningParameters == DriveRuleSet.Support.Yes) {
+                    StoreTuningParameters(DriveActuatorMotorAssembly.Instance.ServoMotor);
+                    RestoreTuningParameters(DriveActuatorMotorAssembly.Instance.ServoMotor, "File");
+                }
 
                 textBoxDriveName.Text = DriveActuatorMotorAssembly.Instance.Drive.Name.Value;
                 switch (DriveActuatorMotorAssembly.Instance.ConfiguredActuatorType) {
@@ -434,7 +452,7 @@ namespace IxbeVik
 
         private void monitorFaultsToolStripMenuItem_Click(object sender, EventArgs e) {
             toolStripStatusLabel.Text = "";
-            MessageBox.Show("Fault History not supported in this release.");
+            _formMonitorFaultHistory.Show();
         }
 
         private void tuningFilterToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -553,7 +571,8 @@ namespace IxbeVik
         }
 
         private void toolStripButtonMonitorFaultHistory_Click(object sender, EventArgs e) {
-            MessageBox.Show("Fault History not supported in this release.");
+            _formMonitorFaultHistory.Show();
+            _formMonitorFaultHistory.BringToFront();
         }
 
         private void toolStripButtonUserUnits_Click(object sender, EventArgs e) {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using ACSCommLink;
 using Fenlenex.ACSModel;
@@ -42,8 +42,7 @@ namespace IxbeVik
         private readonly System.Windows.Forms.Timer _connectingDebounceTimer = new System.Windows.Forms.Timer { Interval = 1000 };
 
         /// <summary>
-        /// Tool windows placed by UpdateFormLayout, so View > Reset Form Locations can place them
-        /// again.
+        /// Tool windows placed by UpdateFormLayout, so View > Reset View can place them again.
         /// </summary>
         private readonly List<Form> _updatedForms = new List<Form>();
 
@@ -71,12 +70,6 @@ namespace IxbeVik
 
         private void FormIxbeVik_Load(object sender, EventArgs e)
         {
-            // Started to configure an actuator unattended, the form connects at once; the prompts
-            // on the way are skipped in that mode.
-            if (startupArguments.AutoConfigureActuator)
-            {
-                handleConnectDisconnect();
-            }
         }
 
         private void UnbindMotionManagerEventHandlers()
@@ -98,7 +91,7 @@ namespace IxbeVik
         }
 
         /// <summary>
-        /// A tool window opens beside this form, like the Motion Manager.
+        /// A tool window opens with the layout it was last left in (see ApplicationFormLayout).
         /// </summary>
         private void UpdateFormLayout(Form form)
         {
@@ -106,8 +99,7 @@ namespace IxbeVik
             {
                 _updatedForms.Add(form);
             }
-            form.StartPosition = FormStartPosition.Manual;
-            form.Location = new Point(this.Right, this.Top);
+            Fenlenex.Application.ApplicationFormLayout.Instance.UpdateFormLayout(form);
         }
 
         /// <summary>
@@ -133,9 +125,11 @@ namespace IxbeVik
             loadSettingsFile(driveModelPathname);
         }
 
+        /// <summary>
+        /// The help for a topic is in the manual of that number.
+        /// </summary>
         private void ShowFenlenexHelpUrl(string manualNumber, string topic)
         {
-            toolStripStatusLabel.Text = string.Format("Help: {0}", topic);
             ShowFenlenexManual(manualNumber);
         }
 
@@ -183,13 +177,8 @@ namespace IxbeVik
             handleEthernetConfiguration();
         }
 
-        /// <summary>
-        /// The driver install is offered while a drive is on USB without its driver.
-        /// </summary>
         private void helpToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
-            ToolStripMenuItemInstallACSDrivers.Visible =
-                Environment.UsbCommunicationsType == Environment.UsbDetectedType.ACSInstallNotDetected;
         }
 
         private void ToolStripMenuItemInstallACSDrivers_Click(object sender, EventArgs e)
@@ -198,17 +187,18 @@ namespace IxbeVik
         }
 
         /// <summary>
-        /// Opens the Drivers folder shipped with the program, where the USB driver install is.
+        /// The drivers' installer ships in the application folder.
         /// </summary>
         private void RunACSDriverInstallation()
         {
-            try
+            string installerPathname = Environment.ApplicationFolderPathname("ACSDriverInstallation.exe");
+            if (File.Exists(installerPathname))
             {
-                Process.Start(Environment.ApplicationFolderPathname("Drivers"));
+                Process.Start(installerPathname);
             }
-            catch (Exception ex)
+            else
             {
-                MessageBox.Show(string.Format("Unable to start the driver installation: {0}", ex.Message));
+                MessageBox.Show(string.Format("Unable to find driver installation {0}", installerPathname));
             }
         }
 
@@ -240,6 +230,31 @@ namespace IxbeVik
         private void toolStripMenuItemHelpACSProfinetManual_Click(object sender, EventArgs e)
         {
             ShowFenlenexManual(ACSProfinetManual);
+        }
+
+        /// <summary>
+        /// The network moves page shows the move the drive runs now (its number, label, type and
+        /// profile) and, on drives that have it, the network command register.
+        /// </summary>
+        private void UpdateCurrentMoveFromDrive()
+        {
+            MotionManager motionManager = DriveActuatorMotorAssembly.Instance.MotionManager;
+            motionManager.PollCurrentMoveStatus();
+            List<ModeSetupRecord> records = DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords;
+            int index = (int)motionManager.PolledIndex.Value;
+            textBoxEthernetIPIndex.Text = index.ToString();
+            textBoxEthernetLabel.Text = (index >= 1 && index <= records.Count) ? records[index - 1].Label.Value : "";
+            textBoxEthernetMoveType.Text = motionManager.PolledMoveType.ToString();
+            textBoxEthernetPosition.Text = motionManager.PolledPosition.ToString();
+            textBoxEthernetVelocity.Text = motionManager.PolledVelocity.ToString();
+            textBoxEthernetAccel.Text = motionManager.PolledAcceleration.ToString();
+            textBoxEthernetDecel.Text = motionManager.PolledDeceleration.ToString();
+            textBoxEthernetForce.Text = motionManager.PolledForcePercent.ToString();
+
+            ACSCommAPI.NetworkCommand command;
+            labelCmdReg.Visible = textBoxCmdReg.Visible = DriveRuleSet.Instance.CommandRegSupport == DriveRuleSet.Support.Supported;
+            textBoxCmdReg.Text = ACSCommAPI.IsValidNetworkCommand((int)motionManager.PolledNetworkCommand.Value, out command) ?
+                ACSCommAPI.NetworkCommandString[command] : motionManager.PolledNetworkCommand.Value.ToString();
         }
 
         /// <summary>

@@ -584,6 +584,7 @@ namespace IxbeVik
             if (!Fenlenex.Application.ProblemReport.EmailProblemReport(true, true, true))
             {
                 FormReportProblem reportForm = new FormReportProblem("Message", "Title");
+                reportForm.Show();
                 reportForm.ShowLogFiles();
                 System.Windows.Forms.MessageBox.Show("Please Attach all .log files to an email and send it to support@vendor.example");
             }

@@ -45,15 +45,15 @@ namespace IxbeVik
                     // not re-run range-of-motion enforcement and motion-limit clamping.
                     if (numericUpDownActuatorFenlenexStroke.Value > 0 && DriveActuatorMotorAssembly.Instance.Stroke.SystemValue != numericUpDownActuatorFenlenexStroke.Value)
                     {
-                        // SM, REV and DEG all go through the millimetre setter and only SK uses
-                        // the inch setter; any other unit text leaves the stored stroke untouched
+                        // SM, mm, REV and DEG all go through the millimetre setter and SK and inch
+                        // use the inch setter; any other unit text leaves the stored stroke untouched
                         // but still runs the range and limit enforcement below.
-                        if (comboBoxActuatorFenlenexUnits.Text.Equals("SM") || comboBoxActuatorFenlenexUnits.Text.Equals("REV")
+                        if (comboBoxActuatorFenlenexUnits.Text.Equals("SM") || comboBoxActuatorFenlenexUnits.Text.Equals("mm") || comboBoxActuatorFenlenexUnits.Text.Equals("REV")
                             || comboBoxActuatorFenlenexUnits.Text.Equals("DEG"))
                         {
                             DriveActuatorMotorAssembly.Instance.SetStrokeInMM(numericUpDownActuatorFenlenexStroke.Value);
                         }
-                        else if (comboBoxActuatorFenlenexUnits.Text.Equals("SK"))
+                        else if (comboBoxActuatorFenlenexUnits.Text.Equals("SK") || comboBoxActuatorFenlenexUnits.Text.Equals("inch"))
                         {
                             DriveActuatorMotorAssembly.Instance.SetStrokeInInches(numericUpDownActuatorFenlenexStroke.Value);
                         }
@@ -217,12 +217,12 @@ namespace IxbeVik
                 // stored system value actually changed.
                 decimal preStroke = DriveActuatorMotorAssembly.Instance.Stroke.SystemValue;
 
-                if (comboBoxActuatorFenlenexUnits.Text.Equals("SM") || comboBoxActuatorFenlenexUnits.Text.Equals("REV")
+                if (comboBoxActuatorFenlenexUnits.Text.Equals("SM") || comboBoxActuatorFenlenexUnits.Text.Equals("mm") || comboBoxActuatorFenlenexUnits.Text.Equals("REV")
                    || comboBoxActuatorFenlenexUnits.Text.Equals("DEG"))
                 {
                     DriveActuatorMotorAssembly.Instance.SetStrokeInMM(numericUpDownActuatorFenlenexStroke.Value);
                 }
-                else if (comboBoxActuatorFenlenexUnits.Text.Equals("SK"))
+                else if (comboBoxActuatorFenlenexUnits.Text.Equals("SK") || comboBoxActuatorFenlenexUnits.Text.Equals("inch"))
                 {
                     DriveActuatorMotorAssembly.Instance.SetStrokeInInches(numericUpDownActuatorFenlenexStroke.Value);
                 }

@@ -215,6 +215,7 @@ namespace IxbeVik
         private FormDigitalIO _formMonitorDigitalIO;
         private FormMonitorAnalogIO _formMonitorAnalogIO;
         private FormMonitorStatus _formMonitorStatus;
+        private FormMonitorFaultHistory _formMonitorFaultHistory;
         private FormTuningFilter _formTuningFilter;
         private FormAbout _formAbout;
         private FormEthernetMIBCounters _formEthernetMIBCounters;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using ACSCommLink;
 using Fenlenex.ACSModel;
+using Fenlenex.Units;
 
 namespace IxbeVik
 {
@@ -43,22 +44,27 @@ namespace IxbeVik
         private void UpdateValues()
         {
             Drive drive = DriveActuatorMotorAssembly.Instance.Drive;
-            labelInput.Text = "Analog input: " + (drive.AnalogInputSettings.InputUnits == ACSCommAPI.AnalogIOUnits.Current
-                ? drive.AnalogInputSettings.InputCurrent.ToString()
-                : drive.AnalogInputSettings.InputVoltage.ToString());
+            // Reading InputVoltage/InputCurrent asks the connected drive for ADC.
+            IMeasurement input = drive.AnalogInputSettings.InputUnits == ACSCommAPI.AnalogIOUnits.Current
+                ? (IMeasurement)drive.AnalogInputSettings.InputCurrent : drive.AnalogInputSettings.InputVoltage;
+            labelInput.Text = "Analog input: " + WithUnits(input, input.Value);
+            IMeasurement output = drive.AnalogOutputSettings.OutputUnits == ACSCommAPI.AnalogIOUnits.Current
+                ? (IMeasurement)drive.AnalogOutputSettings.OutputCurrent : drive.AnalogOutputSettings.OutputVoltage;
+            decimal outputValue = output.Value;
             if (ACSLinkManager.Instance.CurrentLink().IsConnected())
             {
                 ACSCommandResponse response = ACSCommAPI.Instance.AOUT.Get();
                 if (response.WasSuccessful())
                 {
-                    labelOutput.Text = "Analog output: " + response.ResponseValueString() +
-                        (drive.AnalogOutputSettings.OutputUnits == ACSCommAPI.AnalogIOUnits.Current ? " mA" : " V");
-                    return;
+                    outputValue = response.ResponseValueDecimal();
                 }
             }
-            labelOutput.Text = "Analog output: " + (drive.AnalogOutputSettings.OutputUnits == ACSCommAPI.AnalogIOUnits.Current
-                ? drive.AnalogOutputSettings.OutputCurrent.ToString()
-                : drive.AnalogOutputSettings.OutputVoltage.ToString());
+            labelOutput.Text = "Analog output: " + WithUnits(output, outputValue);
+        }
+
+        private static string WithUnits(IMeasurement measurement, decimal value)
+        {
+            return value.ToString("F" + measurement.DecimalPlaces) + " " + measurement.UnitsAbbreviation();
         }
     }
 }

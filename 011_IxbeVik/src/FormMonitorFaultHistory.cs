@@ -85,6 +85,7 @@ namespace IxbeVik
             this.buttonClearHistory.TabIndex = 1;
             this.buttonClearHistory.Text = "Clear History";
             this.buttonClearHistory.UseVisualStyleBackColor = true;
+            this.buttonClearHistory.Click += new System.EventHandler(buttonClearHistory_Click);
             // 
             // FormMonitorFaultHistory
             // 

@@ -53,6 +53,7 @@ namespace IxbeVik
             this.controlFlagViewCriticalFaults.AutoScroll = true;
             this.controlFlagViewCriticalFaults.AutoSize = true;
             this.controlFlagViewCriticalFaults.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.controlFlagViewCriticalFaults.ContextMenuStrip = this.contextMenuStripFaultInterface;
             this.controlFlagViewCriticalFaults.Location = new System.Drawing.Point(364, 4);
             this.controlFlagViewCriticalFaults.Name = "controlFlagViewCriticalFaults";
             this.controlFlagViewCriticalFaults.Padding = new System.Windows.Forms.Padding(2);
@@ -68,6 +69,7 @@ namespace IxbeVik
             this.controlFlagViewSafetyFaults.AutoScroll = true;
             this.controlFlagViewSafetyFaults.AutoSize = true;
             this.controlFlagViewSafetyFaults.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.controlFlagViewSafetyFaults.ContextMenuStrip = this.contextMenuStripFaultInterface;
             this.controlFlagViewSafetyFaults.Location = new System.Drawing.Point(183, 4);
             this.controlFlagViewSafetyFaults.Name = "controlFlagViewSafetyFaults";
             this.controlFlagViewSafetyFaults.Padding = new System.Windows.Forms.Padding(2);

@@ -25,6 +25,10 @@ namespace IxbeVik
         private readonly ControlNumericConfig controlNumericConfigForce = new ControlNumericConfig();
         private readonly ControlNumericConfig controlNumericConfigJogDelta = new ControlNumericConfig();
         private MotionManager _motionManager;
+        /// <summary>
+        /// Enable ... Jog +, then Teach and Stop.
+        /// </summary>
+        private readonly Button[] _buttons = new Button[8];
 
         public FormMotionManager()
         {
@@ -52,10 +56,10 @@ namespace IxbeVik
                 parameters[i].SetBounds(12, 64 + i * 28, 300, 24);
                 Controls.Add(parameters[i]);
             }
-            string[] buttonTexts = { "Enable", "Disable", "Home", "Move", "Jog -", "Jog +", "Stop" };
+            string[] buttonTexts = { "Enable", "Disable", "Home", "Move", "Jog -", "Jog +", "Teach", "Stop" };
             EventHandler[] handlers = { (s, e) => _motionManager.EnableDrive(), (s, e) => _motionManager.DisableDrive(),
                                         (s, e) => _motionManager.Home(), (s, e) => Move(_motionManager.RequestedPosition.Value),
-                                        (s, e) => Jog(-1), (s, e) => Jog(1), (s, e) => _motionManager.Stop() };
+                                        (s, e) => Jog(-1), (s, e) => Jog(1), (s, e) => _motionManager.Teach(), (s, e) => _motionManager.Stop() };
             for (int i = 0; i < buttonTexts.Length; i++)
             {
                 Button button = new Button();
@@ -63,6 +67,7 @@ namespace IxbeVik
                 button.SetBounds(12 + (i % 4) * 76, 240 + (i / 4) * 28, 72, 24);
                 button.Click += handlers[i];
                 Controls.Add(button);
+                _buttons[i] = button;
             }
             ClientSize = new Size(324, 304);
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
@@ -116,7 +121,9 @@ namespace IxbeVik
         }
 
         /// <summary>
-        /// Shows the drive's state and position.
+        /// Shows the drive's state and position. The manual controls follow
+        /// MotionManagerControlAllowed (off in monitor-only mode and while a sequence runs), Teach
+        /// follows TeachEnabled; Stop is always there.
         /// </summary>
         public void updateStatus()
         {
@@ -129,6 +136,11 @@ namespace IxbeVik
             userControlLEDHomed.UpdateImage(_motionManager.isHomed);
             userControlLEDInPosition.UpdateImage(_motionManager.isMotionComplete);
             labelActualPosition.Text = "Actual position: " + _motionManager.ActualPosition.ToString();
+            for (int i = 0; i < 6; i++)
+            {
+                _buttons[i].Enabled = _motionManager.MotionManagerControlAllowed;
+            }
+            _buttons[6].Enabled = _motionManager.TeachEnabled;
         }
 
         private void Move(decimal position)

@@ -9,7 +9,8 @@ namespace IxbeVik
 {
     /// <summary>
     /// Network assembly remapping: which drive parameter each network input register carries,
-    /// chosen from the drive's parameter catalog and sent to the drive.
+    /// chosen from the parameters of the drive's model in the parameter catalog and sent to the
+    /// drive (by its Token, see EthernetSettings.SendSettingsToDrive).
     /// </summary>
     public class FormNetworkAssemblyUpdate : Form
     {
@@ -28,7 +29,7 @@ namespace IxbeVik
                 label.SetBounds(12, 15 + i * 28, 100, 20);
                 comboBoxes[i].DropDownStyle = ComboBoxStyle.DropDownList;
                 comboBoxes[i].SetBounds(115, 12 + i * 28, 220, 21);
-                foreach (ACS_Drive_Parameter parameter in DriveActuatorModelParameterCatalog.Instance.GetDriveParameters())
+                foreach (ACS_Drive_Parameter parameter in DriveActuatorModelParameterCatalog.Instance.GetDriveParameters(DriveActuatorMotorAssembly.Instance.Drive.DriveModel.Value))
                 {
                     comboBoxes[i].Items.Add(parameter.Name);
                 }
@@ -58,6 +59,7 @@ namespace IxbeVik
                 settings.NetworkInputRegister2.Value = (string)comboBoxRegister2.SelectedItem;
             }
             settings.SendSettingsToDrive();
+            Close();
         }
     }
 }

@@ -15,8 +15,8 @@ namespace IxbeVik
     }
 
     /// <summary>
-    /// The command line of IxbeVik: -autoconfigure configures the actuator of the connected drive
-    /// without asking.
+    /// The command line of IxbeVik: with -autoconfigure a connect goes ahead without the firmware
+    /// update and motor support prompts.
     /// </summary>
     public class StartupArguments
     {

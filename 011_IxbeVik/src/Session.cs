@@ -13,8 +13,7 @@ namespace IxbeVik
     {
         public enum WaypointType
         {
-            Automatic,
-            Manual
+            Automatic
         }
 
         public SessionWaypoint(string driveModel, WaypointType type, DateTime time)

@@ -36,7 +36,8 @@ namespace StandInDrive
             "DRVMDL=\"ACS SV2048ED\"", "DRVPART=\"SV2048ED\"", "DRVNAME=\"ACS-AXIS\"", "DRVSERIAL=\"000001\"", "SER=\"000001\"",
             "VER=1.21", "BLMAXTFR=128", "NETVER=1.05", "HWREV=3", "HWSTAT=1314", "STAT=0", "FAULTS=0", "INPUT=0", "OUTPUT=0", "CPOS=0", "CVEL=0",
             "#=1", "@=0", "MODSEL=0", "HOSTNAME=\"ACS-AXIS\"", "MACADDR=\"00:50:C2:00:00:01\"", "IPADDR=\"127.0.0.1\"",
-            "IPMASK=\"255.0.0.0\"", "IPGW=\"127.0.0.1\"", "SUNIT=\"SM\"" };
+            "IPMASK=\"255.0.0.0\"", "IPGW=\"127.0.0.1\"", "SUNIT=\"SM\"", "NPP=4", "ENCRES=1000", "XMVLT=24", "PWM=20000",
+            "VLFREQ=4000", "PSFREQ=1000", "DIONE=3", "DITWO=11", "DITHREE=10", "DIFOUR=9" };
 
         private readonly Dictionary<string, Kind> kinds = new Dictionary<string, Kind>();
         private readonly Dictionary<string, string> values = new Dictionary<string, string>();
@@ -70,6 +71,10 @@ namespace StandInDrive
             }
             AddKind("#", Kind.Read | Kind.Write);
             AddKind("OSTIME", Kind.Read);
+            // The state words a real drive only reports; writing them (ACSSend 'FAULTS=4') stands
+            // for what happens to the drive: a fault, a switched input.
+            foreach (string name in new[] { "STAT", "FAULTS", "INPUT", "OUTPUT" })
+                AddKind(name, Kind.Write);
             foreach (string name in new[] { "ENCREG", "PHYREG", "PHYMIB", "NETSTAT", "NETERR" })
                 AddKind(name, Kind.Read | Kind.Write | Kind.Register);
             foreach (string value in startUpValues)

@@ -76,6 +76,26 @@ namespace IxbeVik.Tests.Main
             Form.Close();
             Form.Dispose();
             _boxes.Dispose();
+            Unsubscribe(ACSCommLink.ACSCommAPI.Instance, Fenlenex.Units.UserUnits.Instance, Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.MotionManager,
+                Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.MotionSequencer, Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration);
+        }
+
+        /// <summary>
+        /// The program's one window keeps its handlers on the singletons' events for the whole run;
+        /// a test's window and its tool windows leave them, so the next test's events reach only
+        /// the next window.
+        /// </summary>
+        private static void Unsubscribe(params object[] sources)
+        {
+            foreach (object source in sources)
+            {
+                foreach (FieldInfo field in source.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+                {
+                    Delegate handlers = (Delegate)field.GetValue(source);
+                    if (handlers != null)
+                        field.SetValue(source, Delegate.Combine(handlers.GetInvocationList().Where(h => !(h.Target is Control)).ToArray()));
+                }
+            }
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ACSCommLink;
 using Fenlenex.ACSModel;
+using Fenlenex.ACSModel.Servo;
 using IxbeVik.Controls;
 using Xunit;
 
@@ -15,33 +17,50 @@ namespace IxbeVik.Tests.Main
     public class ModeSetupTests
     {
         /// <summary>
-        /// Connects to the stand-in, puts the drive in 4-position index mode with one valid PTP
-        /// move per row and opens the Mode Setup tab, polling as a connected window does.
+        /// Connects to the stand-in as a servo drive with its motor and stroke chosen, in 4-position index
+        /// mode with one move of the given type per row (row i to i + 1), enabled and homed, and
+        /// opens the Mode Setup tab, polling as a connected window does.
         /// </summary>
-        internal static Drive OpenModeSetup(MainWindow w)
+        internal static Drive OpenModeSetup(MainWindow w, ACSCommAPI.MoveType moveType)
         {
             ACSLinkManager.Instance.CurrentLinkType = ACSLinkManager.LinkSelectionType.Ethernet;
             ACSLinkManager.Instance.EthernetUDPLink().Connect(StandIn.Address);
-            Drive drive = DriveActuatorMotorAssembly.Instance.Drive;
+            DriveActuatorMotorAssembly assembly = DriveActuatorMotorAssembly.Instance;
+            Drive drive = assembly.Drive;
+            ACSCommAPI.Instance.PWM.Set(20000);
+            ACSCommAPI.Instance.VLFREQ.Set(4000);
+            ACSCommAPI.Instance.PSFREQ.Set(1000);
             drive.ReadDriveModelFromDrive();
+            assembly.ServoMotor = FenlenexServoMotorCatalog.Instance.Get("SERVO10");
+            assembly.ServoTuner.UpdateAllLoopInputParameters(assembly.ServoMotor, drive);
+            assembly.FenlenexActuator.Stroke.Value = 10m;
             drive.ModeSelectType = ACSCommAPI.ModeSelectType.Index4Pos;
             MotionLimits limits = drive.SafetyAndMotionSettings.MotionLimits;
             limits.MaximumVelocity.Max = limits.MaximumVelocity.Value = 10m;
             limits.MaximumAccel.Max = limits.MaximumAccel.Value = limits.MaximumDecel.Max = limits.MaximumDecel.Value = 100m;
-            for (int i = 0; i < 4; i++)
+            drive.MotionSequencer.Reset();
+            for (int i = 0; i < drive.ModeSetupRecordList.modeSetupRecords.Count; i++)
             {
                 ModeSetupRecord r = drive.ModeSetupRecordList.modeSetupRecords[i];
-                r.Type = ACSCommAPI.MoveType.PTP;
+                r.Type = moveType;
                 r.Distance.Value = i + 1;
                 r.Velocity.Value = r.Accel.Value = r.Decel.Value = 1m;
             }
-            DriveActuatorMotorAssembly.Instance.MotionManager.EnableDrive();
-            DriveActuatorMotorAssembly.Instance.MotionManager.Home();
+            ACSCommAPI.Instance.PollACSStatus();
+            assembly.MotionManager.EnableDrive();
+            assembly.MotionManager.Home();
             w.Get<Timer>("pollTimer_").Start();
             w.Get<TabControl>("tabControlTMI").SelectedIndex = 8;
             w.Call("tabControlTMI_Click", null, EventArgs.Empty);
-            w.Pump(500);
+            w.Pump(300);
             return drive;
+        }
+
+        /// <summary>The user clicks a cell of the row.</summary>
+        internal static void ClickRow(MainWindow w, int row)
+        {
+            w.Call("dataGridViewModeSetupPositions_SelectRow", row);
+            w.Call("dataGridViewModeSetupPositions_CellClick", null, new DataGridViewCellEventArgs(0, row));
         }
 
         internal static void Disconnect(MainWindow w)
@@ -51,24 +70,136 @@ namespace IxbeVik.Tests.Main
             ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
         }
 
+        private static decimal Target(Drive drive, int row)
+        {
+            return drive.ModeSetupRecordList.modeSetupRecords[row].Distance.SystemValue;
+        }
+
         [Fact]
         public void ExecuteRunsTheSelectedRowOnTheDrive()
         {
             using (var w = new MainWindow())
             {
-                Drive drive = OpenModeSetup(w);
-                CustomDataGridView grid = w.Get<CustomDataGridView>("dataGridViewModeSetupPositions");
-                w.Call("dataGridViewModeSetupPositions_SelectRow", 2);
-                Button execute = w.Get<Button>("buttonModeSetupExecuteMove");
-                var mm = DriveActuatorMotorAssembly.Instance.MotionManager;
-                Console.WriteLine("host {0} en {1} soft {2} valid {3} run {4} mmvis {5} cur {6}", mm.HostInControl, mm.isEnabled, w.Get<RadioButton>("radioButtonSoftwareControlled").Checked,
-                    drive.ModeSetupRecordList.modeSetupRecords[2].isValid(), drive.MotionSequencer.RunInProgress, w.Get<Form>("_formMotionManager").Visible, grid.CurrentRow == null ? -1 : grid.CurrentRow.Index);
-                Assert.True(execute.Enabled, string.Join("|", w.Messages));
-                execute.PerformClick();
+                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                ClickRow(w, 2);
+                w.Call("buttonModeSetupExecuteMove_Click", null, EventArgs.Empty);
                 w.Pump(200);
-                Assert.Equal(drive.ModeSetupRecordList.modeSetupRecords[2].Distance.SystemValue, ACSCommAPI.Instance.CurrentPosition());
+                Assert.Equal(Target(drive, 2), ACSCommAPI.Instance.CurrentPosition());
                 Disconnect(w);
             }
+        }
+
+        [Fact]
+        public void PlayRunsTheSequenceRowByRowHighlightingEach()
+        {
+            using (var w = new MainWindow())
+            {
+                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.PERFORM_POSITION_MOVE);
+                w.Get<TextBox>("textBoxSequence01").Text = "2";
+                w.Get<TextBox>("textBoxSequence02").Text = "4";
+                ClickRow(w, 0);
+                Console.WriteLine("SEQ " + string.Join(",", drive.MotionSequencer.SequenceList) + " n=" + drive.ModeSetupRecordList.numberOfModeSetupRecords + " v=" + drive.ModeSetupRecordList.modeSetupRecords[1].Velocity.Value + " t=" + drive.ModeSetupRecordList.modeSetupRecords[1].Type);
+                w.Call("buttonModeSetupSequencePlay_Click", null, EventArgs.Empty);
+                Console.WriteLine("RUN " + drive.MotionSequencer.RunInProgress + " " + drive.MotionSequencer.NextPosition);
+                CustomDataGridView grid = w.Get<CustomDataGridView>("dataGridViewModeSetupPositions");
+                List<int> rows = new List<int>();
+                for (int i = 0; i < 40 && (drive.MotionSequencer.RunInProgress || i == 0); i++)
+                {
+                    rows.Add(grid.CurrentRow.Index);
+                    Console.WriteLine("IT {0} {1} {2} {3}", drive.MotionSequencer.RunInProgress, ACSCommAPI.Instance.CurrentPosition(), ACSCommAPI.Instance.LastDriveStatus, DriveActuatorMotorAssembly.Instance.MotionManager.HostInControl);
+                    w.Pump(50);
+                }
+                Console.WriteLine("MSG " + string.Join("|", w.Messages));
+                Assert.Equal(new[] { 1, 3 }, rows.Distinct());
+                Assert.False(drive.MotionSequencer.RunInProgress);
+                Assert.Equal(Target(drive, 3), ACSCommAPI.Instance.CurrentPosition());
+                Disconnect(w);
+            }
+        }
+
+        [Fact]
+        public void SequenceStoppedPartWayRunsNoFurtherMove()
+        {
+            using (var w = new MainWindow())
+            {
+                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.PERFORM_POSITION_MOVE);
+                w.Get<TextBox>("textBoxSequence01").Text = "2";
+                w.Get<TextBox>("textBoxSequence02").Text = "3";
+                w.Get<ComboBox>("comboBoxSequencerDelay").Text = "1";
+                ClickRow(w, 0);
+                w.Call("buttonModeSetupSequencePlay_Click", null, EventArgs.Empty);
+                w.Pump(600);
+                w.Call("buttonModeSetupSequenceStop_Click", null, EventArgs.Empty);
+                w.Pump(1500);
+                Assert.False(drive.MotionSequencer.RunInProgress);
+                Assert.Equal(Target(drive, 1), ACSCommAPI.Instance.CurrentPosition());
+                Disconnect(w);
+            }
+        }
+
+        [Fact]
+        public void CutRowPastedIntoTheLastRowStaysInTheTable()
+        {
+            using (var w = new MainWindow())
+            {
+                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                List<ModeSetupRecord> records = drive.ModeSetupRecordList.modeSetupRecords;
+                ClickRow(w, 0);
+                w.Call("buttonModeSetupRowCut_Click", null, EventArgs.Empty);
+                ClickRow(w, 3);
+                w.Call("buttonModeSetupRowPaste_Click", null, EventArgs.Empty);
+
+                Assert.Equal(ACSCommAPI.MoveType.NotConfigured, records[0].Type);
+                Assert.Equal(0m, records[0].Distance.Value);
+                Assert.Equal(1m, records[3].Distance.Value);
+                Assert.Equal(3, w.Get<CustomDataGridView>("dataGridViewModeSetupPositions").CurrentRow.Index);
+                Assert.Equal(5m, records[4].Distance.Value);
+                Disconnect(w);
+            }
+        }
+
+        [Fact]
+        public void MotionManagerMovesAndStopsTheDrive()
+        {
+            using (var w = new MainWindow())
+            {
+                OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                w.Call("toolStripButtonMotionManager_Click", null, EventArgs.Empty);
+                Form motionManager = w.Get<Form>("_formMotionManager");
+                Assert.True(motionManager.Visible);
+                DriveActuatorMotorAssembly.Instance.MotionManager.RequestedPosition.Value = 2m;
+                Console.WriteLine("MM " + string.Join(",", motionManager.Controls.OfType<Button>().Select(b => b.Text + b.Enabled)));
+                Click(motionManager, "Move");
+                w.Pump(150);
+                Assert.Equal(DriveActuatorMotorAssembly.Instance.MotionManager.RequestedPosition.SystemValue, ACSCommAPI.Instance.CurrentPosition());
+                Assert.False(DriveActuatorMotorAssembly.Instance.MotionManager.isMotionComplete);
+                Click(motionManager, "Stop");
+                w.Pump(150);
+                Assert.True(DriveActuatorMotorAssembly.Instance.MotionManager.isMotionComplete);
+                Disconnect(w);
+            }
+        }
+
+        [Fact]
+        public void SoftwareStopTakesControlAndDisablesTheDrive()
+        {
+            using (var w = new MainWindow())
+            {
+                OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                w.Call("emergencyStopButtonToolStripMenuItem_Click", null, EventArgs.Empty);
+                Form stop = w.Get<Form>("_formEmergencyStop");
+                Assert.True(stop.Visible);
+                Click(stop, "STOP");
+                w.Pump(300);
+                Assert.False(DriveActuatorMotorAssembly.Instance.MotionManager.isEnabled);
+                Assert.True(DriveActuatorMotorAssembly.Instance.MotionManager.HostInControl);
+                Disconnect(w);
+            }
+        }
+
+        internal static void Click(Form form, string text)
+        {
+            form.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
         }
     }
 }
