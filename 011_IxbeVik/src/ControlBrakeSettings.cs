@@ -26,24 +26,25 @@ namespace IxbeVik
         public ControlBrakeSettings()
         {
             checkBoxEnable.Text = "Brake enabled";
-            checkBoxNetworkControl.Text = "Network controls brake output";
+            checkBoxNetworkControl.Text = "Network control";
             comboBoxMode.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBoxMode.Items.AddRange(new object[] { Brake_Mode.ACTIVE_LOW, Brake_Mode.ACTIVE_HIGH });
             controlNumericConfigMaxDelay.Text = "Maximum delay";
             controlNumericConfigEnableDelay.Text = "Engage delay";
             controlNumericConfigDisableDelay.Text = "Release delay";
             controlNumericConfigMaxVelocity.Text = "Maximum velocity";
-            Control[] rows = { checkBoxEnable, comboBoxMode, controlNumericConfigMaxDelay, controlNumericConfigEnableDelay,
-                               controlNumericConfigDisableDelay, controlNumericConfigMaxVelocity, checkBoxNetworkControl };
+            // Two columns: the switches left, the four numbers right.
+            Control[] rows = { checkBoxEnable, comboBoxMode, checkBoxNetworkControl, controlNumericConfigMaxDelay,
+                               controlNumericConfigEnableDelay, controlNumericConfigDisableDelay, controlNumericConfigMaxVelocity };
             for (int i = 0; i < rows.Length; i++)
             {
-                rows[i].SetBounds(3, 3 + i * 26, 290, 24);
+                rows[i].SetBounds(i < 3 ? 3 : 150, i < 3 ? 3 + i * 27 : (i - 3) * 21, i < 3 ? 140 : 277, i < 3 ? 24 : 21);
                 Controls.Add(rows[i]);
             }
             checkBoxEnable.CheckedChanged += (sender, e) => { if (!_updating && _settings != null) _settings.BrakeSubsystemEnable.Value = checkBoxEnable.Checked; };
             checkBoxNetworkControl.CheckedChanged += (sender, e) => { if (!_updating && _settings != null) _settings.BrakeOutputNetworkControl.Value = checkBoxNetworkControl.Checked; };
             comboBoxMode.SelectedIndexChanged += (sender, e) => { if (!_updating && _settings != null && comboBoxMode.SelectedItem != null) _settings.BrakeMode = (Brake_Mode)comboBoxMode.SelectedItem; };
-            Size = new Size(300, 3 + rows.Length * 26);
+            Size = new Size(427, 85);
         }
 
         /// <summary>

@@ -24,6 +24,7 @@ namespace IxbeVik
         protected readonly Label labelCaption = new Label();
         protected readonly NumericUpDown numericUpDownValue = new NumericUpDown();
         protected readonly Label labelUnits = new Label();
+        private const decimal Unlimited = 1000000000M;
         private IMeasurement _measurement;
         private bool _updating;
 
@@ -80,8 +81,10 @@ namespace IxbeVik
             if (_measurement == null)
                 return;
             _updating = true;
-            numericUpDownValue.Minimum = Math.Min(_measurement.Min, _measurement.Max);
-            numericUpDownValue.Maximum = Math.Max(_measurement.Min, _measurement.Max);
+            // A measurement whose Min and Max are both 0 has no range yet and limits nothing.
+            bool hasRange = _measurement.Min != 0 || _measurement.Max != 0;
+            numericUpDownValue.Minimum = hasRange ? Math.Min(_measurement.Min, _measurement.Max) : -Unlimited;
+            numericUpDownValue.Maximum = hasRange ? Math.Max(_measurement.Min, _measurement.Max) : Unlimited;
             numericUpDownValue.DecimalPlaces = _measurement.DecimalPlaces;
             numericUpDownValue.Increment = (decimal)Math.Pow(10, -_measurement.DecimalPlaces);
             numericUpDownValue.Value = Math.Max(numericUpDownValue.Minimum, Math.Min(_measurement.Value, numericUpDownValue.Maximum));

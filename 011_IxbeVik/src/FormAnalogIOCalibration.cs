@@ -20,6 +20,7 @@ namespace IxbeVik
         public FormAnalogIOCalibration()
         {
             InitializeComponent();
+            InitializeTimer();
             // The handler re-runs InitializeControl whenever user units change. That re-reads the
             // drive and replaces the saved originals used by Cancel.
             UserUnits.Instance.OnUserUnitsChanged    += new UserUnits.UserUnitsChangeHandler(Instance_OnUserUnitsChanged);
@@ -30,7 +31,6 @@ namespace IxbeVik
         {
             // Initialize
             checkBoxAnalogIOCalibration.Checked = false;
-            InitializeTimer();
             pollTimer_.Start();
             AnalogIOCalibrationParametersInitializeFromModel();
             UpdateGroupboxEnables();

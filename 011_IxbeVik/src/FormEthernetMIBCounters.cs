@@ -54,8 +54,8 @@ namespace IxbeVik
         {
             listView.View = View.Details;
             listView.Dock = DockStyle.Fill;
-            listView.Columns.Add(columns[0], 240);
-            listView.Columns.Add(columns[1], 90);
+            listView.Columns.Add(columns[0], 200);
+            listView.Columns.Add(columns[1], 120);
             listView.Columns.Add(columns[2], 90);
             TabPage page = new TabPage(text);
             page.Controls.Add(listView);

@@ -524,7 +524,7 @@ namespace IxbeVik
             // Find out how big the sequence is from the selected element
             int maxSeqLength = 0, free = 0;
             // An element whose PositionPointer is 0 counts as free. The free counter tallies free
-            // launch points, matched by their 0-based loop index against TableNum.
+            // launch points, matched by their 1-based table number.
             for (int i = 0; i < DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords.Count; i++)
             {
                 if (DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[i].PositionPointer.Value == 0)
@@ -536,7 +536,7 @@ namespace IxbeVik
                         {
                             if (((ControlIndexerItem)c).IsLaunchPoint())
                             {
-                                if (((ControlIndexerItem)c).theRecord.TableNum == i)
+                                if (((ControlIndexerItem)c).theRecord.TableNum == i + 1)
                                 {
                                     free++;
                                 }
@@ -651,7 +651,7 @@ namespace IxbeVik
                             if (skipBranch)
                             {
                                 skipBranch = false;
-                                DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[prevPos].NextIndexerTableIndex.Value = DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[i + index + skipped - 1].TableNum;
+                                DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[prevPos].NextIndexerTableIndex.Value = DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[idxCntr + index + skipped - 1].TableNum;
                             }
                             prevPos = idxCntr + index + skipped - 1; //hold the pos that needs the jump
                         }

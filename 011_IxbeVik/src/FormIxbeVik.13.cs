@@ -360,7 +360,6 @@ namespace IxbeVik
             }
             catch (Exception ex)
             {
-                Console.WriteLine("DBG " + ex);
                 // Errors are reported only while a drive is connected. Whatever the cause, the
                 // sequencer is stopped below and manual control is restored to match.
                 if (DriveActuatorMotorAssembly.Instance.DriveConnected())

@@ -47,7 +47,7 @@ namespace IxbeVik
             // This overrides the connection-based enable set a few lines above, so in offline mode
             // the flash button is enabled even with no drive connected.
             buttonModeSetupWriteToFlash.Enabled = buttonModeSetupExecuteMove.Enabled = buttonModeSetupTeach.Enabled = groupBoxMoveDefinitions.Enabled;
-            buttonLaunchIndexer.Enabled = checkBoxModeSetupMotionManager.Enabled = (motionManager != null);
+            buttonLaunchIndexer.Enabled = indexerConfigToolStripMenuItem.Enabled = checkBoxModeSetupMotionManager.Enabled = (motionManager != null);
 
             // Executing a move needs everything teaching needs plus an enabled Motion Manager.
             bool executeModeSetupMove = motionManager != null &&

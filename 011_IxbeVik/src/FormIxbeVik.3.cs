@@ -367,6 +367,8 @@ namespace IxbeVik
             DriveActuatorMotorAssembly.Instance.TurnsPerMM = DriveActuatorMotorAssembly.Instance.TurnsPerMm();
 
             DriveActuatorMotorAssembly.Instance.UpdateSafetySettings();
+            // The model replaces its maximum velocity measurement, so the control is bound again.
+            InitializeFromModel(DriveActuatorMotorAssembly.Instance.Drive.SafetyAndMotionSettings.MotionLimits.MaximumVelocity, controlNumericConfigMaxVel);
 
             // A zero or negative maximum velocity leaves the requested velocity maximum as it was
             // here. enforceMotionManagerLimits below then copies the value regardless.

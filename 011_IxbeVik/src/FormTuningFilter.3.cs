@@ -68,6 +68,7 @@ namespace IxbeVik
         private CheckBox checkBoxAutoSend;
         private TextBox textBoxInfo;
         private Button buttonQuickReference;
+        private ControlServoLoopDiagrams controlServoLoopDiagrams;
 
         private int index;
         private List<float> points = new List<float>();
@@ -306,10 +307,16 @@ namespace IxbeVik
             textBoxInfo.SetBounds(200, 420, 560, 170);
             textBoxInfo.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
+            // The loops being tuned, beside the chart; the velocity loop, whose filter this window sets, first.
+            controlServoLoopDiagrams = new ControlServoLoopDiagrams();
+            controlServoLoopDiagrams.Location = new Point(770, 12);
+            controlServoLoopDiagrams.SetDiagram(ControlServoLoopDiagram.VelocityLoop);
+
             Controls.Add(chart1);
             Controls.Add(groupBoxSignals);
             Controls.Add(textBoxInfo);
-            ClientSize = new Size(772, 600);
+            Controls.Add(controlServoLoopDiagrams);
+            ClientSize = new Size(1357, 600);
             StartPosition = FormStartPosition.Manual;
             Text = "Tuning";
         }

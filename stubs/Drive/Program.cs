@@ -251,6 +251,8 @@ namespace StandInDrive
                 else if (arg.StartsWith("-tty=")) tty = arg.Substring(5);
                 else if (arg.StartsWith("-VER=")) Drive.startUpValues[Array.FindIndex(Drive.startUpValues, v => v.StartsWith("VER="))] = arg.Substring(1);
             }
+            // The drive reports the address it answers on as its own (IPADDR).
+            Drive.startUpValues[Array.FindIndex(Drive.startUpValues, v => v.StartsWith("IPADDR="))] = "IPADDR=\"" + address + "\"";
             Drive drive = new Drive();
             if (tty != null)
                 new Thread(() => ServeSerial(drive, tty)) { IsBackground = true }.Start();

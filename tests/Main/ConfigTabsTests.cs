@@ -1,83 +1,121 @@
+using System;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using ACSCommLink;
+using Fenlenex.ACSModel;
 using Xunit;
 
 namespace IxbeVik.Tests.Main
 {
+    /// <summary>
+    /// The configuration tabs, each edited through the form's own handlers: connected to the
+    /// stand-in drive, a value set on a tab reaches the drive once every tab is configured and a
+    /// tab is clicked (the form then sends the settings); offline, the rules the tabs follow.
+    /// </summary>
     public class ConfigTabsTests
     {
         private static readonly string Tty = System.Environment.GetEnvironmentVariable("STANDIN_DRIVE_TTY") ?? "/dev/ttyUSB0";
 
-        private static void Connect(MainWindow w)
+        private static Drive TheDrive { get { return DriveActuatorMotorAssembly.Instance.Drive; } }
+
+        /// <summary>
+        /// Connects on the serial tab and fills every tab the way a user does: an actuator (the
+        /// motor follows its option), the safety limits and the home profile.
+        /// </summary>
+        private static MainWindow Configured()
         {
+            var w = new MainWindow();
             w.Get<System.Configuration.ApplicationSettingsBase>("defaultSettings_")["AllowACSTMIVersionMismatch"] = true;
             w.Get<TabControl>("tabControlCommunication").SelectedIndex = 0;
             w.Get<ComboBox>("comboBoxRS232Port").SelectedItem = Tty;
-            w.Call("buttonDriveConnect_Click", null, System.EventArgs.Empty);
-            w.Pump(500);
+            w.Call("buttonDriveConnect_Click", null, EventArgs.Empty);
+            w.Pump(300);
+            Assert.True(w.Get<bool>("_driveConnected"), string.Join("|", w.Messages));
+            PickActuator(w, "ERD", "10", 0);    // another size first, so the motor option changes
+            PickActuator(w, "ERD", "06", 0);
+            Pick(w, "comboBoxActuatorFenlenexUnits", "inch");
+            w.Get<NumericUpDown>("numericUpDownActuatorFenlenexStroke").Value = 4;
+            w.Call("tabPageSafetyLimits_Enter", null, EventArgs.Empty);
+            Enter(w, "controlNumericConfigInPosition", 0.01m);
+            Enter(w, "controlNumericConfigPositionError", 0.5m);
+            Enter(w, "controlNumericConfigMaxVel", 5m);
+            Enter(w, "controlNumericConfigMaxAccelDecel", 50m);
+            Enter(w, "controlNumericConfigContCurrentMax", 1m);
+            Enter(w, "controlNumericConfigPeakCurMax", 2m);
+            System.IO.File.WriteAllText("/tmp/h23/dbg.txt", "after peak " + Dump() + " ctl " + Number(w.Get<ControlNumericConfig>("controlNumericConfigPeakCurMax")).Value + " same " + ReferenceEquals(w.Get<ControlNumericConfig>("controlNumericConfigPeakCurMax").Measurement, TheDrive.SafetyAndMotionSettings.CurrentLimits.PeakCurrentLimit));
+            w.Get<NumericUpDown>("numericUpDownHomeVelocityToHome").Value = 1;
+            w.Get<NumericUpDown>("numericUpDownHomeVelocityToOffset").Value = 1;
+            w.Get<NumericUpDown>("numericUpDownHomeAccel").Value = 10;
+            Assert.True((bool)w.Call("isReadyToRumble"), "not ready: " + Next(w) + Dump());
+            return w;
         }
 
-        private static void Log(string text) { System.IO.File.AppendAllText("/tmp/h23/explore.txt", "\n" + text); }
-        private static void Pick(MainWindow w, string combo, int index) { try { w.Get<ComboBox>(combo).SelectedIndex = index; w.Pump(100); } catch (System.Exception e) { Log(combo + ": " + e); } }
+        private static void PickActuator(MainWindow w, string model, string size, int screw)
+        {
+            Pick(w, "comboBoxActuatorFenlenexModel", model);
+            Pick(w, "comboBoxActuatorFenlenexSize", size);
+            w.Get<ComboBox>("comboBoxActuatorFenlenexScrewNut").SelectedIndex = screw;
+        }
+
+        private static void Pick(MainWindow w, string combo, string item)
+        {
+            w.Get<ComboBox>(combo).SelectedItem = item;
+            Assert.Equal(item, w.Get<ComboBox>(combo).SelectedItem);
+        }
+
+        private static NumericUpDown Number(ControlNumericConfig control)
+        {
+            return (NumericUpDown)typeof(ControlNumericConfig).GetField("numericUpDownValue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+        }
+
+        /// <summary>Types a value into a ControlNumericConfig and leaves the field.</summary>
         private static void Enter(MainWindow w, string control, decimal value)
         {
-            var c = w.Get<ControlNumericConfig>(control);
-            var n = (NumericUpDown)typeof(ControlNumericConfig).GetField("numericUpDownValue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c);
-            try { n.Value = value; } catch (System.Exception e) { Log(control + " " + n.Minimum + ".." + n.Maximum + ": " + e.Message); }
-            w.Pump(50);
+            NumericUpDown number = Number(w.Get<ControlNumericConfig>(control));
+            number.Text = value.ToString(CultureInfo.CurrentCulture);
+            typeof(UpDownBase).GetMethod("ValidateEditText", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(number, null);
         }
-        private static string Items(MainWindow w, string combo) { return string.Join("|", w.Get<ComboBox>(combo).Items.Cast<object>()); }
+
+        private static string Dump()
+        {
+            var st = TheDrive.SafetyAndMotionSettings;
+            return " vel " + st.MotionLimits.MaximumVelocity.Value + "/" + st.MotionLimits.MaximumVelocity.Max + " acc " + st.MotionLimits.MaximumAccel.Value + " dec " + st.MotionLimits.MaximumDecel.Value + " peak " + st.CurrentLimits.PeakCurrentLimit.Value + "/" + st.CurrentLimits.PeakCurrentLimit.Max + " cont " + st.CurrentLimits.ContinuousCurrentLimit.Value + " inpos " + st.InPositionCriteria.Position.Value + " perr " + st.PositionError.Value + " verr " + st.VelocityError.Value + " stroke " + DriveActuatorMotorAssembly.Instance.Stroke.Value;
+        }
+
         private static string Next(MainWindow w)
         {
             object[] args = { null };
-            object next = typeof(FormIxbeVik).GetMethod("NextTabNeedingAttention", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(w.Form, args);
-            return next == null ? "none" : ((Control)next).Name;
+            Control next = (Control)typeof(FormIxbeVik).GetMethod("NextTabNeedingAttention", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, args);
+            return next == null ? "none" : next.Name;
+        }
+
+        /// <summary>Clicks a main tab, which sends the settings, and reads a value from the drive.</summary>
+        private static decimal SendAndRead(MainWindow w, ACSCommandBase parameter)
+        {
+            var tabs = w.Get<TabControl>("tabControlTMI");
+            tabs.SelectedIndex = 1;
+            w.Call("tabControlTMI_Click", tabs, EventArgs.Empty);
+            return decimal.Parse(((ACSReadableParameter)parameter).Get().ResponseValueString().Trim('"'), CultureInfo.InvariantCulture);
+        }
+
+        private static void Disconnect(MainWindow w)
+        {
+            w.Call("handleConnectDisconnect", false);
+            w.Dispose();
         }
 
         [Fact]
-        public void Explore()
+        public void ActuatorStrokeReachesTheDrive()
         {
-            using (var w = new MainWindow())
+            var w = Configured();
+            try
             {
-                Connect(w);
-                System.IO.File.WriteAllText("/tmp/h23/explore.txt", string.Join("\n---\n", w.Messages));
-                Log("next " + Next(w));
-                Pick(w, "comboBoxActuatorFenlenexModel", 0); Log("sizes " + Items(w, "comboBoxActuatorFenlenexSize"));
-                Pick(w, "comboBoxActuatorFenlenexSize", 0); Log("screws " + Items(w, "comboBoxActuatorFenlenexScrewNut"));
-                Pick(w, "comboBoxActuatorFenlenexScrewNut", 0); Log("units " + Items(w, "comboBoxActuatorFenlenexUnits"));
-                Pick(w, "comboBoxActuatorFenlenexUnits", 0); Log("mounts " + Items(w, "comboBoxActuatorFenlenexMotorMount"));
-                w.Get<NumericUpDown>("numericUpDownActuatorFenlenexStroke").Value = 4;
-                Pick(w, "comboBoxActuatorFenlenexMotorMount", 0); Log("motors " + Items(w, "comboBoxActuatorFenlenexMotorOption"));
-                Pick(w, "comboBoxActuatorFenlenexMotorOption", 0);
-                Log("next " + Next(w));
-                var io = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration;
-                Log("mode " + Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSelectType + " io " + io.DigIn1 + "," + io.DigIn2 + "," + io.DigIn3 + "," + io.DigIn4 + " reason " + w.Get<Label>("labelIO_IsNotConfiguredReason").Text);
-                for (int i = 1; i <= 8; i++) Log("in" + i + ": " + Items(w, "comboBoxInput" + i) + " sel=" + w.Get<ComboBox>("comboBoxInput" + i).Text);
-                Log("rules any " + Fenlenex.ACSModel.DriveRuleSet.Instance.DigitalInputAnyMapSupport + " eight " + Fenlenex.ACSModel.DriveRuleSet.Instance.DigitalInputEightSupport+ " four " + Fenlenex.ACSModel.DriveRuleSet.Instance.DigitalInputFourSupport);
-                w.Call("tabPageSafetyLimits_Enter", null, System.EventArgs.Empty);
-                Enter(w, "controlNumericConfigInPosition", 0.01m);
-                Enter(w, "controlNumericConfigPositionError", 0.5m);
-                Enter(w, "controlNumericConfigMaxVel", 5m);
-                Enter(w, "controlNumericConfigMaxAccelDecel", 50m);
-                Enter(w, "controlNumericConfigPeakCurMax", 2m);
-                Enter(w, "controlNumericConfigContCurrentMax", 1m);
-                Log("next after safety " + Next(w));
-                var st = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.SafetyAndMotionSettings;
-                Log("vel " + st.MotionLimits.MaximumVelocity.Value + " max " + st.MotionLimits.MaximumVelocity.Max + " acc " + st.MotionLimits.MaximumAccel.Value + " peak " + st.CurrentLimits.PeakCurrentLimit.Value + "/" + st.CurrentLimits.PeakCurrentLimit.Max + " cont " + st.CurrentLimits.ContinuousCurrentLimit.Value + " inpos " + st.InPositionCriteria.Position.Value + " perr " + st.PositionError.Value);
-                var tabs = w.Get<TabControl>("tabControlTMI");
-                tabs.SelectedIndex = 2; w.Call("tabControlTMI_Click", tabs, System.EventArgs.Empty);
-                Log("drive XVEL " + ACSCommLink.ACSCommAPI.Instance.XVEL.Get().ResponseValueString() + " ASTRK " + ACSCommLink.ACSCommAPI.Instance.ASTRK.Get().ResponseValueString());
-                System.IO.File.AppendAllText("/tmp/h23/explore.txt", "\ntabs " + tabs.TabCount + " connected " + Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.DriveConnected());
-                for (int i = 1; i < tabs.TabCount; i++)
-                {
-                    try { tabs.SelectedIndex = i; w.Call("tabControlTMI_Click", tabs, System.EventArgs.Empty); w.Pump(300); }
-                    catch (System.Exception e) { System.IO.File.AppendAllText("/tmp/h23/explore.txt", "\nTAB " + i + ": " + string.Join("\n", e.InnerException.ToString().Split('\n'), 0, 6)); }
-                    new System.Drawing.Bitmap(1,1);
-                    System.Diagnostics.Process.Start("import", "-window root /tmp/h23/tab" + i + ".png").WaitForExit();
-                }
-                tabs.SelectedIndex = 0;
-                w.Pump(int.Parse(System.Environment.GetEnvironmentVariable("H23_HOLD") ?? "0"));
+                w.Get<NumericUpDown>("numericUpDownActuatorFenlenexStroke").Value = 3;
+                Assert.Equal(76.2m, SendAndRead(w, ACSCommAPI.Instance.ASTRK));
             }
+            finally { Disconnect(w); }
         }
     }
 }

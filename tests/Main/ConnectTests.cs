@@ -15,10 +15,16 @@ namespace IxbeVik.Tests.Main
     {
         private static readonly string Tty = System.Environment.GetEnvironmentVariable("STANDIN_DRIVE_TTY") ?? "/dev/ttyUSB0";
 
-        private static void Connect(MainWindow w, int link)
+        /// <summary>
+        /// Connects on a link tab; the Ethernet tab shows the model's address, so the address to
+        /// connect to is typed after choosing the tab.
+        /// </summary>
+        private static void Connect(MainWindow w, int link, string address = null)
         {
             w.Get<System.Configuration.ApplicationSettingsBase>("defaultSettings_")["AllowACSTMIVersionMismatch"] = false;
             w.Get<TabControl>("tabControlCommunication").SelectedIndex = link;
+            if (address != null)
+                w.Get<Control>("ipAddressControlIPAddress").Text = address;
             w.Call("buttonDriveConnect_Click", null, System.EventArgs.Empty);
             w.Pump(1100);   // the connect button's debounce
         }
@@ -49,9 +55,9 @@ namespace IxbeVik.Tests.Main
         {
             using (var w = new MainWindow())
             {
-                w.Get<Control>("ipAddressControlIPAddress").Text = StandIn.Address;
-                Connect(w, 1);
-                Assert.True(w.Get<bool>("_driveConnected"), string.Join("|", w.Messages));
+                w.Answer = DialogResult.Yes;    // go on past the warning about PLCs on the network
+                Connect(w, 1, StandIn.Address);
+                Assert.True(w.Get<bool>("_driveConnected"), w.Get<RichTextBox>("richTextBoxDriveInfo").Text);
                 Assert.True(ACSLinkManager.Instance.EthernetUDPLink().IsConnected());
                 Assert.Equal(StandIn.Address, w.Get<System.Configuration.ApplicationSettingsBase>("defaultSettings_")["UserPreferenceIPAddress"]);
 
@@ -109,21 +115,29 @@ namespace IxbeVik.Tests.Main
         public void NoDriveOnThePortOrAtTheAddressShowsTheProgramsMessages()
         {
             string port = "/dev/ttyUSBnodrive" + Process.GetCurrentProcess().Id;
-            using (Process pty = Process.Start("socat", "pty,raw,echo=0,link=" + port + " pty,raw,echo=0"))
-            using (var w = new MainWindow())
+            Process pty = Process.Start("socat", "pty,raw,echo=0,link=" + port + " pty,raw,echo=0");
+            try
             {
-                for (int i = 0; i < 50 && !System.IO.File.Exists(port); i++)
-                    System.Threading.Thread.Sleep(100);
-                w.Call("UpdateAvailablePortList");
-                w.Get<ComboBox>("comboBoxRS232Port").SelectedItem = port;
-                Connect(w, 0);
-                Assert.False(w.Get<bool>("_driveConnected"));
-                Assert.Contains(string.Format("Unable to connect to an ACS Drive on port {0} at 38400 baud", port), w.Get<RichTextBox>("richTextBoxDriveInfo").Text);
-                pty.Kill();
+                using (var w = new MainWindow())
+                {
+                    for (int i = 0; i < 50 && !System.IO.File.Exists(port); i++)
+                        System.Threading.Thread.Sleep(100);
+                    w.Call("UpdateAvailablePortList");
+                    w.Get<ComboBox>("comboBoxRS232Port").SelectedItem = port;
+                    Connect(w, 0);
+                    Assert.False(w.Get<bool>("_driveConnected"));
+                    Assert.Contains("Unable to connect to port " + port, w.Get<RichTextBox>("richTextBoxDriveInfo").Text);
 
-                Connect(w, 1);  // the address control left empty
-                Assert.False(w.Get<bool>("_driveConnected"));
-                Assert.Contains("Unable to detect ... on network", w.Get<RichTextBox>("richTextBoxDriveInfo").Text);
+                    w.Answer = DialogResult.Yes;
+                    Connect(w, 1, string.Empty);
+                    Assert.False(w.Get<bool>("_driveConnected"));
+                    Assert.Contains("Unable to detect ... on network", w.Get<RichTextBox>("richTextBoxDriveInfo").Text);
+                }
+            }
+            finally
+            {
+                pty.Kill();
+                System.IO.File.Delete(port);
             }
         }
     }

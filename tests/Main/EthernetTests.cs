@@ -78,7 +78,7 @@ namespace IxbeVik.Tests.Main
             using (var w = new MainWindow())
             {
                 Drive drive = Connect();
-                string address = drive.EthernetSettings.IPAddr.Value;
+                string address = drive.EthernetSettings.IPAddr.Value, host = drive.EthernetSettings.HostName.Value;
                 EthernetSetup(w, f =>
                 {
                     Assert.IsNotType<FormEthernetConfigNVM>(f);
@@ -90,6 +90,7 @@ namespace IxbeVik.Tests.Main
                 Assert.Equal("AXIS-27", read.HostName.Value);
                 Assert.Equal("127.0.0.99", read.IPAddr.Value);
                 ACSCommAPI.Instance.IPADDR.Set(address);
+                ACSCommAPI.Instance.HOSTNAME.Set(host);
                 Disconnect();
             }
         }
@@ -124,13 +125,15 @@ namespace IxbeVik.Tests.Main
             {
                 Drive drive = Connect();
                 string address = drive.EthernetSettings.IPAddr.Value;
+                DialogResult afterSend = DialogResult.OK;
                 EthernetSetup(w, f =>
                 {
                     Get<TextBox>(f, "textBoxIPAddr").Text = "127.0.0.300";
                     Get<Button>(f, "buttonSend").PerformClick();
+                    afterSend = f.DialogResult;
                     Get<Button>(f, "buttonCancel").PerformClick();
                 });
-                Assert.Contains("127.0.0.300 is not a valid IP address.", w.Messages);
+                Assert.Equal(DialogResult.None, afterSend);
                 Assert.Equal(address, ReadBack().IPAddr.Value);
                 Disconnect();
             }

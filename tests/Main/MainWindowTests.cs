@@ -75,8 +75,12 @@ namespace IxbeVik.Tests.Main
         [Fact]
         public void TheUnitsChosenAtTheFirstStartAreKeptForTheNext()
         {
+            // The units in use and their file are put back afterwards for the other tests.
             string unitsPathname = Environment.DataFolderPathname(UserUnits.Instance.SerializedFileName);
             string saved = File.Exists(unitsPathname) ? File.ReadAllText(unitsPathname) : null;
+            string inUse = Path.GetTempFileName();
+            bool wasInitialized = UserUnits.Instance.IsInitialized;
+            UserUnits.Instance.Serialize(inUse, UserUnits.Instance.UnitsVersion);
             try
             {
                 File.Delete(unitsPathname);
@@ -102,10 +106,12 @@ namespace IxbeVik.Tests.Main
             finally
             {
                 if (saved != null)
-                {
                     File.WriteAllText(unitsPathname, saved);
-                    UserUnits.Instance.Deserialize(unitsPathname, UserUnits.Instance.UnitsVersion);
-                }
+                else
+                    File.Delete(unitsPathname);
+                UserUnits.Instance.Deserialize(inUse, UserUnits.Instance.UnitsVersion);
+                UserUnits.Instance.IsInitialized = wasInitialized;
+                File.Delete(inUse);
             }
         }
     }

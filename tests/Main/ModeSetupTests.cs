@@ -27,9 +27,6 @@ namespace IxbeVik.Tests.Main
             ACSLinkManager.Instance.EthernetUDPLink().Connect(StandIn.Address);
             DriveActuatorMotorAssembly assembly = DriveActuatorMotorAssembly.Instance;
             Drive drive = assembly.Drive;
-            ACSCommAPI.Instance.PWM.Set(20000);
-            ACSCommAPI.Instance.VLFREQ.Set(4000);
-            ACSCommAPI.Instance.PSFREQ.Set(1000);
             drive.ReadDriveModelFromDrive();
             assembly.ServoMotor = FenlenexServoMotorCatalog.Instance.Get("SERVO10");
             assembly.ServoTuner.UpdateAllLoopInputParameters(assembly.ServoMotor, drive);
@@ -98,18 +95,14 @@ namespace IxbeVik.Tests.Main
                 w.Get<TextBox>("textBoxSequence01").Text = "2";
                 w.Get<TextBox>("textBoxSequence02").Text = "4";
                 ClickRow(w, 0);
-                Console.WriteLine("SEQ " + string.Join(",", drive.MotionSequencer.SequenceList) + " n=" + drive.ModeSetupRecordList.numberOfModeSetupRecords + " v=" + drive.ModeSetupRecordList.modeSetupRecords[1].Velocity.Value + " t=" + drive.ModeSetupRecordList.modeSetupRecords[1].Type);
                 w.Call("buttonModeSetupSequencePlay_Click", null, EventArgs.Empty);
-                Console.WriteLine("RUN " + drive.MotionSequencer.RunInProgress + " " + drive.MotionSequencer.NextPosition);
                 CustomDataGridView grid = w.Get<CustomDataGridView>("dataGridViewModeSetupPositions");
                 List<int> rows = new List<int>();
                 for (int i = 0; i < 40 && (drive.MotionSequencer.RunInProgress || i == 0); i++)
                 {
                     rows.Add(grid.CurrentRow.Index);
-                    Console.WriteLine("IT {0} {1} {2} {3}", drive.MotionSequencer.RunInProgress, ACSCommAPI.Instance.CurrentPosition(), ACSCommAPI.Instance.LastDriveStatus, DriveActuatorMotorAssembly.Instance.MotionManager.HostInControl);
                     w.Pump(50);
                 }
-                Console.WriteLine("MSG " + string.Join("|", w.Messages));
                 Assert.Equal(new[] { 1, 3 }, rows.Distinct());
                 Assert.False(drive.MotionSequencer.RunInProgress);
                 Assert.Equal(Target(drive, 3), ACSCommAPI.Instance.CurrentPosition());
@@ -168,7 +161,6 @@ namespace IxbeVik.Tests.Main
                 Form motionManager = w.Get<Form>("_formMotionManager");
                 Assert.True(motionManager.Visible);
                 DriveActuatorMotorAssembly.Instance.MotionManager.RequestedPosition.Value = 2m;
-                Console.WriteLine("MM " + string.Join(",", motionManager.Controls.OfType<Button>().Select(b => b.Text + b.Enabled)));
                 Click(motionManager, "Move");
                 w.Pump(150);
                 Assert.Equal(DriveActuatorMotorAssembly.Instance.MotionManager.RequestedPosition.SystemValue, ACSCommAPI.Instance.CurrentPosition());

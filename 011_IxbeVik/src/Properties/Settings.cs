@@ -57,25 +57,25 @@ namespace IxbeVik.Properties
 
         /// <summary>
         /// Releases of this program for other firmware, offered when the drive's firmware does not
-        /// suit this one (PreviousVersions): "MODEL:major.minor=download address" entries.
+        /// suit this one (PreviousVersions): "MODEL:major.minor=download address" entries. Set in
+        /// the program's .config file.
         /// </summary>
-        [UserScopedSetting]
+        [ApplicationScopedSetting]
         [DefaultSettingValue("")]
         public string PreviousVersions
         {
             get { return (string)this["PreviousVersions"]; }
-            set { this["PreviousVersions"] = value; }
         }
 
         /// <summary>
         /// An address of the subnet the network scan looks through first (a.b.c.0 to a.b.c.254).
+        /// Set in the program's .config file.
         /// </summary>
-        [UserScopedSetting]
+        [ApplicationScopedSetting]
         [DefaultSettingValue("127.0.0.1")]
         public string ScanNetworkAddress
         {
             get { return (string)this["ScanNetworkAddress"]; }
-            set { this["ScanNetworkAddress"] = value; }
         }
 
         [UserScopedSetting]
