@@ -689,6 +689,9 @@ namespace IxbeVik
                 if (!_isOfflineMode)
                 {
                     DriveActuatorMotorAssembly.Instance.ServoTuner.velocityLoop.JRATIO.Value = numericUpDownInertiaActuatorTab.Value;
+                    // The motor keeps the ratio too, since UpdateAllLoopInputParameters below
+                    // copies it back into the tuner.
+                    DriveActuatorMotorAssembly.Instance.ServoMotor.JRatio.Value = numericUpDownInertiaActuatorTab.Value;
 
                     // If getting the tuning form fails, the field stays null and the form refresh
                     // is skipped. The drive update below still runs.

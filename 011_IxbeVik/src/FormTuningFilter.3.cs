@@ -161,7 +161,9 @@ namespace IxbeVik
             SetValue(numericUpDownVelocityVelocity, manager.RequestedVelocity);
             SetValue(numericUpDownForceVelocity, manager.ForcePercent);
             controlInitializing = false;
-            UpdateFromModel();
+            // The gains for the servo motor (whose tuner this is), as the settings handlers compute them.
+            DriveActuatorMotorAssembly.Instance.ServoTuner.velocityLoop.Compute(DriveActuatorMotorAssembly.Instance.ServoMotor);
+            updateTextboxInfoFromModel();
         }
 
         private void ServoVelocityLoopV2Values()
@@ -181,11 +183,14 @@ namespace IxbeVik
         }
 
         /// <summary>
-        /// Shows the loop values the model computed.
+        /// Shows the loop settings the model holds.
         /// </summary>
         public void UpdateFromModel()
         {
-            updateTextboxInfoFromModel();
+            bool initializing = controlInitializing;
+            controlInitializing = true;
+            ServoVelocityLoopV2Values();
+            controlInitializing = initializing;
         }
 
         private void updateTextboxInfoFromModel()
@@ -236,6 +241,8 @@ namespace IxbeVik
         private void InitializeComponent()
         {
             components = new Container();
+            // Sized first, so that the anchored controls keep the bounds given below.
+            ClientSize = new Size(1357, 600);
             chart1 = new Chart();
             chart1.ChartAreas.Add(new ChartArea());
             chart1.Legends.Add(new Legend());
@@ -316,7 +323,6 @@ namespace IxbeVik
             Controls.Add(groupBoxSignals);
             Controls.Add(textBoxInfo);
             Controls.Add(controlServoLoopDiagrams);
-            ClientSize = new Size(1357, 600);
             StartPosition = FormStartPosition.Manual;
             Text = "Tuning";
         }

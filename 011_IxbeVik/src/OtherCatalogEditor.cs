@@ -7,14 +7,15 @@ namespace IxbeVik
     /// <summary>
     /// The editor behind OtherActuatorEditor, OtherMotorEditor and OtherServoMotorEditor: a name
     /// and the item's settings (a property grid). DefineNew saves a new catalog entry (a copy of
-    /// the item given); otherwise the entry named ModelName is edited and saved back under the
-    /// name shown. WasCanceled tells whether the user left without saving.
+    /// the item given); otherwise the entry named ModelName is edited and saved under the name
+    /// shown, in its place. WasCanceled tells whether the user left without saving.
     /// </summary>
     public abstract class OtherCatalogEditor : Form
     {
         private readonly TextBox textBoxName = new TextBox();
         private readonly PropertyGrid propertyGridItem = new PropertyGrid();
         private object _item;
+        private string _editedName;
 
         protected OtherCatalogEditor(string title, object item)
         {
@@ -47,6 +48,7 @@ namespace IxbeVik
                 if (!DefineNew && CatalogContains(ModelName))
                 {
                     _item = CatalogGet(ModelName);
+                    _editedName = ModelName;
                 }
                 propertyGridItem.SelectedObject = _item;
             };
@@ -81,6 +83,10 @@ namespace IxbeVik
             {
                 MessageBox.Show(string.Format("A model named {0} exists already.", ModelName), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
+            }
+            if (_editedName != null)
+            {
+                CatalogRemove(_editedName);
             }
             CatalogRemove(ModelName);
             CatalogSave(ModelName, _item);

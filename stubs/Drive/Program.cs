@@ -37,7 +37,8 @@ namespace StandInDrive
             "VER=1.21", "BLMAXTFR=128", "NETVER=1.05", "HWREV=3", "HWSTAT=1314", "STAT=0", "FAULTS=0", "INPUT=0", "OUTPUT=0", "CPOS=0", "CVEL=0",
             "#=1", "@=0", "MODSEL=0", "HOSTNAME=\"ACS-AXIS\"", "MACADDR=\"00:50:C2:00:00:01\"", "IPADDR=\"127.0.0.1\"",
             "IPMASK=\"255.0.0.0\"", "IPGW=\"127.0.0.1\"", "SUNIT=\"SM\"", "NPP=4", "ENCRES=1000", "XMVLT=24", "PWM=20000",
-            "VLFREQ=4000", "PSFREQ=1000", "DIONE=3", "DITWO=11", "DITHREE=10", "DIFOUR=9" };
+            "VLFREQ=4000", "PSFREQ=1000", "DIONE=3", "DITWO=11", "DITHREE=10", "DIFOUR=9",
+            "MRPM=4000", "MCURR=6" };
 
         private readonly Dictionary<string, Kind> kinds = new Dictionary<string, Kind>();
         private readonly Dictionary<string, string> values = new Dictionary<string, string>();

@@ -37,18 +37,21 @@ namespace IxbeVik.Tests.Main
             PickActuator(w, "ERD", "06", 0);
             Pick(w, "comboBoxActuatorFenlenexUnits", "inch");
             w.Get<NumericUpDown>("numericUpDownActuatorFenlenexStroke").Value = 4;
+            w.Get<RadioButton>("radioButtonAnalogMode").Checked = true;     // then index mode maps its inputs
+            w.Get<ComboBox>("comboBoxIndexMoveNumPositions").SelectedIndex = 0;
+            w.Get<RadioButton>("radioButtonIndexMove").Checked = true;
             w.Call("tabPageSafetyLimits_Enter", null, EventArgs.Empty);
             Enter(w, "controlNumericConfigInPosition", 0.01m);
             Enter(w, "controlNumericConfigPositionError", 0.5m);
             Enter(w, "controlNumericConfigMaxVel", 5m);
             Enter(w, "controlNumericConfigMaxAccelDecel", 50m);
+            Enter(w, "controlNumericConfigVelocityError", 1m);
             Enter(w, "controlNumericConfigContCurrentMax", 1m);
             Enter(w, "controlNumericConfigPeakCurMax", 2m);
-            System.IO.File.WriteAllText("/tmp/h23/dbg.txt", "after peak " + Dump() + " ctl " + Number(w.Get<ControlNumericConfig>("controlNumericConfigPeakCurMax")).Value + " same " + ReferenceEquals(w.Get<ControlNumericConfig>("controlNumericConfigPeakCurMax").Measurement, TheDrive.SafetyAndMotionSettings.CurrentLimits.PeakCurrentLimit));
             w.Get<NumericUpDown>("numericUpDownHomeVelocityToHome").Value = 1;
             w.Get<NumericUpDown>("numericUpDownHomeVelocityToOffset").Value = 1;
             w.Get<NumericUpDown>("numericUpDownHomeAccel").Value = 10;
-            Assert.True((bool)w.Call("isReadyToRumble"), "not ready: " + Next(w) + Dump());
+            Assert.True((bool)w.Call("isReadyToRumble"), "not ready: " + Next(w));
             return w;
         }
 
@@ -78,12 +81,6 @@ namespace IxbeVik.Tests.Main
             typeof(UpDownBase).GetMethod("ValidateEditText", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(number, null);
         }
 
-        private static string Dump()
-        {
-            var st = TheDrive.SafetyAndMotionSettings;
-            return " vel " + st.MotionLimits.MaximumVelocity.Value + "/" + st.MotionLimits.MaximumVelocity.Max + " acc " + st.MotionLimits.MaximumAccel.Value + " dec " + st.MotionLimits.MaximumDecel.Value + " peak " + st.CurrentLimits.PeakCurrentLimit.Value + "/" + st.CurrentLimits.PeakCurrentLimit.Max + " cont " + st.CurrentLimits.ContinuousCurrentLimit.Value + " inpos " + st.InPositionCriteria.Position.Value + " perr " + st.PositionError.Value + " verr " + st.VelocityError.Value + " stroke " + DriveActuatorMotorAssembly.Instance.Stroke.Value;
-        }
-
         private static string Next(MainWindow w)
         {
             object[] args = { null };
@@ -104,6 +101,7 @@ namespace IxbeVik.Tests.Main
         {
             w.Call("handleConnectDisconnect", false);
             w.Dispose();
+            DriveActuatorMotorAssembly.nullifyInstance();
         }
 
         [Fact]
@@ -116,6 +114,202 @@ namespace IxbeVik.Tests.Main
                 Assert.Equal(76.2m, SendAndRead(w, ACSCommAPI.Instance.ASTRK));
             }
             finally { Disconnect(w); }
+        }
+
+        [Fact]
+        public void MotorAndItsInertiaReachTheDrive()
+        {
+            var w = Configured();
+            try
+            {
+                w.Get<NumericUpDown>("numericUpDownInertiaActuatorTab").Value = 3;
+                Assert.Equal(3m, decimal.Parse(ACSCommAPI.Instance.JRATIO.Get().ResponseValueString(), CultureInfo.InvariantCulture));
+                Assert.Equal(6m, SendAndRead(w, ACSCommAPI.Instance.PCUR));
+                Assert.Equal("SERVO06", ACSCommAPI.Instance.SMTYPE.Get().ResponseValueString().Trim('"'));
+            }
+            finally { Disconnect(w); }
+        }
+
+        [Fact]
+        public void ModeSelectReachesTheDrive()
+        {
+            var w = Configured();
+            try
+            {
+                w.Get<ComboBox>("comboBoxIndexMoveNumPositions").SelectedItem = "8 Move Commands (3 inputs)";
+                Assert.Equal((decimal)ACSCommAPI.ModeSelectType.Index8Pos, SendAndRead(w, ACSCommAPI.Instance.MODSEL));
+            }
+            finally { Disconnect(w); }
+        }
+
+        [Fact]
+        public void InputDebouncingReachesTheDrive()
+        {
+            var w = Configured();
+            try
+            {
+                w.Get<NumericUpDown>("numericUpDownDigitalDebouncing").Value = 5;
+                Assert.Equal(0.005m, SendAndRead(w, ACSCommAPI.Instance.DIDEB));   // seconds
+            }
+            finally { Disconnect(w); }
+        }
+
+        [Fact]
+        public void FaultActionReachesTheDrive()
+        {
+            var w = Configured();
+            try
+            {
+                w.Get<GroupBox>("groupBoxMonitorSafety").Controls.OfType<ControlFaultConfig>().Single(c => c.Text == "Position Error").SelectedIndex = 1;
+                Assert.Equal((decimal)FaultSettings.FaultAction.DisableMotor, SendAndRead(w, ACSCommAPI.Instance.PEAC));
+            }
+            finally { Disconnect(w); }
+        }
+
+        [Fact]
+        public void SafetyLimitReachesTheDrive()
+        {
+            var w = Configured();
+            try
+            {
+                Enter(w, "controlNumericConfigMaxVel", 4m);
+                Assert.Equal(101.6m, SendAndRead(w, ACSCommAPI.Instance.XVEL));
+            }
+            finally { Disconnect(w); }
+        }
+
+        [Fact]
+        public void HomeOffsetReachesTheDriveAndTheHomeButtonHomes()
+        {
+            var w = Configured();
+            try
+            {
+                w.Get<NumericUpDown>("numericUpDownHomeOffset").Value = 0.5m;
+                Assert.Equal(12.7m, SendAndRead(w, ACSCommAPI.Instance.HOFFS));
+                w.Call("toolStripButtonHome_Click", null, EventArgs.Empty);
+                Assert.True((ACSCommAPI.Instance.STAT.Get().ResponseValueLong() & 0x2) != 0);
+            }
+            finally { Disconnect(w); }
+        }
+        /// <summary>Connects offline as the given drive model, with an actuator of the given stroke.</summary>
+        private static MainWindow Offline(string model)
+        {
+            var w = new MainWindow();
+            w.Get<TabControl>("tabControlCommunication").SelectedIndex = 2;
+            ComboBox models = w.Get<ComboBox>("comboBoxOfflineDriveModel");
+            models.SelectedItem = models.Items.Cast<string>().First(m => m.StartsWith(model));
+            w.Call("buttonDriveConnect_Click", null, EventArgs.Empty);
+            Assert.True(w.Get<bool>("_isOfflineMode"));
+            return w;
+        }
+
+        [Fact]
+        public void ModesOfferedFollowTheDriveModelAndFirmware()
+        {
+            var w = Offline("SV2048ED");
+            try
+            {
+                ComboBox positions = w.Get<ComboBox>("comboBoxIndexMoveNumPositions");
+                w.Call("UpdateModeSelectConfigurationFromModel");
+                Assert.Equal(3, positions.Items.Count);
+                TheDrive.DriveModel.Value = "ACSI-BASE";
+                w.Call("UpdateModeSelectConfigurationFromModel");
+                Assert.Contains("Basic Indexer (Demo Only - Not for Production)", positions.Items.Cast<string>());
+
+                TheDrive.DriveModel.Value = "SV2048ED";
+                DriveActuatorMotorAssembly.Instance.FenlenexActuator.IsRotary.Value = true;
+                TheDrive.Version = "1.10";
+                w.Call("UpdateDependentModeSelectControls", ACSCommAPI.ModeSelectType.AnalogPosition);
+                Assert.Equal("Analog Position", w.Get<RadioButton>("radioButtonAnalogMode").Text);
+                TheDrive.Version = "1.11";
+                w.Call("UpdateDependentModeSelectControls", ACSCommAPI.ModeSelectType.AnalogPosition);
+                Assert.Equal("Analog Control", w.Get<RadioButton>("radioButtonAnalogMode").Text);
+            }
+            finally { w.Dispose(); DriveActuatorMotorAssembly.nullifyInstance(); }
+        }
+
+        [Fact]
+        public void ChoosingAModeMapsTheInputs()
+        {
+            var w = Offline("SV2048ED");
+            try
+            {
+                w.Get<RadioButton>("radioButtonAnalogMode").Checked = true;
+                w.Get<RadioButton>("radioButtonIndexMove").Checked = true;
+                Assert.Equal(new[] { "Move Select 2 (MS2)", "Move Select 1 (MS1)", "Start Motion" },
+                    new[] { 2, 3, 4 }.Select(i => w.Get<ComboBox>("comboBoxInput" + i).Text));
+                Assert.Equal(ACSCommAPI.DigitalInputConfiguration.MoveSelectBit2, TheDrive.IOConfiguration.DigIn2);
+                w.Get<RadioButton>("radioButtonPneumaticMode").Checked = true;
+                Assert.Equal("Not Configured", w.Get<ComboBox>("comboBoxInput3").Text);
+                Assert.Equal(ACSCommAPI.DigitalInputConfiguration.NotConfigured, TheDrive.IOConfiguration.DigIn3);
+            }
+            finally { w.Dispose(); DriveActuatorMotorAssembly.nullifyInstance(); }
+        }
+
+        [Fact]
+        public void TheStrokeBoundsTheSoftwareLimits()
+        {
+            var w = Offline("SV2048ED");
+            try
+            {
+                PickActuator(w, "ERD", "06", 0);
+                Pick(w, "comboBoxActuatorFenlenexUnits", "inch");
+                w.Get<NumericUpDown>("numericUpDownActuatorFenlenexStroke").Value = 4;
+                w.Call("tabPageSafetyLimits_Enter", null, EventArgs.Empty);
+                var limits = TheDrive.SafetyAndMotionSettings.PositiveNegativeLimits;
+                Assert.Equal(4m, limits.SWPositiveLimit.Max - limits.SWNegativeLimit.Min);
+                Assert.Equal(limits.SWPositiveLimit.Max, Number(w.Get<ControlNumericConfig>("controlNumericScrollLimitConfigPosSoftwareLimit")).Maximum);
+            }
+            finally { w.Dispose(); DriveActuatorMotorAssembly.nullifyInstance(); }
+        }
+
+        [Fact]
+        public void AValueBeyondTheMeasurementsMaximumIsRefused()
+        {
+            var w = Offline("SV2048ED");
+            try
+            {
+                PickActuator(w, "ERD", "06", 0);
+                Pick(w, "comboBoxActuatorFenlenexUnits", "inch");
+                w.Get<NumericUpDown>("numericUpDownActuatorFenlenexStroke").Value = 4;
+                w.Call("tabPageSafetyLimits_Enter", null, EventArgs.Empty);
+                Enter(w, "controlNumericScrollLimitConfigPosSoftwareLimit", 99m);
+                var limit = TheDrive.SafetyAndMotionSettings.PositiveNegativeLimits.SWPositiveLimit;
+                Assert.True(limit.Max < 99);
+                Assert.Equal(limit.Max, limit.Value);
+            }
+            finally { w.Dispose(); DriveActuatorMotorAssembly.nullifyInstance(); }
+        }
+        [Fact]
+        public void ACopiedCustomActuatorIsSavedByTheEditorAndDeleted()
+        {
+            var w = Offline("SV2048ED");
+            string name = "Custom " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var save = new Timer { Interval = 100 };
+            save.Tick += (s, e) =>
+            {
+                foreach (OtherCatalogEditor editor in Application.OpenForms.OfType<OtherCatalogEditor>().ToList())
+                {
+                    editor.ModelName = name;
+                    editor.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                }
+            };
+            try
+            {
+                PickActuator(w, "ERD", "06", 0);
+                Pick(w, "comboBoxActuatorFenlenexUnits", "inch");
+                w.Get<NumericUpDown>("numericUpDownActuatorFenlenexStroke").Value = 4;
+                save.Start();
+                w.Call("buttonActuatorOtherNewFromFenlenex_Click", null, EventArgs.Empty);
+                save.Stop();
+                Assert.Equal(name, w.Get<ComboBox>("comboBoxActuatorOtherModel").SelectedItem);
+                Assert.Equal(101.6m, OtherActuatorCatalog.Instance._theCatalog[name].Stroke.SystemValue);
+                Assert.True((bool)w.Call("isConfigured_tabPageActuator"));
+
+                w.Call("buttonActuatorOtherDelete_Click", null, EventArgs.Empty);
+                Assert.False(OtherActuatorCatalog.Instance._theCatalog.ContainsKey(name));
+            }
+            finally { save.Dispose(); w.Dispose(); DriveActuatorMotorAssembly.nullifyInstance(); }
         }
     }
 }

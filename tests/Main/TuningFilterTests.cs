@@ -62,7 +62,7 @@ namespace IxbeVik.Tests.Main
                 Assert.Equal("22096", MonitorTests.ToDrive("?SUBONE"));
                 Assert.Equal("22112", MonitorTests.ToDrive("?SUBTWO"));
                 Assert.Equal("0", MonitorTests.ToDrive("?SUBTHREE"));
-                Assert.Equal("5000", MonitorTests.ToDrive("?SUBRATE"));
+                Assert.Equal(5000M, ACSCommAPI.Instance.SUBRATE.Get().ResponseValueDecimal());
 
                 run.PerformClick();
                 Assert.False(FormTuningFilter.InstanceReference.Running);

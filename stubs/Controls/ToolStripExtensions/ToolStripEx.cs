@@ -9,6 +9,7 @@ namespace ToolStripExtensions
     internal static class ToolStripMessages
     {
         private const int WM_MOUSEMOVE = 0x0200;
+        private const int WM_LBUTTONDOWN = 0x0201;
         private const int WM_MOUSEACTIVATE = 0x0021;
         private const int MA_ACTIVATE = 1;
         private const int MA_ACTIVATEANDEAT = 2;
@@ -20,6 +21,16 @@ namespace ToolStripExtensions
         {
             Form form = strip.FindForm();
             return suppressHighlighting && m.Msg == WM_MOUSEMOVE && form != null && !form.ContainsFocus;
+        }
+
+        /// <summary>
+        /// A click's own move, for a click that comes while the moves are dropped above: Mono's
+        /// strips take the item under the mouse from the last move (Windows' from the click).
+        /// </summary>
+        internal static bool ClickMove(ref Message m, out Message move)
+        {
+            move = Message.Create(m.HWnd, WM_MOUSEMOVE, IntPtr.Zero, m.LParam);
+            return m.Msg == WM_LBUTTONDOWN;
         }
 
         /// <summary>
@@ -42,6 +53,9 @@ namespace ToolStripExtensions
         {
             if (ToolStripMessages.Suppress(this, SuppressHighlighting, ref m))
                 return;
+            Message move;
+            if (ToolStripMessages.ClickMove(ref m, out move))
+                base.WndProc(ref move);
             base.WndProc(ref m);
             ToolStripMessages.After(ClickThrough, ref m);
         }
@@ -57,6 +71,9 @@ namespace ToolStripExtensions
         {
             if (ToolStripMessages.Suppress(this, SuppressHighlighting, ref m))
                 return;
+            Message move;
+            if (ToolStripMessages.ClickMove(ref m, out move))
+                base.WndProc(ref move);
             base.WndProc(ref m);
             ToolStripMessages.After(ClickThrough, ref m);
         }
