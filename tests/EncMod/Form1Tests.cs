@@ -14,7 +14,7 @@ namespace IxbeVik.Tests.EncMod
     /// </summary>
     public class Form1Tests
     {
-        private static readonly string Port = System.Environment.GetEnvironmentVariable("STANDIN_DRIVE_TTY") ?? "/dev/ttyUSB0";
+        private static readonly string Port = StandIn.Tty;
 
         private string message;
 

@@ -137,6 +137,6 @@ namespace IxbeVik.Tests.Firmware
             Assert.Equal(FlashMagicStatus.FM_COM_ERROR, Assert.Throws<FMException>(() => new RS232BootLoader(Port + "-missing", 115200).Connect()).Error);
         }
 
-        private const string Port = FormTFUTTests.Port;
+        private static readonly string Port = StandIn.Tty;
     }
 }

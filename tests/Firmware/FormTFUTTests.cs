@@ -11,7 +11,7 @@ namespace IxbeVik.Tests.Firmware
     /// </summary>
     public class FormTFUTTests : IDisposable
     {
-        internal const string Port = "/dev/ttyUSB0";
+        internal static readonly string Port = StandIn.Tty;
 
         private readonly FormTFUT form = new FormTFUT(IxbeVik.Environment.ApplicationFolder, false, false, false);
 

@@ -13,7 +13,7 @@ namespace IxbeVik.Tests.Main
     /// </summary>
     public class ConnectTests
     {
-        private static readonly string Tty = System.Environment.GetEnvironmentVariable("STANDIN_DRIVE_TTY") ?? "/dev/ttyUSB0";
+        private static readonly string Tty = StandIn.Tty;
 
         /// <summary>
         /// Connects on a link tab; the Ethernet tab shows the model's address, so the address to

@@ -23,6 +23,9 @@ namespace IxbeVik.Tests.Main
         public FilesTests()
         {
             File.Delete(file);
+            // each test starts with no drive connected, whatever an earlier test left
+            ACSLinkManager.Instance.RS232Link().Disconnect();
+            ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
         }
 
         private static void ConnectOffline(MainWindow w)
@@ -124,9 +127,15 @@ namespace IxbeVik.Tests.Main
             }
         }
 
+        private static ListBox Waypoints(Form session)
+        {
+            return (ListBox)Field(Field(session, "controlSessionView"), "listBoxSession");
+        }
+
         [Fact]
         public void SessionWaypointIsRestored()
         {
+            Console.WriteLine("DIAG forms: " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "+" : "-") + (f.Modal ? "M" : ""))));
             using (var w = new MainWindow())
             {
                 ConnectOffline(w);
@@ -136,14 +145,18 @@ namespace IxbeVik.Tests.Main
 
                 WhenShown(f => f is FormSession, f =>
                 {
-                    ListBox waypoints = (ListBox)Field(Field(f, "controlSessionView"), "listBoxSession");
+                    ListBox waypoints = Waypoints(f);
                     waypoints.SelectedIndex = waypoints.Items.Count - 1;
                     f.AcceptButton.PerformClick();
                 });
                 w.Call("sessionRestoreToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal("WAYPOINT", DriveActuatorMotorAssembly.Instance.Drive.Name.Value);
 
-                WhenShown(f => f is FormSession, f => f.AcceptButton.PerformClick());
+                WhenShown(f => f is FormSession, f =>
+                {
+                    Waypoints(f).SelectedIndex = -1;
+                    f.AcceptButton.PerformClick();
+                });
                 w.Call("sessionRestoreToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Contains("No Waypoint Selected.", w.Messages);
                 w.Call("handleConnectDisconnect", false);

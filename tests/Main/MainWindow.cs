@@ -3,6 +3,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
+[assembly: IxbeVik.Tests.Main.MainWindow.Leftovers]
+
 namespace IxbeVik.Tests.Main
 {
     /// <summary>
@@ -18,8 +20,12 @@ namespace IxbeVik.Tests.Main
         /// <summary>The button message boxes are answered with; None closes them.</summary>
         public DialogResult Answer = DialogResult.None;
 
+        /// <summary>The windows not yet disposed.</summary>
+        private static readonly System.Collections.Generic.List<MainWindow> Live = new System.Collections.Generic.List<MainWindow>();
+
         public MainWindow(params string[] args)
         {
+            Live.Add(this);
             _boxes.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
@@ -73,6 +79,8 @@ namespace IxbeVik.Tests.Main
 
         public void Dispose()
         {
+            if (!Live.Remove(this))
+                return;
             Form.Close();
             Form.Dispose();
             _boxes.Dispose();
@@ -95,6 +103,27 @@ namespace IxbeVik.Tests.Main
                     if (handlers != null)
                         field.SetValue(source, Delegate.Combine(handlers.GetInvocationList().Where(h => !(h.Target is Control)).ToArray()));
                 }
+            }
+        }
+
+        /// <summary>
+        /// After every test of the run: a window a failed test left open is disposed (its timer
+        /// would answer the next tests' message boxes) and both links are closed, with the serial
+        /// link current again, so the next test starts from an unconnected program.
+        /// </summary>
+        [AttributeUsage(AttributeTargets.Assembly)]
+        internal sealed class LeftoversAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+        {
+            public override void After(MethodInfo methodUnderTest)
+            {
+                foreach (MainWindow window in Live.ToList())
+                    window.Dispose();
+                if (System.Environment.GetEnvironmentVariable("H40DIAG") != null)
+                    Console.WriteLine("DIAG {0} thread {1} forms [{2}] links {3}", methodUnderTest.Name, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                        string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name)), ACSCommLink.ACSLinkManager.Instance.RS232Link().IsConnected() + " " + ACSCommLink.ACSLinkManager.Instance.EthernetUDPLink().IsConnected() + " " + ACSCommLink.ACSLinkManager.Instance.CurrentLinkType);
+                ACSCommLink.ACSLinkManager.Instance.RS232Link().Disconnect();
+                ACSCommLink.ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
+                ACSCommLink.ACSLinkManager.Instance.CurrentLinkType = ACSCommLink.ACSLinkManager.LinkSelectionType.RS232;
             }
         }
     }

@@ -26,6 +26,7 @@ namespace IxbeVik.Tests.Main
             ACSLinkManager.Instance.CurrentLinkType = ACSLinkManager.LinkSelectionType.Ethernet;
             ACSLinkManager.Instance.EthernetUDPLink().Connect(StandIn.Address);
             DriveActuatorMotorAssembly assembly = DriveActuatorMotorAssembly.Instance;
+            assembly.isSimulated = assembly.monitorOnly = false;
             Drive drive = assembly.Drive;
             drive.ReadDriveModelFromDrive();
             assembly.ServoMotor = FenlenexServoMotorCatalog.Instance.Get("SERVO10");
