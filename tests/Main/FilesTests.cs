@@ -106,6 +106,7 @@ namespace IxbeVik.Tests.Main
             using (var w = new MainWindow())
             {
                 w.Get<System.Configuration.ApplicationSettingsBase>("defaultSettings_")["AllowACSTMIVersionMismatch"] = true;
+                var r = MessageBox.Show("probe", "p", MessageBoxButtons.YesNo); Console.WriteLine("DIAG probe " + r + " " + w.Messages.Count + " monitorOnly " + DriveActuatorMotorAssembly.Instance.monitorOnly);
                 w.Get<TabControl>("tabControlCommunication").SelectedIndex = 0;
                 w.Get<ComboBox>("comboBoxRS232Port").SelectedItem = Tty;
                 w.Call("buttonDriveConnect_Click", null, EventArgs.Empty);
