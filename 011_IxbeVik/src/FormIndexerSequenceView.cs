@@ -59,7 +59,7 @@ namespace IxbeVik
             {
                 IndexerSetupRecord record = records[tableNumber - 1];
                 _tableNumbers.Add(tableNumber);
-                listBoxSequence.Items.Add(string.Format("Element {0}: move {1}, {2} cycles, then element {3}",
+                listBoxSequence.Items.Add(string.Format("Element {0}: move {1}, {2} ms, then element {3}",
                     tableNumber, record.PositionPointer.Value, record.MinimumCycles.Value, record.NextIndexerTableIndex.Value));
                 tableNumber = (int)record.NextIndexerTableIndex.Value;
             }

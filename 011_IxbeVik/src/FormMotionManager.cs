@@ -71,7 +71,6 @@ namespace IxbeVik
             }
             ClientSize = new Size(324, 304);
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            StartPosition = FormStartPosition.Manual;
             Text = "Motion Manager";
             RebindEventHandlers();
             FormClosing += (sender, e) =>

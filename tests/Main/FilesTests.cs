@@ -23,9 +23,6 @@ namespace IxbeVik.Tests.Main
         public FilesTests()
         {
             File.Delete(file);
-            // each test starts with no drive connected, whatever an earlier test left
-            ACSLinkManager.Instance.RS232Link().Disconnect();
-            ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
         }
 
         private static void ConnectOffline(MainWindow w)
@@ -106,7 +103,6 @@ namespace IxbeVik.Tests.Main
             using (var w = new MainWindow())
             {
                 w.Get<System.Configuration.ApplicationSettingsBase>("defaultSettings_")["AllowACSTMIVersionMismatch"] = true;
-                var r = MessageBox.Show("probe", "p", MessageBoxButtons.YesNo); Console.WriteLine("DIAG probe " + r + " " + w.Messages.Count + " monitorOnly " + DriveActuatorMotorAssembly.Instance.monitorOnly);
                 w.Get<TabControl>("tabControlCommunication").SelectedIndex = 0;
                 w.Get<ComboBox>("comboBoxRS232Port").SelectedItem = Tty;
                 w.Call("buttonDriveConnect_Click", null, EventArgs.Empty);
@@ -136,7 +132,6 @@ namespace IxbeVik.Tests.Main
         [Fact]
         public void SessionWaypointIsRestored()
         {
-            Console.WriteLine("DIAG forms: " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "+" : "-") + (f.Modal ? "M" : ""))));
             using (var w = new MainWindow())
             {
                 ConnectOffline(w);

@@ -81,9 +81,11 @@ namespace IxbeVik.Tests.Main
         {
             if (!Live.Remove(this))
                 return;
+            _boxes.Dispose();
+            if (Form == null)
+                return;
             Form.Close();
             Form.Dispose();
-            _boxes.Dispose();
             Unsubscribe(ACSCommLink.ACSCommAPI.Instance, Fenlenex.Units.UserUnits.Instance, Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.MotionManager,
                 Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.MotionSequencer, Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration);
         }
@@ -109,7 +111,8 @@ namespace IxbeVik.Tests.Main
         /// <summary>
         /// After every test of the run: a window a failed test left open is disposed (its timer
         /// would answer the next tests' message boxes) and both links are closed, with the serial
-        /// link current again, so the next test starts from an unconnected program.
+        /// link current again, and the assembly (drive, motion manager) starts anew, so the next test
+        /// starts as the program does.
         /// </summary>
         [AttributeUsage(AttributeTargets.Assembly)]
         internal sealed class LeftoversAttribute : Xunit.Sdk.BeforeAfterTestAttribute
@@ -124,6 +127,7 @@ namespace IxbeVik.Tests.Main
                 ACSCommLink.ACSLinkManager.Instance.RS232Link().Disconnect();
                 ACSCommLink.ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
                 ACSCommLink.ACSLinkManager.Instance.CurrentLinkType = ACSCommLink.ACSLinkManager.LinkSelectionType.RS232;
+                Fenlenex.ACSModel.DriveActuatorMotorAssembly.nullifyInstance();
             }
         }
     }
