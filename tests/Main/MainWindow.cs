@@ -110,7 +110,8 @@ namespace IxbeVik.Tests.Main
 
         /// <summary>
         /// After every test of the run: a window a failed test left open is disposed (its timer
-        /// would answer the next tests' message boxes) and both links are closed, with the serial
+        /// would answer the next tests' message boxes), so is any tool window left open, and both
+        /// links are closed, with the serial
         /// link current again, and the assembly (drive, motion manager) starts anew, so the next test
         /// starts as the program does.
         /// </summary>
@@ -121,6 +122,8 @@ namespace IxbeVik.Tests.Main
             {
                 foreach (MainWindow window in Live.ToList())
                     window.Dispose();
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    form.Dispose();
                 if (System.Environment.GetEnvironmentVariable("H40DIAG") != null)
                     Console.WriteLine("DIAG {0} thread {1} forms [{2}] links {3}", methodUnderTest.Name, System.Threading.Thread.CurrentThread.ManagedThreadId,
                         string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name)), ACSCommLink.ACSLinkManager.Instance.RS232Link().IsConnected() + " " + ACSCommLink.ACSLinkManager.Instance.EthernetUDPLink().IsConnected() + " " + ACSCommLink.ACSLinkManager.Instance.CurrentLinkType);
