@@ -15,6 +15,10 @@ namespace IxbeVik
     /// </summary>
     public class ControlFlagView : UserControl
     {
+        /// <summary>
+        /// One bold title font for every view, kept for the program's life.
+        /// </summary>
+        private static readonly Font titleFont = new Font(SystemFonts.DefaultFont, FontStyle.Bold);
         private readonly Label labelTitle = new Label();
         private readonly List<UserControlMulticolorLED> _leds = new List<UserControlMulticolorLED>();
         private readonly List<Label> _labels = new List<Label>();
@@ -23,7 +27,7 @@ namespace IxbeVik
 
         public ControlFlagView()
         {
-            labelTitle.Font = new Font(Font, FontStyle.Bold);
+            labelTitle.Font = titleFont;
             labelTitle.SetBounds(2, 2, 170, 18);
             Controls.Add(labelTitle);
         }

@@ -109,15 +109,44 @@ namespace IxbeVik.Tests.Main
         }
 
         /// <summary>
-        /// After every test of the run: a window a failed test left open is disposed (its timer
-        /// would answer the next tests' message boxes), so is any tool window left open, and both
-        /// links are closed, with the serial
-        /// link current again, and the assembly (drive, motion manager) starts anew, so the next test
-        /// starts as the program does.
+        /// Around every test of the run. Before: a dialog nobody answers (a message box the
+        /// program or model shows where no test expects one) is closed after 20 s, its text
+        /// written out, so the test fails instead of the run hanging. After: a window a failed
+        /// test left open is disposed (its timer would answer the next tests' message boxes), so
+        /// is any tool window left open; both links are closed with the serial link current again,
+        /// and the assembly (drive, motion manager, simulated and monitor-only flags) starts anew,
+        /// so the next test starts as the program does.
         /// </summary>
         [AttributeUsage(AttributeTargets.Assembly)]
         internal sealed class LeftoversAttribute : Xunit.Sdk.BeforeAfterTestAttribute
         {
+            private static Timer unanswered;
+            private static readonly System.Collections.Generic.Dictionary<Form, DateTime> Shown = new System.Collections.Generic.Dictionary<Form, DateTime>();
+
+            public override void Before(MethodInfo methodUnderTest)
+            {
+                if (unanswered != null)
+                    return;
+                unanswered = new Timer { Interval = 1000 };
+                unanswered.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        if (!Shown.ContainsKey(dialog))
+                            Shown[dialog] = DateTime.Now;
+                        else if (DateTime.Now - Shown[dialog] > TimeSpan.FromSeconds(20))
+                        {
+                            Console.WriteLine("Closed a dialog nobody answered in 20 s: {0} \"{1}\"", dialog.GetType().Name,
+                                dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog) ?? dialog.Text);
+                            dialog.DialogResult = DialogResult.Cancel;
+                        }
+                    }
+                    foreach (Form gone in Shown.Keys.Where(f => !f.Modal || f.IsDisposed).ToList())
+                        Shown.Remove(gone);
+                };
+                unanswered.Start();
+            }
+
             public override void After(MethodInfo methodUnderTest)
             {
                 foreach (MainWindow window in Live.ToList())
@@ -130,6 +159,7 @@ namespace IxbeVik.Tests.Main
                 ACSCommLink.ACSLinkManager.Instance.RS232Link().Disconnect();
                 ACSCommLink.ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
                 ACSCommLink.ACSLinkManager.Instance.CurrentLinkType = ACSCommLink.ACSLinkManager.LinkSelectionType.RS232;
+                Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.isSimulated = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.monitorOnly = false;
                 Fenlenex.ACSModel.DriveActuatorMotorAssembly.nullifyInstance();
             }
         }
