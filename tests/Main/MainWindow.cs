@@ -114,8 +114,9 @@ namespace IxbeVik.Tests.Main
         /// written out, so the test fails instead of the run hanging. After: a window a failed
         /// test left open is disposed (its timer would answer the next tests' message boxes), so
         /// is any tool window left open; both links are closed with the serial link current again,
-        /// and the assembly (drive, motion manager, simulated and monitor-only flags) starts anew,
-        /// so the next test starts as the program does.
+        /// the assembly (drive, motion manager, simulated and monitor-only flags) starts anew and
+        /// the stand-in drive goes back to its start-up values, so the next test starts as the
+        /// program does, on a drive just switched on.
         /// </summary>
         [AttributeUsage(AttributeTargets.Assembly)]
         internal sealed class LeftoversAttribute : Xunit.Sdk.BeforeAfterTestAttribute
@@ -161,6 +162,7 @@ namespace IxbeVik.Tests.Main
                 ACSCommLink.ACSLinkManager.Instance.CurrentLinkType = ACSCommLink.ACSLinkManager.LinkSelectionType.RS232;
                 Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.isSimulated = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.monitorOnly = false;
                 Fenlenex.ACSModel.DriveActuatorMotorAssembly.nullifyInstance();
+                StandIn.Reset();
             }
         }
     }
