@@ -29,7 +29,7 @@ namespace IxbeVik.Tests.Firmware
         private string Click(string button)
         {
             ((Button)form.Controls[button]).PerformClick();
-            Console.WriteLine("H40STATUS<" + form.Controls["richTextBoxStatus"].Text + ">"); return form.Controls["richTextBoxStatus"].Text;
+            return form.Controls["richTextBoxStatus"].Text;
         }
 
         [Fact]

@@ -82,10 +82,14 @@ namespace IxbeVik.Tests.Main
             if (!Live.Remove(this))
                 return;
             _boxes.Dispose();
-            if (Form == null)
-                return;
-            Form.Close();
-            Form.Dispose();
+            if (Form != null)
+            {
+                Form.Close();
+                Form.Dispose();
+                // Closing calls Application.Exit, whose quit message would end the next modal loop
+                // (the next message box) at once; the program ends there, a test goes on.
+                Application.DoEvents();
+            }
             Unsubscribe(ACSCommLink.ACSCommAPI.Instance, Fenlenex.Units.UserUnits.Instance, Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.MotionManager,
                 Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.MotionSequencer, Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration);
         }
@@ -154,9 +158,6 @@ namespace IxbeVik.Tests.Main
                     window.Dispose();
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     form.Dispose();
-                if (System.Environment.GetEnvironmentVariable("H40DIAG") != null)
-                    Console.WriteLine("DIAG {0} thread {1} forms [{2}] links {3}", methodUnderTest.Name, System.Threading.Thread.CurrentThread.ManagedThreadId,
-                        string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name)), ACSCommLink.ACSLinkManager.Instance.RS232Link().IsConnected() + " " + ACSCommLink.ACSLinkManager.Instance.EthernetUDPLink().IsConnected() + " " + ACSCommLink.ACSLinkManager.Instance.CurrentLinkType);
                 ACSCommLink.ACSLinkManager.Instance.RS232Link().Disconnect();
                 ACSCommLink.ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
                 ACSCommLink.ACSLinkManager.Instance.CurrentLinkType = ACSCommLink.ACSLinkManager.LinkSelectionType.RS232;

@@ -16,7 +16,8 @@ namespace IxbeVik.Tests.Scope
     /// <summary>
     /// The software oscilloscope as Tools > Software Oscilloscope opens it (FormSoftScope), worked
     /// through ControlSoftScope's own handlers against the stand-in drive that .ci/run starts. The
-    /// drive model is set to one without on-board sampling, so the scope polls from the host.
+    /// drive model is set to one without on-board sampling, so the scope polls from the host (one
+    /// test picks a model that samples on board).
     /// </summary>
     public class ControlSoftScopeTests : IDisposable
     {
@@ -116,6 +117,28 @@ namespace IxbeVik.Tests.Scope
             Assert.All(adc.Points, point => Assert.Equal(12.5, point.YValues[0]));
             Assert.All(aout.Points, point => Assert.Equal(3, point.YValues[0]));
             Assert.Equal(new[] { Name("ADC"), Name("AOUT") }, new[] { adc.LegendText, aout.LegendText });
+        }
+
+        [Fact]
+        public void ADriveThatSamplesOnBoardHandsOverItsCaptureWhenReady()
+        {
+            DriveActuatorMotorAssembly.Instance.Drive.DriveModel.Value = "SV2048ED";
+            ControlSoftScope scope = OpenScope();
+            Get<ComboBox>(scope, "comboBoxChannel1").Text = Name("ADC");
+            Get<ComboBox>(scope, "comboBoxChannel2").Text = Name("AOUT");
+            Get<Button>(scope, "buttonStartListening").PerformClick();
+            Get<Button>(scope, "buttonSoftwareTrigger").PerformClick();
+            // The main window's status poll sees the drive's sampling-ready bit (at the latest on
+            // its periodic forced update).
+            for (int poll = 0; poll < 13 && !Pump(scope, "DoneSampling", 10); poll++)
+                ACSCommAPI.Instance.PollACSStatus();
+
+            // One block from the drive, the channels interleaved: ADC has the stand-in's even
+            // samples of its test sine, AOUT the odd ones.
+            Series adc = Chart(scope).Series["Sample0"], aout = Chart(scope).Series["Sample1"];
+            Assert.Equal(FastScopeManager.ACS_SUBSIZE / 2, adc.Points.Count);
+            Assert.Equal(1000 * Math.Sin(2 * Math.PI / 32), adc.Points[1].YValues[0], 2);
+            Assert.Equal(1000 * Math.Sin(3 * Math.PI / 32), aout.Points[1].YValues[0], 2);
         }
 
         [Fact]
