@@ -38,14 +38,15 @@ namespace StandInDrive
             "#=1", "@=0", "MODSEL=0", "HOSTNAME=\"ACS-AXIS\"", "MACADDR=\"00:50:C2:00:00:01\"", "IPADDR=\"127.0.0.1\"",
             "IPMASK=\"255.0.0.0\"", "IPGW=\"127.0.0.1\"", "SUNIT=\"SM\"", "NPP=4", "ENCRES=1000", "XMVLT=24", "PWM=20000",
             "VLFREQ=4000", "PSFREQ=1000", "DIONE=3", "DITWO=11", "DITHREE=10", "DIFOUR=9",
-            "MRPM=4000", "MCURR=6" };
+            "MRPM=4000", "MCURR=6", "ATPI=5" };
 
         private readonly Dictionary<string, Kind> kinds = new Dictionary<string, Kind>();
         private readonly Dictionary<string, string> values = new Dictionary<string, string>();
         private readonly object key = new object();
         private int sample = 0;
         /// <summary>
-        /// The table as FLSTO last stored it; FLRET brings it back, FLDEFAULT the start-up values.
+        /// The table as FLSTO last stored it; FLRET brings it back, FLDEFAULT puts the start-up
+        /// values in both, as a drive's factory reset reprograms its flash.
         /// </summary>
         private Dictionary<string, string> flash = null;
         private readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
@@ -202,6 +203,7 @@ namespace StandInDrive
                     values.Clear();
                     foreach (string value in startUpValues)
                         values[value.Substring(0, value.IndexOf('='))] = value.Substring(value.IndexOf('=') + 1);
+                    flash = new Dictionary<string, string>(values);
                     break;
             }
         }

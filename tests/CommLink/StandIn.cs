@@ -15,9 +15,17 @@ namespace IxbeVik.Tests
         /// </summary>
         public static void Reset()
         {
+            Send("FLDEFAULT");
+        }
+
+        /// <summary>
+        /// Sends one command line over UDP and gives the reply's text (empty if none came).
+        /// </summary>
+        public static string Send(string line)
+        {
             using (var udp = new System.Net.Sockets.UdpClient(Address, ACSCommLink.ACSUDPLink.defaultPort))
             {
-                byte[] command = System.Text.Encoding.ASCII.GetBytes("FLDEFAULT  ");
+                byte[] command = System.Text.Encoding.ASCII.GetBytes(line + "  ");
                 ushort crc = ACSCommLink.ACSCrc.CRC16(command, (ushort)(command.Length - 2));
                 command[command.Length - 2] = (byte)(crc >> 8);
                 command[command.Length - 1] = (byte)crc;
@@ -26,10 +34,11 @@ namespace IxbeVik.Tests
                 try
                 {
                     System.Net.IPEndPoint from = null;
-                    udp.Receive(ref from);
+                    return System.Text.Encoding.ASCII.GetString(udp.Receive(ref from));
                 }
                 catch (System.Net.Sockets.SocketException)
                 {
+                    return "";
                 }
             }
         }

@@ -106,6 +106,7 @@ namespace IxbeVik.Tests.Main
                 w.Get<TabControl>("tabControlCommunication").SelectedIndex = 0;
                 w.Get<ComboBox>("comboBoxRS232Port").SelectedItem = Tty;
                 w.Call("buttonDriveConnect_Click", null, EventArgs.Empty);
+                w.Pump(300);
                 // the servo motor chosen, as the Motor tab leaves it
                 DriveActuatorMotorAssembly assembly = DriveActuatorMotorAssembly.Instance;
                 assembly.ServoMotor = FenlenexServoMotorCatalog.Instance.Get("SERVO10");
@@ -121,6 +122,22 @@ namespace IxbeVik.Tests.Main
                 Assert.Equal("FLASHED", ACSCommAPI.Instance.DRVNAME.Get().ResponseValueString().Trim('"'));
                 w.Call("handleConnectDisconnect", false);
                 Assert.False(w.Get<bool>("_driveConnected"));
+            }
+        }
+
+        [Fact]
+        public void DisconnectWithNoMotorChosenWritesTheSettingsToFlash()
+        {
+            using (var w = MonitorTests.Connected())
+            {
+                w.Get<TextBox>("textBoxDriveName").Text = "UNSET";
+                w.Answer = DialogResult.Yes;
+
+                w.Call("buttonDriveConnect_Click", null, EventArgs.Empty);     // Disconnect
+
+                Assert.Equal(new[] { "Update drive flash memory?" }, w.Messages);
+                StandIn.Send("DRVNAME=\"RAM\";FLRET");
+                Assert.Contains("\"UNSET\"", StandIn.Send("?DRVNAME"));
             }
         }
 

@@ -93,7 +93,8 @@ namespace IxbeVik.Tests.Main
                 Form counters = Application.OpenForms.OfType<FormCommCounters>().Single();
                 ListViewItem sends = Field<ListView>(counters, "listViewCounters").Items.Cast<ListViewItem>().Single(i => i.Text == "NUM_SENDS");
                 long before = long.Parse(sends.SubItems[1].Text);
-                w.Pump(1100);
+                for (int i = 0; i < 50 && long.Parse(sends.SubItems[1].Text) <= before; i++)
+                    w.Pump(100);
                 Assert.True(long.Parse(sends.SubItems[1].Text) > before);
                 counters.Close();
                 Disconnect(w);

@@ -46,11 +46,12 @@ namespace Fenlenex.ACSModel.Servo
 
         /// <summary>
         /// Unless tuningOnly, the gains are first computed anew for the motor; that needs the
-        /// drive's sample rates, so it happens only while the drive can be written.
+        /// drive's sample rates and the motor's ratings, so it happens only while the drive can be
+        /// written and for a motor whose ratings are filled in.
         /// </summary>
         public void SendSettingsToDrive(bool tuningOnly)
         {
-            if (!tuningOnly && okToSend())
+            if (!tuningOnly && okToSend() && motor_.IsValid())
             {
                 currentLoop.Compute(motor_);
                 velocityLoop.Compute(motor_);
