@@ -32,6 +32,11 @@ namespace IxbeVik
             Text = "Other Motor and Actuator Catalogs";
         }
 
+        /// <summary>
+        /// Raised after an import has added its entries to the catalogs.
+        /// </summary>
+        public event EventHandler Imported;
+
         private void buttonExport_Click(object sender, EventArgs e)
         {
             using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Catalogs (*.xml)|*.xml" })
@@ -89,6 +94,7 @@ namespace IxbeVik
                 OtherActuatorCatalog.Instance.Serialize();
                 OtherStepperMotorCatalog.Instance.Serialize();
                 OtherServoMotorCatalog.Instance.Serialize();
+                Imported?.Invoke(this, EventArgs.Empty);
                 MessageBox.Show(string.Format("{0} catalog entries added.", added), Text);
             }
         }

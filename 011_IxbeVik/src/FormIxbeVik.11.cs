@@ -389,11 +389,12 @@ namespace IxbeVik
                             ACSLinkManager.Instance.CurrentLinkType = ACSLinkManager.LinkSelectionType.ETHERNET;
                             string baseText = String.Format("Connected: {0} ", ip);
                             toolStripStatusLabelConnectionStatus.Text = baseText + " (reading settings from drive)";
-                            // Unlike the serial branch, a failed read leaves the UDP link open.
+                            // As in the serial branch, a failed read closes the UDP link.
                             if (InterrogateModel() == false)
                             {
                                 displayMessageFromController(String.Format("Unable to connect to a Drive at IP Address {0}", ip));
                                 toolStripStatusLabelConnectionStatus.Text = "Disconnected";
+                                ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
                             }
                             else
                             {

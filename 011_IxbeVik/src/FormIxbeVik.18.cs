@@ -751,6 +751,7 @@ namespace IxbeVik
             // holds. It runs even if the restore failed.
             RestoreDriveFromFlash();
             ReadSettingsFromDrive();
+            textBoxDriveName.Text = DriveActuatorMotorAssembly.Instance.Drive.Name.Value;
         }
 
         /// <summary>

@@ -136,6 +136,7 @@ namespace IxbeVik
         private void refreshCurrentSettingsFromDriveRAMToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ReadSettingsFromDrive();
+            textBoxDriveName.Text = DriveActuatorMotorAssembly.Instance.Drive.Name.Value;
         }
 
         private void indexerConfigToolStripMenuItem_Click(object sender, EventArgs e)

@@ -657,6 +657,7 @@ namespace IxbeVik
         private void importOtherMotorActuatorCatalogToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             FormImportExportOtherCatalogs catalogsForm = new FormImportExportOtherCatalogs();
+            catalogsForm.Imported += (s, a) => { updateActuatorOtherCombobox(); UpdateOtherActuatorFromModel(); };
             catalogsForm.Show();
         }
 

@@ -20,6 +20,7 @@ namespace IxbeVik
         protected OtherCatalogEditor(string title, object item)
         {
             _item = item;
+            ClientSize = new Size(384, 443);
             Label labelName = new Label();
             labelName.Text = "Model name:";
             labelName.SetBounds(12, 15, 80, 20);
@@ -39,7 +40,6 @@ namespace IxbeVik
             Controls.AddRange(new Control[] { labelName, textBoxName, propertyGridItem, buttonOK, buttonCancel });
             AcceptButton = buttonOK;
             CancelButton = buttonCancel;
-            ClientSize = new Size(384, 443);
             StartPosition = FormStartPosition.CenterParent;
             Text = title;
             WasCanceled = true;

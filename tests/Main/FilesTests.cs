@@ -124,6 +124,23 @@ namespace IxbeVik.Tests.Main
             }
         }
 
+        [Fact]
+        public void RefreshFromRamShowsTheNameSetOnTheDrive()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Get<TabControl>("tabControlCommunication").SelectedIndex = 0;
+                w.Get<ComboBox>("comboBoxRS232Port").SelectedItem = Tty;
+                w.Call("buttonDriveConnect_Click", null, EventArgs.Empty);
+                ACSCommAPI.Instance.DRVNAME.Set("RAMVH");
+
+                w.Call("refreshCurrentSettingsFromDriveRAMToolStripMenuItem_Click", null, EventArgs.Empty);
+
+                Assert.Equal("RAMVH", w.Get<TextBox>("textBoxDriveName").Text);
+                w.Call("handleConnectDisconnect", false);
+            }
+        }
+
         private static ListBox Waypoints(Form session)
         {
             return (ListBox)Field(Field(session, "controlSessionView"), "listBoxSession");
