@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 using ACSCommLink;
@@ -8,63 +7,77 @@ using Fenlenex.Units;
 
 namespace IxbeVik
 {
-    /// <summary>
-    /// The drive's analog input and output values in their units (volts or milliamps), read
-    /// twice a second while the window is shown.
-    /// </summary>
-    public class FormMonitorAnalogIO : Form
+    public partial class FormMonitorAnalogIO : Form
     {
-        private readonly Label labelInput = new Label();
-        private readonly Label labelOutput = new Label();
         private readonly Timer timerPoll = new Timer();
 
         public FormMonitorAnalogIO()
         {
-            labelInput.SetBounds(12, 12, 260, 20);
-            labelOutput.SetBounds(12, 38, 260, 20);
-            Controls.Add(labelInput);
-            Controls.Add(labelOutput);
-            ClientSize = new Size(284, 68);
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            StartPosition = FormStartPosition.Manual;
-            Text = "Analog I/O";
+            InitializeComponent();
+            // While shown, the drive's analog input is read twice a second.
             timerPoll.Interval = 500;
-            timerPoll.Tick += (sender, e) => UpdateValues();
+            timerPoll.Tick += (sender, e) => UpdateInput();
             VisibleChanged += (sender, e) => { timerPoll.Enabled = Visible; if (Visible) UpdateValues(); };
-            FormClosing += (sender, e) =>
-            {
-                if (e.CloseReason == CloseReason.UserClosing)
-                {
-                    e.Cancel = true;
-                    Hide();
-                }
-            };
         }
 
+        private static IMeasurement Input()
+        {
+            AnalogInputSettings settings = DriveActuatorMotorAssembly.Instance.Drive.AnalogInputSettings;
+            // Reading InputVoltage/InputCurrent asks the connected drive for ADC.
+            return settings.InputUnits == ACSCommAPI.AnalogIOUnits.Current ? (IMeasurement)settings.InputCurrent : settings.InputVoltage;
+        }
+
+        private static IMeasurement Output()
+        {
+            AnalogOutputSettings settings = DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings;
+            return settings.OutputUnits == ACSCommAPI.AnalogIOUnits.Current ? (IMeasurement)settings.OutputCurrent : settings.OutputVoltage;
+        }
+
+        private void UpdateInput()
+        {
+            IMeasurement input = Input();
+            textBoxAnalogInput1.Text = input.Value.ToString("F" + input.DecimalPlaces);
+            labelUnitsAnalogInput1.Text = input.UnitsAbbreviation();
+        }
+
+        /// <summary>
+        /// The input, and the output as the drive holds it (AOUT), in the units of the analog settings.
+        /// </summary>
         private void UpdateValues()
         {
-            Drive drive = DriveActuatorMotorAssembly.Instance.Drive;
-            // Reading InputVoltage/InputCurrent asks the connected drive for ADC.
-            IMeasurement input = drive.AnalogInputSettings.InputUnits == ACSCommAPI.AnalogIOUnits.Current
-                ? (IMeasurement)drive.AnalogInputSettings.InputCurrent : drive.AnalogInputSettings.InputVoltage;
-            labelInput.Text = "Analog input: " + WithUnits(input, input.Value);
-            IMeasurement output = drive.AnalogOutputSettings.OutputUnits == ACSCommAPI.AnalogIOUnits.Current
-                ? (IMeasurement)drive.AnalogOutputSettings.OutputCurrent : drive.AnalogOutputSettings.OutputVoltage;
-            decimal outputValue = output.Value;
+            UpdateInput();
+            labelUnitsAnalogOutput1.Text = Output().UnitsAbbreviation();
             if (ACSLinkManager.Instance.CurrentLink().IsConnected())
             {
                 ACSCommandResponse response = ACSCommAPI.Instance.AOUT.Get();
                 if (response.WasSuccessful())
                 {
-                    outputValue = response.ResponseValueDecimal();
+                    numericUpDownAnalogOutput1.Value = Math.Max(numericUpDownAnalogOutput1.Minimum, Math.Min(response.ResponseValueDecimal(), numericUpDownAnalogOutput1.Maximum));
                 }
             }
-            labelOutput.Text = "Analog output: " + WithUnits(output, outputValue);
         }
 
-        private static string WithUnits(IMeasurement measurement, decimal value)
+        private void numericUpDownAnalogOutput1_ValueChanged(object sender, EventArgs e)
         {
-            return value.ToString("F" + measurement.DecimalPlaces) + " " + measurement.UnitsAbbreviation();
+            // Slider holds percent of Maximum, so 2.5 of 10 V gives 25; setting Value here raises
+            // no Scroll, so no loop.
+            trackBarAnalogOutput1.Value = (int)Math.Round(new decimal(100) * numericUpDownAnalogOutput1.Value / numericUpDownAnalogOutput1.Maximum);
+            // The value set here goes to the drive as AOUT.
+            Output().Value = numericUpDownAnalogOutput1.Value;
+            DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.SendOutputValue();
+        }
+
+        private void trackBarAnalogOutput1_Scroll(object sender, EventArgs e)
+        {
+            numericUpDownAnalogOutput1.Value = trackBarAnalogOutput1.Value / 100.0m * numericUpDownAnalogOutput1.Maximum;
+        }
+
+        private void OnClosing(object sender, FormClosingEventArgs e)
+        {
+            this.Visible = false;
+            // Cancelling keeps the form undisposed so it can be shown again.
+            e.Cancel = true;
+            base.OnClosing(e);
         }
     }
 }

@@ -85,6 +85,22 @@ namespace IxbeVik.Tests.Main
         }
 
         [Fact]
+        public void AnalogIOInputFollowsADCAndTheOutputNumberSetsAOUT()
+        {
+            using (var w = Connected())
+            {
+                w.Get<ToolStripMenuItem>("toolStripMenuItemAnalogIO").PerformClick();
+                var analog = w.Get<FormMonitorAnalogIO>("_formMonitorAnalogIO");
+                ToDrive("ADC=3.25");
+                w.Pump(600);
+                Assert.Equal("3.250", Field<TextBox>(analog, "textBoxAnalogInput1").Text);
+                Field<NumericUpDown>(analog, "numericUpDownAnalogOutput1").Value = 4.5m;
+                Assert.Equal(4.5m, decimal.Parse(ToDrive("?AOUT")));
+                Disconnect(w);
+            }
+        }
+
+        [Fact]
         public void CommunicationsCountersCountTheSends()
         {
             using (var w = Connected())

@@ -1,6 +1,6 @@
 namespace IxbeVik
 {
-    partial class FormAnalogIO
+    partial class FormMonitorAnalogIO
     {
         /// <summary>
         /// Required designer variable.
@@ -28,7 +28,7 @@ namespace IxbeVik
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormAnalogIO));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormMonitorAnalogIO));
             this.labelAnalogInput1 = new System.Windows.Forms.Label();
             this.labelAnalogOutput1 = new System.Windows.Forms.Label();
             this.textBoxAnalogInput1 = new System.Windows.Forms.TextBox();
