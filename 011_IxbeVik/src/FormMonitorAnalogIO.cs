@@ -55,6 +55,8 @@ namespace IxbeVik
                     numericUpDownAnalogOutput1.Value = Math.Max(numericUpDownAnalogOutput1.Minimum, Math.Min(response.ResponseValueDecimal(), numericUpDownAnalogOutput1.Maximum));
                 }
             }
+            // The slider starts out of step with the number, which raises ValueChanged only on a change.
+            trackBarAnalogOutput1.Value = (int)Math.Round(new decimal(100) * numericUpDownAnalogOutput1.Value / numericUpDownAnalogOutput1.Maximum);
         }
 
         private void numericUpDownAnalogOutput1_ValueChanged(object sender, EventArgs e)
