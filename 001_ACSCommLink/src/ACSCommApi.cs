@@ -1203,12 +1203,13 @@ namespace ACSCommLink
             IndexerLoadMode = 18,
             IndexerLoadPositionNumber = 19,
             IndexerModifyProfile = 20,
-            InnerLimit = 21,
+            // The model's inner and outer limit are the limit switches the main form names
+            InnerLimit = NegativeLimitSW,
             JogMinus = 22,
             JogPlus = 23,
             Load = 24,
             Marker = 25,
-            OuterLimit = 26,
+            OuterLimit = PositiveLimitSW,
 
             // Main form (FormIxbeVik): other spellings of the functions above
             INPUT_CONFIG_NOT_CONFIGURED = NotConfigured,

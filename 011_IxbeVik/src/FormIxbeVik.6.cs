@@ -228,6 +228,11 @@ namespace IxbeVik
             // Get the current unmapped input configuration settings, which abviously are available.
             foreach (ACSCommLink.ACSCommAPI.DigitalInputConfiguration e in Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.UnmappedInputConfigSettings())
             {
+                // A function this form has no name for is not offered.
+                if (!digitalInputConfigMap.ContainsValue(e))
+                {
+                    continue;
+                }
                 // With a shared list, an unmapped setting is offered only if it also appears in
                 // availableItems. Without one, every unmapped setting is offered.
                 if (availableItems != null)
@@ -305,6 +310,10 @@ namespace IxbeVik
             // Get the current unmapped output configuration settings, which abviously are available.
             foreach (ACSCommLink.ACSCommAPI.DigitalOutputConfiguration e in Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.IOConfiguration.UnmappedOutputConfigSettings())
             {
+                if (!digitalOutputConfigMap.ContainsValue(e))
+                {
+                    continue;
+                }
                 if (availableItems != null)
                 {
                     foreach (String ai in availableItems)

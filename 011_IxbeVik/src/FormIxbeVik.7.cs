@@ -663,6 +663,20 @@ namespace IxbeVik
                             silenceIndexerUpdateConfig = false;
                             updateIndexerConfig();
                             break;
+                        // The index modes fill inputs 2 to 8 and output 4 from the drive's settings,
+                        // as the older main window (FormSmartActuatorSetup) does on every refresh.
+                        case ModeSelectType.Index4Pos:
+                        case ModeSelectType.Index8Pos:
+                        case ModeSelectType.Index16Pos:
+                            this.updateConfigurableInputControl(comboBoxInput2, ioConfig.DigIn2);
+                            this.updateConfigurableInputControl(comboBoxInput3, ioConfig.DigIn3);
+                            this.updateConfigurableInputControl(comboBoxInput4, ioConfig.DigIn4);
+                            this.updateConfigurableInputControl(comboBoxInput5, ioConfig.DigIn5);
+                            this.updateConfigurableInputControl(comboBoxInput6, ioConfig.DigIn6);
+                            this.updateConfigurableInputControl(comboBoxInput7, ioConfig.DigIn7);
+                            this.updateConfigurableInputControl(comboBoxInput8, ioConfig.DigIn8);
+                            this.updateConfigurableOutputControl(this.comboBoxOutput4, ioConfig.DigOut4);
+                            break;
                         // The analog, torque and velocity modes and DefaultList change no I/O
                         // selectors. The check boxes stay hidden from the reset above.
                         case ModeSelectType.SMv2Analog:

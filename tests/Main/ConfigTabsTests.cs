@@ -143,6 +143,21 @@ namespace IxbeVik.Tests.Main
         }
 
         [Fact]
+        public void AnInputPickedInAnIndexModeReachesTheDrive()
+        {
+            var w = Configured();
+            try
+            {
+                ComboBox input = w.Get<ComboBox>("comboBoxInput2");
+                var named = w.Get<System.Collections.Generic.Dictionary<string, ACSCommAPI.DigitalInputConfiguration>>("digitalInputConfigMap");
+                Assert.All(input.Items.Cast<string>(), item => Assert.Contains(item, named.Keys));
+                input.SelectedItem = "Positive Limit Switch";
+                Assert.Equal((decimal)ACSCommAPI.DigitalInputConfiguration.PositiveLimitSW, SendAndRead(w, ACSCommAPI.Instance.DITWO));
+            }
+            finally { Disconnect(w); }
+        }
+
+        [Fact]
         public void InputDebouncingReachesTheDrive()
         {
             var w = Configured();
