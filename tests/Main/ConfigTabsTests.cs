@@ -24,7 +24,7 @@ namespace IxbeVik.Tests.Main
         /// Connects on the serial tab and fills every tab the way a user does: an actuator (the
         /// motor follows its option), the safety limits and the home profile.
         /// </summary>
-        private static MainWindow Configured()
+        internal static MainWindow Configured()
         {
             var w = new MainWindow();
             w.Get<System.Configuration.ApplicationSettingsBase>("defaultSettings_")["AllowACSTMIVersionMismatch"] = true;
@@ -97,7 +97,7 @@ namespace IxbeVik.Tests.Main
             return decimal.Parse(((ACSReadableParameter)parameter).Get().ResponseValueString().Trim('"'), CultureInfo.InvariantCulture);
         }
 
-        private static void Disconnect(MainWindow w)
+        internal static void Disconnect(MainWindow w)
         {
             w.Call("handleConnectDisconnect", false);
             w.Dispose();

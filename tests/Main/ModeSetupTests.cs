@@ -190,6 +190,43 @@ namespace IxbeVik.Tests.Main
             }
         }
 
+        [Fact]
+        public void AnalogModeSetupOpensOnTheStartUpValuesAndCalibrateMaxSetsTheDrive()
+        {
+            var w = ConfigTabsTests.Configured();
+            var calibrate = new Timer { Interval = 100 };
+            calibrate.Tick += (s, e) =>
+            {
+                foreach (FormAnalogIOCalibration form in Application.OpenForms.OfType<FormAnalogIOCalibration>().ToList())
+                {
+                    calibrate.Stop();
+                    form.Controls.Find("checkBoxAnalogIOCalibration", true).OfType<CheckBox>().Single().Checked = true;
+                    form.Controls.Find("numericUpDownAnalogInputMeasuredMax", true).OfType<NumericUpDown>().Single().Value = 9.5m;
+                    form.Controls.Find("buttonAnalogInputCalibrateMax", true).OfType<Button>().Single().PerformClick();
+                    form.Close();
+                }
+            };
+            try
+            {
+                w.Get<RadioButton>("radioButtonAnalogMode").Checked = true;
+                var tabs = w.Get<TabControl>("tabControlTMI");
+                tabs.SelectedIndex = 8;
+                w.Call("tabControlTMI_Click", tabs, EventArgs.Empty);
+                Assert.Equal(100m, w.Get<NumericUpDown>("numericUpDownAnalogPositionForce").Value);
+                calibrate.Start();
+                w.Call("buttonAnalogPositionCalibrateAnalogIO_Click", null, EventArgs.Empty);
+                Assert.Equal(9.5m, ACSCommAPI.Instance.AICALH.Get().ResponseValueDecimal());
+            }
+            finally
+            {
+                calibrate.Dispose();
+                w.Answer = DialogResult.OK;     // control goes back to the analog input, then disconnect
+                w.Get<RadioButton>("radioButtonAnalogPosHardwareControlled").Checked = true;
+                w.Pump(300);
+                ConfigTabsTests.Disconnect(w);
+            }
+        }
+
         internal static void Click(Form form, string text)
         {
             form.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
