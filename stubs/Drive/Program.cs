@@ -39,7 +39,7 @@ namespace StandInDrive
             "IPMASK=\"255.0.0.0\"", "IPGW=\"127.0.0.1\"", "SUNIT=\"SM\"", "NPP=4", "ENCRES=1000", "XMVLT=24", "PWM=20000",
             "VLFREQ=4000", "PSFREQ=1000", "DIONE=3", "DITWO=11", "DITHREE=10", "DIFOUR=9",
             "AIMAX=10", "ADB=0.05", "AICALL=2", "AICALH=8", "AOCALH=10", "AOTESTH=10", "ANFORCE=100",
-            "XIPB=1", "XPER=5", "XVER=25.4", "XCDUR=1000",
+            "XIPB=1", "XPER=5", "XVER=25.4", "XCDUR=1", "HFORCE=100",
             "MRPM=4000", "MCURR=6" };
 
         private readonly Dictionary<string, Kind> kinds = new Dictionary<string, Kind>();
