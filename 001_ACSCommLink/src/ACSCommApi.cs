@@ -961,16 +961,8 @@ namespace ACSCommLink
 
         public enum AnalogIOUnits
         { 
-            // Other spellings the model and the main form use. Of the names a value has, Mono's
-            // ToString gives the one its binary search meets: in this order the sixth of six and
-            // the third of six, Voltage and Current (the calibration window names the unit).
-            Volts = Voltage, voltage_V = Voltage, ANALOG_IO_UNITS_0_VOLTS = Voltage, Volt = Voltage, Q_MIL_VOLT = Voltage,
-            Milliamps = Current, current_mA = Current,
             Voltage = 0,
-            Current = 1,
-            ANALOG_IO_UNITS_1_AMPERES = Current,
-            Milliamp = Current,
-            Q_MIL_AMP = Current
+            Current = 1
         }
 
         public enum AnalogIOMode

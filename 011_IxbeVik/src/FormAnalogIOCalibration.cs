@@ -103,7 +103,7 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
             // Only Volts and Milliamps are handled. Any other unit leaves the controls unchanged.
             switch(input.InputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     // Analog Input
                     InitializeFromModel(input.InputVoltage, numericUpDownAnalogInput, labelUnitsAnalogInput);
                     InitializeFromModel(input.InputVoltageTestMin, textBoxAnalogInputSampledMin, labelUnitsAnalogInputSampledMin);
@@ -123,7 +123,7 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
                     // The max label takes its units abbreviation from the min measurement.
                     labelAnalogInputCalInputMax.Text = string.Format("{0} {1}", drv.AnalogIOVoltageMax.ToString(), drv.AnalogIOVoltageMin.UnitsAbbreviation());
                     break;
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     // Analog Input
                     InitializeFromModel(input.InputCurrent, numericUpDownAnalogInput, labelUnitsAnalogInput);
                     InitializeFromModel(input.InputCurrentTestMin, textBoxAnalogInputSampledMin, labelUnitsAnalogInputSampledMin);
@@ -216,14 +216,14 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
 
             switch (input.InputUnits)
             {
-            case ACSCommAPI.AnalogIOUnits.Volts:
+            case ACSCommAPI.AnalogIOUnits.Voltage:
                 input.InputVoltageTestMin.Value = originalInputSettings.InputVoltageTestMin.Value;
                 input.MeasuredInputVoltageMin.Value = originalInputSettings.MeasuredInputVoltageMin.Value;
                 input.InputVoltageTestMax.Value = originalInputSettings.InputVoltageTestMax.Value;
                 input.MeasuredInputVoltageMax.Value = originalInputSettings.MeasuredInputVoltageMax.Value;
                 input.RestoreCalibration();
                 break;
-            case ACSCommAPI.AnalogIOUnits.Milliamps:
+            case ACSCommAPI.AnalogIOUnits.Current:
                 input.InputCurrentTestMin.Value = originalInputSettings.InputCurrentTestMin.Value;
                 input.MeasuredInputCurrentMin.Value = originalInputSettings.MeasuredInputCurrentMin.Value;
                 input.InputCurrentTestMax.Value = originalInputSettings.InputCurrentTestMax.Value;
@@ -245,13 +245,13 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
 
             switch (input.InputUnits)
             {
-            case ACSCommAPI.AnalogIOUnits.Volts:
+            case ACSCommAPI.AnalogIOUnits.Voltage:
                 bChanged = (input.InputVoltageTestMin.Value != originalInputSettings.InputVoltageTestMin.Value ||
                     input.MeasuredInputVoltageMin.Value != originalInputSettings.MeasuredInputVoltageMin.Value ||
                     input.InputVoltageTestMax.Value != originalInputSettings.InputVoltageTestMax.Value ||
                     input.MeasuredInputVoltageMax.Value != originalInputSettings.MeasuredInputVoltageMax.Value);
                 break;
-            case ACSCommAPI.AnalogIOUnits.Milliamps:
+            case ACSCommAPI.AnalogIOUnits.Current:
                 bChanged = (input.InputCurrentTestMin.Value != originalInputSettings.InputCurrentTestMin.Value ||
                     input.MeasuredInputCurrentMin.Value != originalInputSettings.MeasuredInputCurrentMin.Value ||
                     input.InputCurrentTestMax.Value != originalInputSettings.InputCurrentTestMax.Value ||
@@ -271,14 +271,14 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
 
             switch (output.OutputUnits)
             {
-            case ACSCommAPI.AnalogIOUnits.Volts:
+            case ACSCommAPI.AnalogIOUnits.Voltage:
                 output.OutputVoltageTestMin.Value = originalOutputSettings.OutputVoltageTestMin.Value;
                 output.MeasuredOutputVoltageMin.Value = originalOutputSettings.MeasuredOutputVoltageMin.Value;
                 output.OutputVoltageTestMax.Value = originalOutputSettings.OutputVoltageTestMax.Value;
                 output.MeasuredOutputVoltageMax.Value = originalOutputSettings.MeasuredOutputVoltageMax.Value;
                 output.RestoreCalibration();
                 break;
-            case ACSCommAPI.AnalogIOUnits.Milliamps:
+            case ACSCommAPI.AnalogIOUnits.Current:
                 output.OutputCurrentTestMin.Value = originalOutputSettings.OutputCurrentTestMin.Value;
                 output.MeasuredOutputCurrentMin.Value = originalOutputSettings.MeasuredOutputCurrentMin.Value;
                 output.OutputCurrentTestMax.Value = originalOutputSettings.OutputCurrentTestMax.Value;
@@ -299,13 +299,13 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
 
             switch (output.OutputUnits)
             {
-            case ACSCommAPI.AnalogIOUnits.Volts:
+            case ACSCommAPI.AnalogIOUnits.Voltage:
                 bChanged = (output.OutputVoltageTestMin.Value != originalOutputSettings.OutputVoltageTestMin.Value ||
                     output.MeasuredOutputVoltageMin.Value != originalOutputSettings.MeasuredOutputVoltageMin.Value ||
                     output.OutputVoltageTestMax.Value != originalOutputSettings.OutputVoltageTestMax.Value ||
                     output.MeasuredOutputVoltageMax.Value != originalOutputSettings.MeasuredOutputVoltageMax.Value);
                 break;
-            case ACSCommAPI.AnalogIOUnits.Milliamps:
+            case ACSCommAPI.AnalogIOUnits.Current:
                 bChanged = (output.OutputCurrentTestMin.Value != originalOutputSettings.OutputCurrentTestMin.Value ||
                     output.MeasuredOutputCurrentMin.Value != originalOutputSettings.MeasuredOutputCurrentMin.Value ||
                     output.OutputCurrentTestMax.Value != originalOutputSettings.OutputCurrentTestMax.Value ||
@@ -388,11 +388,11 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
                 }
                 switch (DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits)
                 {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     DriveActuatorMotorAssembly.Instance.Drive.AnalogInputSettings.InputVoltage.Value = value;
                     break;
 
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     DriveActuatorMotorAssembly.Instance.Drive.AnalogInputSettings.InputCurrent.Value = value;
                     break;
                 };
@@ -426,13 +426,13 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
 
             switch(input.InputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     // Analog Input
                     SetValueFromModel(input.InputVoltage, v_numericUpDownAnalogInput);
                     v_trackBarAnalogInput.Value = numericToTrackbar(input.InputVoltage.Min, input.InputVoltage.Max, input.InputVoltage.Value);
                      break;
 
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                      SetValueFromModel(input.InputCurrent, v_numericUpDownAnalogInput);
                      v_trackBarAnalogInput.Value = numericToTrackbar(input.InputCurrent.Min, input.InputCurrent.Max, input.InputCurrent.Value);
                     break;
@@ -547,10 +547,10 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
             decimal value = numericUpDownAnalogInputMeasuredMin.Value;
             switch (input.InputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     input.MeasuredInputVoltageMin.Value = value;
                     break;
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     input.MeasuredInputCurrentMin.Value = value;
                     break;
             }
@@ -567,10 +567,10 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
 
             switch (input.InputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     input.MeasuredInputVoltageMax.Value = value;
                     break;
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     input.MeasuredInputCurrentMax.Value = value;
                     break;
             }
@@ -585,10 +585,10 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
             decimal value = numericUpDownAnalogOutputTestMin.Value;
             switch(output.OutputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     output.OutputVoltage.Value = value;
                     break;
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     output.OutputCurrent.Value = value;
                     break;
             }
@@ -603,10 +603,10 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
             decimal value = numericUpDownAnalogOutputTestMax.Value;
             switch (output.OutputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     output.OutputVoltage.Value = value;
                     break;
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     output.OutputCurrent.Value = value;
                     break;
             }
@@ -619,10 +619,10 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
             decimal value = numericUpDownAnalogOutputMeasuredMin.Value;
             switch (output.OutputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     output.MeasuredOutputVoltageMin.Value = value;
                     break;
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     output.MeasuredOutputCurrentMin.Value = value;
                     break;
             }
@@ -642,10 +642,10 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
 
             switch (output.OutputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     output.MeasuredOutputVoltageMax.Value = value;
                     break;
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     output.MeasuredOutputCurrentMax.Value = value;
                     break;
             }

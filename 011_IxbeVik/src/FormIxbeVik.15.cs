@@ -120,7 +120,7 @@ namespace IxbeVik
 
             switch (ais.InputUnits)
             {
-                case ACSCommLink.ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommLink.ACSCommAPI.AnalogIOUnits.Voltage:
                     SetValueFromModel(ais.InputVoltageSimulated, numericUpDownAnalogInput);
                     trackBarAnalogInput.Value = numericToTrackbar(drive.AnalogIOVoltageMin.Value,
                                                                     drive.AnalogIOVoltageMax.Value,
@@ -145,7 +145,7 @@ namespace IxbeVik
 
             switch (ais.InputUnits)
             {
-                case ACSCommLink.ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommLink.ACSCommAPI.AnalogIOUnits.Voltage:
                     SetValueFromModel(ais.InputVoltage, v_numericUpDownAnalogInput);
                     v_trackBarAnalogInput.Value = numericToTrackbar(ais.InputVoltage.Min,
                                                                     ais.InputVoltage.Max,
@@ -173,7 +173,7 @@ namespace IxbeVik
 
                 switch (ais.InputUnits)
                 {
-                    case ACSCommLink.ACSCommAPI.AnalogIOUnits.Volts:
+                    case ACSCommLink.ACSCommAPI.AnalogIOUnits.Voltage:
                         ais.InputVoltageSimulated.Value = trackbarToNumeric(drive.AnalogIOVoltageMin.Value,
                                                             drive.AnalogIOVoltageMax.Value,
                                                             trackBarAnalogInput.Value);
@@ -210,7 +210,7 @@ namespace IxbeVik
 
                 switch (ais.InputUnits)
                 {
-                    case ACSCommLink.ACSCommAPI.AnalogIOUnits.Volts:
+                    case ACSCommLink.ACSCommAPI.AnalogIOUnits.Voltage:
                         ais.InputVoltageSimulated.Value = numericUpDownAnalogInput.Value;
                         break;
                     case ACSCommLink.ACSCommAPI.AnalogIOUnits.Current:
@@ -245,7 +245,7 @@ namespace IxbeVik
                     case ACSCommLink.ACSCommAPI.AnalogInputSimulationMode.Simulated:
                         switch (aos.OutputUnits)
                         {
-                            case ACSCommLink.ACSCommAPI.AnalogIOUnits.Volts:
+                            case ACSCommLink.ACSCommAPI.AnalogIOUnits.Voltage:
                                 SetValueFromModel(aos.OutputVoltage, numericUpDownAnalogOutput);
                                 trackBarAnalogOutput.Value = numericToTrackbar(aos.OutputVoltage.Min,
                                                                                aos.OutputVoltage.Max,
@@ -269,7 +269,7 @@ namespace IxbeVik
                     case ACSCommLink.ACSCommAPI.AnalogInputSimulationMode.Live:
                         switch (aos.OutputUnits)
                         {
-                            case ACSCommLink.ACSCommAPI.AnalogIOUnits.Volts:
+                            case ACSCommLink.ACSCommAPI.AnalogIOUnits.Voltage:
                                 SetValueFromModel(aos.OutputVoltage, numericUpDownAnalogOutput);
                                 trackBarAnalogOutput.Value = numericToTrackbar(aos.OutputVoltage.Min,
                                                                                aos.OutputVoltage.Max,
@@ -304,7 +304,7 @@ namespace IxbeVik
 
                 switch (aos.OutputUnits)
                 {
-                    case ACSCommLink.ACSCommAPI.AnalogIOUnits.Volts:
+                    case ACSCommLink.ACSCommAPI.AnalogIOUnits.Voltage:
                         aos.OutputVoltage.Value = trackbarToNumeric(drive.AnalogIOVoltageMin.Value,
                                                             drive.AnalogIOVoltageMax.Value,
                                                             trackBarAnalogOutput.Value);
@@ -335,7 +335,7 @@ namespace IxbeVik
 
                 switch (aos.OutputUnits)
                 {
-                    case ACSCommLink.ACSCommAPI.AnalogIOUnits.Volts:
+                    case ACSCommLink.ACSCommAPI.AnalogIOUnits.Voltage:
                         aos.OutputVoltage.Value = numericUpDownAnalogOutput.Value;
                         break;
                     case ACSCommLink.ACSCommAPI.AnalogIOUnits.Current:

@@ -74,10 +74,10 @@ namespace IxbeVik
 					radioButtonAnalogMode.Checked = true;
 					switch (DriveActuatorMotorAssembly.Instance.Drive.AnalogInputSettings.InputUnits)
 					{
-						case ACSCommLink.ACSCommAPI.AnalogIOUnits.Volt:
+						case ACSCommLink.ACSCommAPI.AnalogIOUnits.Voltage:
 							this.comboBoxAnalogIOUnits.SelectedIndex = 0;
 							break;
-						case ACSCommLink.ACSCommAPI.AnalogIOUnits.Milliamp:
+						case ACSCommLink.ACSCommAPI.AnalogIOUnits.Current:
 							this.comboBoxAnalogIOUnits.SelectedIndex = 1;
 							break;
 					}
@@ -426,10 +426,10 @@ namespace IxbeVik
 				switch (this.comboBoxAnalogIOUnits.SelectedIndex)
 				{
 					case 0:
-						Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits = ACSCommLink.ACSCommAPI.AnalogIOUnits.Volt;
+						Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits = ACSCommLink.ACSCommAPI.AnalogIOUnits.Voltage;
 						break;
 					case 1:
-						Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits = ACSCommLink.ACSCommAPI.AnalogIOUnits.Milliamp;
+						Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits = ACSCommLink.ACSCommAPI.AnalogIOUnits.Current;
 						break;
 				}
 				if (isModeChange == false)

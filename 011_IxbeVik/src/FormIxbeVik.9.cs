@@ -572,18 +572,18 @@ namespace IxbeVik
             switch (comboBoxAnalogIOUnits.SelectedIndex)
             {
                 case (0): // selected Q_MIL_VOLT
-                    if (DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits != ACSCommAPI.AnalogIOUnits.Q_MIL_VOLT)
+                    if (DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits != ACSCommAPI.AnalogIOUnits.Voltage)
                     {
-                        DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits = ACSCommAPI.AnalogIOUnits.Q_MIL_VOLT;
+                        DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits = ACSCommAPI.AnalogIOUnits.Voltage;
                         DriveActuatorMotorAssembly.Instance.Drive.SetAnalogIOMinMax();
                     }
 
                     break;
 
                 case (1): // selected Q_MIL_AMP
-                    if (ACSCommAPI.AnalogIOUnits.Q_MIL_AMP != DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits)
+                    if (ACSCommAPI.AnalogIOUnits.Current != DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits)
                     {
-                        DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits = ACSCommAPI.AnalogIOUnits.Q_MIL_AMP;
+                        DriveActuatorMotorAssembly.Instance.Drive.AnalogIOUnits = ACSCommAPI.AnalogIOUnits.Current;
                         DriveActuatorMotorAssembly.Instance.Drive.SetAnalogIOMinMax();
                     }
 

@@ -155,7 +155,7 @@ namespace IxbeVik
 
                 switch (analogInputSettings.InputUnits)
                 {
-                    case ACSCommAPI.AnalogIOUnits.ANALOG_IO_UNITS_0_VOLTS:
+                    case ACSCommAPI.AnalogIOUnits.Voltage:
                         labelAnalogInputUnitsHeading.Text = "Voltage";
                         labelAnalogInputCalMin.Text = String.Format("{0} {1}", drive.AnalogIOVoltageMin.ToString(),drive.AnalogIOVoltageMin.UnitsAbbreviation());
                         labelAnalogInputCalMax.Text = String.Format("{0} {1}", drive.AnalogIOVoltageMax.ToString(),drive.AnalogIOVoltageMin.UnitsAbbreviation());
@@ -177,7 +177,7 @@ namespace IxbeVik
                         
                     break;
                     
-                    case ACSCommAPI.AnalogIOUnits.ANALOG_IO_UNITS_1_AMPERES:
+                    case ACSCommAPI.AnalogIOUnits.Current:
                         labelAnalogInputUnitsHeading.Text = "Current";
                         labelAnalogInputCalMin.Text = String.Format("{0} {1}", drive.AnalogIOCurrentMin.ToString(),drive.AnalogIOCurrentMin.UnitsAbbreviation());
                         labelAnalogInputCalMax.Text = String.Format("{0} {1}", drive.AnalogIOCurrentMax.ToString(),drive.AnalogIOCurrentMax.UnitsAbbreviation());
@@ -297,13 +297,13 @@ namespace IxbeVik
 
             switch (analogInputSettings.InputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.ANALOG_IO_UNITS_0_VOLTS:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     // A calibration span of zero is rejected, since min equal to max gives no
                     // range to scale against.
                     valid = valid && drive.AnalogIOVoltageMin.Value < drive.AnalogIOVoltageMax.Value;
                     break;
 
-                case ACSCommAPI.AnalogIOUnits.ANALOG_IO_UNITS_1_AMPERES:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     valid = valid && drive.AnalogIOCurrentMin.Value < drive.AnalogIOCurrentMax.Value;
                     break;
 
@@ -344,12 +344,12 @@ namespace IxbeVik
 
                 switch (analogInputSettings.InputUnits)
                 {
-                    case ACSCommAPI.AnalogIOUnits.ANALOG_IO_UNITS_0_VOLTS:
+                    case ACSCommAPI.AnalogIOUnits.Voltage:
                         SetValidationColor(drive.AnalogIOVoltageMin.Value < drive.AnalogIOVoltageMax.Value, numericUpDownAnalogInputValueMin, "Must be < Max");
                         SetValidationColor(drive.AnalogIOVoltageMax.Value > drive.AnalogIOVoltageMin.Value, numericUpDownAnalogInputValueMax, "Must be > Min");
                         break;
 
-                    case ACSCommAPI.AnalogIOUnits.ANALOG_IO_UNITS_1_AMPERES:
+                    case ACSCommAPI.AnalogIOUnits.Current:
                         SetValidationColor(drive.AnalogIOCurrentMin.Value < drive.AnalogIOCurrentMax.Value, numericUpDownAnalogInputValueMin, "Must be < Max");
                         SetValidationColor(drive.AnalogIOCurrentMax.Value > drive.AnalogIOCurrentMin.Value, numericUpDownAnalogInputValueMax, "Must be > Min");
                         break;
@@ -653,11 +653,11 @@ namespace IxbeVik
                 // units changes.
                 switch (DriveActuatorMotorAssembly.Instance.Drive.AnalogInputSettings.InputUnits)
                 {
-                    case ACSCommAPI.AnalogIOUnits.ANALOG_IO_UNITS_0_VOLTS:
+                    case ACSCommAPI.AnalogIOUnits.Voltage:
                         DriveActuatorMotorAssembly.Instance.Drive.AnalogInputSettings.DeadbandVoltage.Value = numericUpDownAnalogPositionDeadband.Value;
                         break;
 
-                    case ACSCommAPI.AnalogIOUnits.ANALOG_IO_UNITS_1_AMPERES:
+                    case ACSCommAPI.AnalogIOUnits.Current:
                         DriveActuatorMotorAssembly.Instance.Drive.AnalogInputSettings.DeadbandCurrent.Value = numericUpDownAnalogPositionDeadband.Value;
                         break;
                 }

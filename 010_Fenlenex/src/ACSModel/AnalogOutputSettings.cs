@@ -104,7 +104,7 @@ namespace Fenlenex.ACSModel
         {
             // Volts is the default, so the current fields are not sent by SendOutputValue or the
             // calibration methods until OutputUnits is switched to Milliamps.
-            OutputUnits = ACSCommAPI.AnalogIOUnits.Volts;
+            OutputUnits = ACSCommAPI.AnalogIOUnits.Voltage;
 
             OutputVoltage = new VoltageMeasurement
             {
@@ -200,10 +200,10 @@ namespace Fenlenex.ACSModel
                 // Units outside Volts and Milliamps match no case and nothing is sent.
                 switch (OutputUnits)
                 {
-                    case ACSCommAPI.AnalogIOUnits.Volts:
+                    case ACSCommAPI.AnalogIOUnits.Voltage:
                         SendDriveValue(ACSCommAPI.Instance.AOUT, OutputVoltage);
                         break;
-                    case ACSCommAPI.AnalogIOUnits.Milliamps:
+                    case ACSCommAPI.AnalogIOUnits.Current:
                         SendDriveValue(ACSCommAPI.Instance.AOUT, OutputCurrent);
                         break;
                 }
@@ -219,11 +219,11 @@ namespace Fenlenex.ACSModel
             // test-minimum field, so that field reflects the drive after the write.
             switch (OutputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     SendDriveValue(ACSCommAPI.Instance.AOCALL, MeasuredOutputVoltageMin);
                     ReadDriveValue(OutputVoltageTestMin, ACSCommAPI.Instance.AOTESTL);
                     break;
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     SendDriveValue(ACSCommAPI.Instance.AOCALL, MeasuredOutputCurrentMin);
                     ReadDriveValue(OutputCurrentTestMin, ACSCommAPI.Instance.AOTESTL);
                     break;
@@ -239,11 +239,11 @@ namespace Fenlenex.ACSModel
             // read back.
             switch (OutputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     SendDriveValue(ACSCommAPI.Instance.AOCALH, MeasuredOutputVoltageMax);
                     ReadDriveValue(OutputVoltageTestMax, ACSCommAPI.Instance.AOTESTH);
                     break;
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     SendDriveValue(ACSCommAPI.Instance.AOCALH, MeasuredOutputCurrentMax);
                     ReadDriveValue(OutputCurrentTestMax, ACSCommAPI.Instance.AOTESTH);
                     break;
@@ -260,7 +260,7 @@ namespace Fenlenex.ACSModel
             ACSCommAPI.Instance.CurrentHWSTAT();
             switch (OutputUnits)
             {
-                case ACSCommAPI.AnalogIOUnits.Volts:
+                case ACSCommAPI.AnalogIOUnits.Voltage:
                     // Each calibration value is written ahead of its test value, low pair first
                     // and then high pair; only the pair for the current OutputUnits is sent.
                     SendDriveValue(ACSCommAPI.Instance.AOCALL, MeasuredOutputVoltageMin);
@@ -269,7 +269,7 @@ namespace Fenlenex.ACSModel
                     SendDriveValue(ACSCommAPI.Instance.AOTESTH, OutputVoltageTestMax);
                     break;
 
-                case ACSCommAPI.AnalogIOUnits.Milliamps:
+                case ACSCommAPI.AnalogIOUnits.Current:
                     SendDriveValue(ACSCommAPI.Instance.AOCALL, MeasuredOutputCurrentMin);
                     SendDriveValue(ACSCommAPI.Instance.AOTESTL, OutputCurrentTestMin);
                     SendDriveValue(ACSCommAPI.Instance.AOCALH, MeasuredOutputCurrentMax);

@@ -279,14 +279,14 @@ namespace Fenlenex.ACSModel
 					// again, so it is re-checked against the range of the newly selected unit.
 					switch (value)
 					{
-						case AnalogIOUnits.voltage_V:
+						case AnalogIOUnits.Voltage:
 
 							// simply resetting the value keeps the underlying min value in sync
 							_AnalogIOVoltageMin.Value = _AnalogIOVoltageMin.Value;
 							_AnalogIOVoltageMax.Value = _AnalogIOVoltageMax.Value;
 
 							break;
-						case AnalogIOUnits.current_mA:  // 4mA to 20mA
+						case AnalogIOUnits.Current:  // 4mA to 20mA
 
 							// simply resetting the value keeps the underlying min value in sync
 							_AnalogIOCurrentMin.Value = _AnalogIOCurrentMin.Value;
@@ -471,7 +471,7 @@ namespace Fenlenex.ACSModel
 			// dependent limits are rebuilt even when the value itself did not change.
 			switch (AnalogIOUnits)
 			{
-				case AnalogIOUnits.voltage_V:
+				case AnalogIOUnits.Voltage:
 					SetAnalogIOMin(_AnalogIOVoltageMin.Value, true);
 					_AnalogIOVoltageMin.Min = 0;	// should be fixed based on user model - settable range
 					_AnalogIOVoltageMax.Min = _AnalogIOVoltageMin.Min;
@@ -485,7 +485,7 @@ namespace Fenlenex.ACSModel
 					AnalogInputSettings.DeadbandVoltage.Min = 0.01M;
 					AnalogInputSettings.DeadbandVoltage.Max = 1.0M;
 					break;
-				case AnalogIOUnits.current_mA:
+				case AnalogIOUnits.Current:
 					SetAnalogIOMin(_AnalogIOCurrentMin.Value, true);
 					_AnalogIOCurrentMin.Min = 4.0M;// should be fixed based on user model - settable range
 					_AnalogIOCurrentMax.Min = _AnalogIOCurrentMin.Min;
@@ -510,7 +510,7 @@ namespace Fenlenex.ACSModel
         {
             switch (AnalogIOUnits)
             {
-                case AnalogIOUnits.voltage_V:
+                case AnalogIOUnits.Voltage:
                     if (force || _AnalogIOVoltageMin.Value != value)
                     {   // update composite value
                         _AnalogIOVoltageMin.Value = value;
@@ -535,7 +535,7 @@ namespace Fenlenex.ACSModel
                         AnalogOutputSettings.OutputVoltageTestMin.Min = value;
                     }
                     break;
-                case AnalogIOUnits.current_mA:
+                case AnalogIOUnits.Current:
                     if (force || _AnalogIOCurrentMin.Value != value)
                     {   // update composite value
                         _AnalogIOCurrentMin.Value = value;
@@ -572,7 +572,7 @@ namespace Fenlenex.ACSModel
         {
             switch (AnalogIOUnits)
             {
-                case AnalogIOUnits.voltage_V:
+                case AnalogIOUnits.Voltage:
 
                     if (force || _AnalogIOVoltageMax.Value != value)
                     {   // update composite value
@@ -600,7 +600,7 @@ namespace Fenlenex.ACSModel
                         AnalogOutputSettings.OutputVoltageTestMin.Max = value;
                     }
                     break;
-                case AnalogIOUnits.current_mA:
+                case AnalogIOUnits.Current:
                     if (force || _AnalogIOCurrentMax.Value != value)
                     {   // update composite value
                         _AnalogIOCurrentMax.Value = value;
@@ -649,13 +649,13 @@ namespace Fenlenex.ACSModel
 
 				switch (AnalogInputSettings.InputUnits)
 				{
-					case AnalogIOUnits.voltage_V:
+					case AnalogIOUnits.Voltage:
 						aIomin = AnalogIOVoltageMin.Value;
 						aIomax = AnalogIOVoltageMax.Value;
 						decimal v = ((aIomax - aIomin) / (positionMax - positionMin)) * (currentPositionInSystemUnits - positionMin) + aIomin;
 						AnalogInputSettings.InputVoltageSimulated.Value = Math.Min(v, aIomax);
 						break;
-					case AnalogIOUnits.current_mA:
+					case AnalogIOUnits.Current:
 						aIomin = AnalogIOCurrentMin.Value;
 						aIomax = AnalogIOCurrentMax.Value;
 						decimal c = ((aIomax - aIomin) / (positionMax - positionMin)) * (currentPositionInSystemUnits - positionMin) + aIomin;
@@ -797,7 +797,7 @@ namespace Fenlenex.ACSModel
 			DriveProtoTypeParameter = new LongParameter();
 			EthernetSettings = new EthernetSettings();
 			RS485Settings = new RS485Settings();
-			AnalogIOUnitsParameter = new LongParameter() { Value = (long)AnalogIOUnits.voltage_V };
+			AnalogIOUnitsParameter = new LongParameter() { Value = (long)AnalogIOUnits.Voltage };
 			AISimulationModeParameter = new LongParameter() { Value = (long)AnalogInputSimulationMode.Disabled };
 
 			// These working ranges are separate from the AIO_* defaults above. SyncAnalogIOMinMax
@@ -933,13 +933,13 @@ namespace Fenlenex.ACSModel
 					// immediately follow AIOUNITS with AIMIN/AIMAX for drive's unit conversion
 					switch ((AnalogIOUnits)AnalogIOUnitsParameter.Value)
 					{
-						case AnalogIOUnits.voltage_V:
+						case AnalogIOUnits.Voltage:
 							SendDriveValue(ACSCommAPI.Instance.AIMIN, _AnalogIOVoltageMin);
 							AIO_VMIN = new VoltageMeasurement(this._AnalogIOVoltageMin);
 							SendDriveValue(ACSCommAPI.Instance.AIMAX, _AnalogIOVoltageMax);
 							AIO_VMAX = new VoltageMeasurement(this._AnalogIOVoltageMax);
 							break;
-						case AnalogIOUnits.current_mA:
+						case AnalogIOUnits.Current:
 							SendDriveValue(ACSCommAPI.Instance.AIMIN, _AnalogIOCurrentMin);
 							AIO_CMIN = new CurrentMeasurementMilliAmp(this._AnalogIOCurrentMin);
 							SendDriveValue(ACSCommAPI.Instance.AIMAX, _AnalogIOCurrentMax);
