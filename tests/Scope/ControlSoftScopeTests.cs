@@ -95,9 +95,10 @@ namespace IxbeVik.Tests.Scope
         private static void Capture(ControlSoftScope scope, params string[] parameters)
         {
             StartListening(scope, parameters);
-            Pump(scope, "never", 200);
+            // the 5 samples before the trigger taken (a poll every 10 ms), however busy the machine
+            Pump(scope, "never", 500);
             Get<Button>(scope, "buttonSoftwareTrigger").PerformClick();
-            Assert.True(Pump(scope, "DoneSampling", 3000));
+            Assert.True(Pump(scope, "DoneSampling", 10000));
         }
 
         private static Chart Chart(ControlSoftScope scope)
@@ -153,9 +154,9 @@ namespace IxbeVik.Tests.Scope
             Get<CheckBox>(scope, "checkBoxHardwareTrigger").Checked = true;
             Call(scope, "checkBoxHardwareTrigger_CheckedChanged", null, EventArgs.Empty);
             StartListening(scope, "ADC");
-            Assert.False(Pump(scope, "DoneSampling", 300));
+            Assert.False(Pump(scope, "DoneSampling", 500));
             ACSCommAPI.Instance.ADC.Set(10m);
-            Assert.True(Pump(scope, "DoneSampling", 3000));
+            Assert.True(Pump(scope, "DoneSampling", 10000));
 
             DataPoint[] points = Get<Dictionary<string, CircularBuffer>>(scope, "_buffers")["ADC"].Buffer.Cast<DataPoint>().ToArray();
             Assert.Equal(new double[] { 0, 0, 0, 0, 0 }.Concat(Enumerable.Repeat(10.0, 15)), points.Select(point => point.YValues[0]));
