@@ -22,7 +22,7 @@ namespace IxbeVik
         public event ValueUpdatedHandler ValueUpdated;
 
         protected readonly Label labelCaption = new Label();
-        protected readonly NumericUpDown numericUpDownValue = new NumericUpDown();
+        protected readonly NumericUpDown numericUpDownValue = new NumberBox();
         protected readonly Label labelUnits = new Label();
         private const decimal Unlimited = 1000000000M;
         private IMeasurement _measurement;
@@ -80,6 +80,10 @@ namespace IxbeVik
         {
             if (_measurement == null)
                 return;
+            // A value typed but not yet taken is taken first (reading Value takes it): under Mono
+            // the Tab key raises the tab page's Enter, which shows the model again, before the box
+            // loses focus.
+            decimal entered = numericUpDownValue.Value;
             _updating = true;
             // A measurement whose Min and Max are both 0 has no range yet and limits nothing.
             bool hasRange = _measurement.Min != 0 || _measurement.Max != 0;
@@ -118,6 +122,20 @@ namespace IxbeVik
             labelCaption.SetBounds(0, 0, captionWidth, height);
             numericUpDownValue.SetBounds(captionWidth + 3, 0, numberWidth, height);
             labelUnits.SetBounds(captionWidth + numberWidth + 6, 0, unitsWidth, height);
+        }
+
+        /// <summary>
+        /// Mono's NumericUpDown, re-showing its value as the same text, keeps counting the next text
+        /// change as its own (Windows Forms clears that mark once the text is set), so a one-key
+        /// entry typed next was never taken.
+        /// </summary>
+        private sealed class NumberBox : NumericUpDown
+        {
+            protected override void UpdateEditText()
+            {
+                base.UpdateEditText();
+                ChangingText = false;
+            }
         }
     }
 }

@@ -179,6 +179,22 @@ namespace IxbeVik.Tests.Main
         }
 
         [Fact]
+        public void TypedMaximumAccelDecelReachesTheDrive()
+        {
+            var w = Configured();
+            try
+            {
+                w.Get<TabControl>("tabControlTMI").SelectedTab = w.Get<TabPage>("tabPageSafetyLimits");
+                NumericUpDown number = Number(w.Get<ControlNumericConfig>("controlNumericConfigMaxAccelDecel"));
+                number.Focus();
+                number.Controls.OfType<TextBox>().Single().Text = "60";     // typed
+                w.Form.SelectNextControl(number, true, true, true, true);     // the Tab key
+                Assert.Equal(1524m, SendAndRead(w, ACSCommAPI.Instance.XACC));   // 60 in/s^2
+            }
+            finally { Disconnect(w); }
+        }
+
+        [Fact]
         public void HomeOffsetReachesTheDriveAndTheHomeButtonHomes()
         {
             var w = Configured();

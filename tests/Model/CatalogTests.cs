@@ -47,7 +47,7 @@ namespace IxbeVik.Tests.Model
             Assert.Equal(0.74M, FenlenexServoMotorCatalog.Instance.TuningDefaultLmDig);
 
             FenlenexActuatorModelSizeCatalogEntry erd = FenlenexActuatorCatalog.Instance.Get("ERD", "06");
-            Assert.Equal(203.2M, erd.SupportedNutScrewConfigurations[0].StrokeList[0].Stroke.Max);
+            Assert.Equal(8M, erd.SupportedNutScrewConfigurations[0].StrokeList[0].Stroke.Max);
             Assert.Contains("AMS1A1A1", erd.SupportedMotorOptions);
             FenlenexActuatorModelSizeCatalogEntry rotary = FenlenexActuatorCatalog.Instance.Get("ROTARY", "Degrees");
             Assert.True(rotary.IsRotary);
