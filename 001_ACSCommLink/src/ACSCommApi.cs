@@ -132,9 +132,16 @@ namespace ACSCommLink
             VelocityTuneMove = 15,
             StopMove = 16,
 
-            // Other spellings the model uses for the moves above
+            // Names other versions of the model give the drive's moves above: each is that move.
+            // The names below them that no drive runs keep numbers of their own, above StopMove,
+            // which the Mode Setup table does not offer.
             MoveAbsolute = Absolute,
-            ABS = Absolute,
+            PTP = Absolute,
+            POSITION1 = Absolute,
+            PERFORM_POSITION_MOVE = Absolute,
+            PERFORM_FORCE_MOVE = Force,
+            PERFORM_VELOCITY_MOVE = VelocityFwd,
+            NotConfigured = NoAction,
             MovePositive = IncrPos,
             MoveNegative = IncrNeg,
             GoHome = Home,
@@ -153,7 +160,6 @@ namespace ACSCommLink
             Rotary = 23,
 
             // Servo moves (ServoConstants)
-            POSITION1 = 24,
             VELOCITY = 25,
             SNAPSHOT = 26,
             GEARING = 27,
@@ -174,13 +180,10 @@ namespace ACSCommLink
             SET_VELOCITY_MODE = 40,
             SET_POSITION_MODE = 41,
             PERFORM_PROFILE = 42,
-            PERFORM_FORCE_MOVE = 43,
-            PERFORM_VELOCITY_MOVE = 44,
-            PERFORM_POSITION_MOVE = 45,
             PERFORM_PURE_FORCE_MOVE = 46,
 
-            // Mode setup record moves (ModeSetupRecord)
-            PTP = 47,
+            // Mode setup record moves (ModeSetupRecord); ABS shares a switch with PTP in isValid
+            ABS = 47,
             PTP_AUTO_ZERO = 48,
             TRAPVEL = 49,
             PTP_ASSESS_CAM = 50,
@@ -195,7 +198,6 @@ namespace ACSCommLink
 
             Triangular = 59,
             AbsoluteInPosition = 60,
-            NotConfigured = 61,
 
             // Main form (mode setup and indexer rows)
             MOVE_TYPE_9_PT = 62,

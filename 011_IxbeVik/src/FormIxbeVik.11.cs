@@ -174,6 +174,7 @@ namespace IxbeVik
                 FenlenexStepperMotorCatalog.nullifyInstance();
                 FenlenexServoMotorCatalog.nullifyInstance();
                 BindMotionManagerEventHandlers();
+                _formMotionManager.RebindEventHandlers();
                 // USB detection is skipped for the offline tab, where NoUsb stays in effect.
                 Environment.UsbDetectedType usbDetectedType = Environment.UsbDetectedType.NoUsb;
                 if (tabControlCommunication.SelectedIndex != 2)

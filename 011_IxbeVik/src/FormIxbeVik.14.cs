@@ -368,6 +368,9 @@ namespace IxbeVik
 
                 // now attach the event handler
                 cb.SelectedIndexChanged += new EventHandler(_cb_SelectedIndexChanged);
+                cb.FormattingEnabled = true;
+                cb.Format -= _cb_Format;
+                cb.Format += _cb_Format;
             }
         }
 

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ACSCommLink;
 using Fenlenex.ACSModel;
@@ -94,8 +96,18 @@ namespace IxbeVik
             toolStripStatusLabelUserUnits.Text = UserUnits.Instance.ConfiguredUserUnitGroup.ToString();  
             _driveConnected = isConfigured_tabPageDrive();
 
-            // The move type column lists every value of the enum.
-            dataGridViewComboBoxColumnMoveType.DataSource = Enum.GetValues(typeof(ACSCommAPI.MoveType));
+            // The move type column offers each of the drive's move types (up to StopMove) once,
+            // under its first name: Enum.ToString may give another name of the same value.
+            dataGridViewComboBoxColumnMoveType.DataSource = Enum.GetValues(typeof(ACSCommAPI.MoveType)).Cast<ACSCommAPI.MoveType>().Where(t => t <= ACSCommAPI.MoveType.StopMove).Distinct().ToList();
+            dataGridViewModeSetupPositions.CellFormatting += (s, e) => { if (e.Value is ACSCommAPI.MoveType) { e.Value = MoveTypeName(e.Value); e.FormattingApplied = true; } };
+        }
+
+        private static string MoveTypeName(object type) {
+            return typeof(ACSCommAPI.MoveType).GetFields(BindingFlags.Public | BindingFlags.Static).First(f => f.GetValue(null).Equals(type)).Name;
+        }
+
+        private void _cb_Format(object sender, ListControlConvertEventArgs e) {
+            e.Value = MoveTypeName(e.ListItem);
         }
 
         private void BindMotionManagerEventHandlers() {

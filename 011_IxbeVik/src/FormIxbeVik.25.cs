@@ -475,7 +475,7 @@ namespace IxbeVik
             switch (modeSetupRecord.Type)
             {
                 case MoveType.NotConfigured:
-                case MoveType.PTP:
+                case MoveType.Absolute:
                 case MoveType.IncrPosRotary:
                 case MoveType.IncrNegRotary:
                 case MoveType.Force:

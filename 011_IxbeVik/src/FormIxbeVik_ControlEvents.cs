@@ -28,7 +28,6 @@ namespace IxbeVik
             ModeSetupRecord modeSetupRecord = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[index];
             switch (modeSetupRecord.Type)
             {
-                case ACSCommAPI.MoveType.PTP:
                 case ACSCommAPI.MoveType.Absolute:
                 case ACSCommAPI.MoveType.SNAPSHOT:
                 case ACSCommAPI.MoveType.MOVE_TYPE_9_PT:
