@@ -236,9 +236,6 @@ namespace IxbeVik
                 }
 
                 UpdateSafetySettings();
-                // The stroke is often the last entry that completes the actuator, so motion control
-                // is re-evaluated here as after the actuator's other choices.
-                DriveActuatorMotorAssembly.Instance.MotionManager.MotionManagerControlAllowed = isConfigured_tabPageActuator() && isConfigured_tabPageMotor();
                 updateActuatorFenlenexControlStates();
             }
         }

@@ -131,6 +131,34 @@ namespace IxbeVik.Tests.Main
         }
 
         [Fact]
+        public void MotionManagerMovesTheDriveOnceTheActuatorAndMotorAreConfigured()
+        {
+            var w = new MainWindow();
+            try
+            {
+                w.Get<System.Configuration.ApplicationSettingsBase>("defaultSettings_")["AllowACSTMIVersionMismatch"] = true;
+                w.Get<TabControl>("tabControlCommunication").SelectedIndex = 0;
+                w.Get<ComboBox>("comboBoxRS232Port").SelectedItem = Tty;
+                w.Call("buttonDriveConnect_Click", null, EventArgs.Empty);
+                w.Pump(300);
+                PickActuator(w, "ERD", "06", 0);
+                Pick(w, "comboBoxActuatorFenlenexUnits", "inch");
+                w.Get<NumericUpDown>("numericUpDownActuatorFenlenexStroke").Value = 4;    // the motor follows the actuator's option
+                w.Call("toolStripButtonMotionManager_Click", null, EventArgs.Empty);
+                Form motionManager = w.Get<Form>("_formMotionManager");
+                ModeSetupTests.Click(motionManager, "Enable");
+                w.Pump(300);
+                ModeSetupTests.Click(motionManager, "Home");
+                w.Pump(300);
+                DriveActuatorMotorAssembly.Instance.MotionManager.RequestedPosition.Value = 2m;
+                ModeSetupTests.Click(motionManager, "Move");
+                w.Pump(150);
+                Assert.Equal(DriveActuatorMotorAssembly.Instance.MotionManager.RequestedPosition.SystemValue, ACSCommAPI.Instance.CurrentPosition());
+            }
+            finally { Disconnect(w); }
+        }
+
+        [Fact]
         public void ModeSelectReachesTheDrive()
         {
             var w = Configured();

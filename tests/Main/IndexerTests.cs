@@ -28,7 +28,7 @@ namespace IxbeVik.Tests.Main
         {
             using (var w = new MainWindow())
             {
-                Drive drive = ModeSetupTests.OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                Drive drive = ModeSetupTests.OpenModeSetup(w, ACSCommAPI.MoveType.Absolute);
                 foreach (IndexerSetupRecord r in drive.IndexerSetupRecordList.indexerSetupRecords)
                 {
                     r.PositionPointer.Value = 0;
@@ -56,7 +56,7 @@ namespace IxbeVik.Tests.Main
         {
             using (var w = new MainWindow())
             {
-                ModeSetupTests.OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                ModeSetupTests.OpenModeSetup(w, ACSCommAPI.MoveType.Absolute);
                 ControlIndexerItem third = OpenIndexer(w)[2];
                 Combo(third, "comboBoxPosIndex").SelectedIndex = 2;
                 Combo(third, "comboBoxNextItemIdx").SelectedIndex = 3;
@@ -73,7 +73,7 @@ namespace IxbeVik.Tests.Main
         {
             using (var w = new MainWindow())
             {
-                Drive drive = ModeSetupTests.OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                Drive drive = ModeSetupTests.OpenModeSetup(w, ACSCommAPI.MoveType.Absolute);
                 IndexerSetupRecord fifth = drive.IndexerSetupRecordList.indexerSetupRecords[4];
                 fifth.NextIndexerTableIndex.Value = 40;
                 OpenIndexer(w);

@@ -78,7 +78,7 @@ namespace IxbeVik.Tests.Main
         {
             using (var w = new MainWindow())
             {
-                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.Absolute);
                 ClickRow(w, 2);
                 w.Call("buttonModeSetupExecuteMove_Click", null, EventArgs.Empty);
                 w.Pump(200);
@@ -92,7 +92,7 @@ namespace IxbeVik.Tests.Main
         {
             using (var w = new MainWindow())
             {
-                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.PERFORM_POSITION_MOVE);
+                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.Absolute);
                 w.Get<TextBox>("textBoxSequence01").Text = "2";
                 w.Get<TextBox>("textBoxSequence02").Text = "4";
                 ClickRow(w, 0);
@@ -116,7 +116,7 @@ namespace IxbeVik.Tests.Main
         {
             using (var w = new MainWindow())
             {
-                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.PERFORM_POSITION_MOVE);
+                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.Absolute);
                 w.Get<TextBox>("textBoxSequence01").Text = "2";
                 w.Get<TextBox>("textBoxSequence02").Text = "3";
                 w.Get<ComboBox>("comboBoxSequencerDelay").Text = "1";
@@ -136,7 +136,7 @@ namespace IxbeVik.Tests.Main
         {
             using (var w = new MainWindow())
             {
-                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                Drive drive = OpenModeSetup(w, ACSCommAPI.MoveType.Absolute);
                 List<ModeSetupRecord> records = drive.ModeSetupRecordList.modeSetupRecords;
                 ClickRow(w, 0);
                 w.Call("buttonModeSetupRowCut_Click", null, EventArgs.Empty);
@@ -157,7 +157,7 @@ namespace IxbeVik.Tests.Main
         {
             using (var w = new MainWindow())
             {
-                OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                OpenModeSetup(w, ACSCommAPI.MoveType.Absolute);
                 w.Call("toolStripButtonMotionManager_Click", null, EventArgs.Empty);
                 Form motionManager = w.Get<Form>("_formMotionManager");
                 Assert.True(motionManager.Visible);
@@ -178,7 +178,7 @@ namespace IxbeVik.Tests.Main
         {
             using (var w = new MainWindow())
             {
-                OpenModeSetup(w, ACSCommAPI.MoveType.PTP);
+                OpenModeSetup(w, ACSCommAPI.MoveType.Absolute);
                 w.Call("emergencyStopButtonToolStripMenuItem_Click", null, EventArgs.Empty);
                 Form stop = w.Get<Form>("_formEmergencyStop");
                 Assert.True(stop.Visible);
