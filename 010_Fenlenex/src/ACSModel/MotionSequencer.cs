@@ -110,6 +110,7 @@ namespace Fenlenex.ACSModel
                     case ACSCommAPI.MoveType.PERFORM_PROFILE:
                     case ACSCommAPI.MoveType.PERFORM_FORCE_MOVE:
                     case ACSCommAPI.MoveType.PERFORM_VELOCITY_MOVE:
+                    case ACSCommAPI.MoveType.VelocityRev:
                     case ACSCommAPI.MoveType.PERFORM_POSITION_MOVE:
                     case ACSCommAPI.MoveType.PERFORM_PURE_FORCE_MOVE:
                         {
@@ -134,10 +135,12 @@ namespace Fenlenex.ACSModel
                 switch (modeRec.Type)
                 {
                     case ACSCommAPI.MoveType.PERFORM_VELOCITY_MOVE:
+                    case ACSCommAPI.MoveType.VelocityRev:
                     case ACSCommAPI.MoveType.PERFORM_POSITION_MOVE:
                         {
                             ModeSetupRecord nextmodeRec = DriveActuatorMotorAssembly.Instance.Drive.ModeSetupRecordList.modeSetupRecords[SequenceList[nextIndex]];
                             if ((nextmodeRec.Type == ACSCommAPI.MoveType.PERFORM_VELOCITY_MOVE) ||
+                                (nextmodeRec.Type == ACSCommAPI.MoveType.VelocityRev) ||
                                 (nextmodeRec.Type == ACSCommAPI.MoveType.PERFORM_POSITION_MOVE) ||
                                 (nextmodeRec.Type == ACSCommAPI.MoveType.STREAMING_POSITION_VALUES))
                             {
@@ -233,6 +236,7 @@ namespace Fenlenex.ACSModel
                         case ACSCommAPI.MoveType.WAIT_FOR_TIME_PERIOD:
                         case ACSCommAPI.MoveType.PERFORM_FORCE_MOVE:
                         case ACSCommAPI.MoveType.PERFORM_VELOCITY_MOVE:
+                        case ACSCommAPI.MoveType.VelocityRev:
                         case ACSCommAPI.MoveType.PERFORM_POSITION_MOVE:
                         case ACSCommAPI.MoveType.PERFORM_PURE_FORCE_MOVE:
                             {
