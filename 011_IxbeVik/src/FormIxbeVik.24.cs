@@ -103,7 +103,8 @@ namespace IxbeVik
         }
 
         private static string MoveTypeName(object type) {
-            return typeof(ACSCommAPI.MoveType).GetFields(BindingFlags.Public | BindingFlags.Static).First(f => f.GetValue(null).Equals(type)).Name;
+            FieldInfo field = typeof(ACSCommAPI.MoveType).GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(f => f.GetValue(null).Equals(type));
+            return field != null ? field.Name : type.ToString();
         }
 
         private void _cb_Format(object sender, ListControlConvertEventArgs e) {

@@ -244,7 +244,7 @@ namespace IxbeVik
             int index = (int)motionManager.PolledIndex.Value;
             textBoxEthernetIPIndex.Text = index.ToString();
             textBoxEthernetLabel.Text = (index >= 1 && index <= records.Count) ? records[index - 1].Label.Value : "";
-            textBoxEthernetMoveType.Text = motionManager.PolledMoveType.ToString();
+            textBoxEthernetMoveType.Text = MoveTypeName(motionManager.PolledMoveType);
             textBoxEthernetPosition.Text = motionManager.PolledPosition.ToString();
             textBoxEthernetVelocity.Text = motionManager.PolledVelocity.ToString();
             textBoxEthernetAccel.Text = motionManager.PolledAcceleration.ToString();

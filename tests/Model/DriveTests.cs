@@ -188,7 +188,7 @@ namespace IxbeVik.Tests.Model
             for (int i = 0; i < 2; i++)
             {
                 ModeSetupRecord record = drive.ModeSetupRecordList.modeSetupRecords[i];
-                record.Type = ACSCommAPI.MoveType.PERFORM_POSITION_MOVE;
+                record.Type = ACSCommAPI.MoveType.Absolute;
                 record.Distance.Value = i + 0.25m;
                 record.Velocity.Value = 1m;
                 record.Accel.Value = record.Decel.Value = 10m;
