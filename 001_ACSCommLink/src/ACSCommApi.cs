@@ -133,8 +133,8 @@ namespace ACSCommLink
             StopMove = 16,
 
             // Names other versions of the model give the drive's moves above: each is that move.
-            // The names below them that no drive runs keep numbers of their own, above StopMove,
-            // which the Mode Setup table does not offer.
+            // The other names further below keep numbers of their own, above StopMove, which the
+            // Mode Setup table does not offer.
             MoveAbsolute = Absolute,
             PTP = Absolute,
             POSITION1 = Absolute,

@@ -474,7 +474,7 @@ namespace IxbeVik
 
             switch (modeSetupRecord.Type)
             {
-                case MoveType.NotConfigured:
+                case MoveType.NoAction:
                 case MoveType.Absolute:
                 case MoveType.IncrPosRotary:
                 case MoveType.IncrNegRotary:

@@ -143,7 +143,7 @@ namespace IxbeVik.Tests.Main
                 ClickRow(w, 3);
                 w.Call("buttonModeSetupRowPaste_Click", null, EventArgs.Empty);
 
-                Assert.Equal(ACSCommAPI.MoveType.NotConfigured, records[0].Type);
+                Assert.Equal(ACSCommAPI.MoveType.NoAction, records[0].Type);
                 Assert.Equal(0m, records[0].Distance.Value);
                 Assert.Equal(1m, records[3].Distance.Value);
                 Assert.Equal(3, w.Get<CustomDataGridView>("dataGridViewModeSetupPositions").CurrentRow.Index);
