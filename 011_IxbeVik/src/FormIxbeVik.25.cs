@@ -474,8 +474,8 @@ namespace IxbeVik
 
             switch (modeSetupRecord.Type)
             {
-                case MoveType.NotConfigured:
-                case MoveType.PTP:
+                case MoveType.NoAction:
+                case MoveType.Absolute:
                 case MoveType.IncrPosRotary:
                 case MoveType.IncrNegRotary:
                 case MoveType.Force:
