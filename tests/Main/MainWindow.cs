@@ -132,6 +132,8 @@ namespace IxbeVik.Tests.Main
             {
                 if (unanswered != null)
                     return;
+                // The data folders are there before the links open their logs, as at the program's start.
+                Environment.CreateDataFolders();
                 unanswered = new Timer { Interval = 1000 };
                 unanswered.Tick += (s, e) =>
                 {

@@ -152,13 +152,15 @@ namespace IxbeVik.Tests.Scope
             Get<ComboBox>(scope, "comboBoxTriggerType").SelectedIndex = (int)ScopeTriggerType.GREATERTHAN;
             Get<NumericUpDown>(scope, "numericUpDownTriggerValue").Value = 5;
             Get<CheckBox>(scope, "checkBoxHardwareTrigger").Checked = true;
+            Get<ToolStripMenuItem>(scope, "timeIndexAtZeroToolStripMenuItem").Checked = false;     // the drive's own times
             Call(scope, "checkBoxHardwareTrigger_CheckedChanged", null, EventArgs.Empty);
             StartListening(scope, "ADC");
             Assert.False(Pump(scope, "DoneSampling", 500));
             ACSCommAPI.Instance.ADC.Set(10m);
             Assert.True(Pump(scope, "DoneSampling", 10000));
 
-            DataPoint[] points = Get<Dictionary<string, CircularBuffer>>(scope, "_buffers")["ADC"].Buffer.Cast<DataPoint>().ToArray();
+            // the capture as graphed (a poll still under way may add to the buffers afterwards)
+            DataPoint[] points = Chart(scope).Series["Sample0"].Points.ToArray();
             Assert.Equal(new double[] { 0, 0, 0, 0, 0 }.Concat(Enumerable.Repeat(10.0, 15)), points.Select(point => point.YValues[0]));
             Assert.Equal(points[5].XValue, Get<double>(scope, "_triggerTime"));
         }
