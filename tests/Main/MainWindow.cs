@@ -107,7 +107,7 @@ namespace IxbeVik.Tests.Main
                 {
                     Delegate handlers = (Delegate)field.GetValue(source);
                     if (handlers != null)
-                        field.SetValue(source, Delegate.Combine(handlers.GetInvocationList().Where(h => !(h.Target is Control)).ToArray()));
+                        field.SetValue(source, Delegate.Combine(handlers.GetInvocationList().Where(h => !(h.Target is Control || h.Target is Fenlenex.ACSModel.SoftScope.ScopeManager)).ToArray()));
                 }
             }
         }
@@ -160,6 +160,9 @@ namespace IxbeVik.Tests.Main
                     window.Dispose();
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     form.Dispose();
+                // A closed scope's manager stays subscribed (until it is collected) and would
+                // take the next test's samples too.
+                Unsubscribe(ACSCommLink.ACSCommAPI.Instance);
                 ACSCommLink.ACSLinkManager.Instance.RS232Link().Disconnect();
                 ACSCommLink.ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
                 ACSCommLink.ACSLinkManager.Instance.CurrentLinkType = ACSCommLink.ACSLinkManager.LinkSelectionType.RS232;
