@@ -75,6 +75,21 @@ namespace IxbeVik.Tests.Scope
         }
 
         /// <summary>
+        /// Lets the scope poll until every channel holds the 5 samples taken before the trigger (a
+        /// poll every 10 ms, however busy the machine).
+        /// </summary>
+        private static void PreTrigger(ControlSoftScope scope)
+        {
+            IScopeManager manager = Get<IScopeManager>(scope, "_manager");
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (DateTime.Now < end && (manager.Buffers.Count == 0 || manager.Buffers.Values.Any(b => b.Buffer.Length < 5)))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(1);
+            }
+        }
+
+        /// <summary>
         /// Picks the channels, 20 samples of which 5 before the trigger every 10 ms, and starts
         /// listening.
         /// </summary>
@@ -95,8 +110,7 @@ namespace IxbeVik.Tests.Scope
         private static void Capture(ControlSoftScope scope, params string[] parameters)
         {
             StartListening(scope, parameters);
-            // the 5 samples before the trigger taken (a poll every 10 ms), however busy the machine
-            Pump(scope, "never", 500);
+            PreTrigger(scope);
             Get<Button>(scope, "buttonSoftwareTrigger").PerformClick();
             Assert.True(Pump(scope, "DoneSampling", 10000));
         }
@@ -155,7 +169,8 @@ namespace IxbeVik.Tests.Scope
             Get<ToolStripMenuItem>(scope, "timeIndexAtZeroToolStripMenuItem").Checked = false;     // the drive's own times
             Call(scope, "checkBoxHardwareTrigger_CheckedChanged", null, EventArgs.Empty);
             StartListening(scope, "ADC");
-            Assert.False(Pump(scope, "DoneSampling", 500));
+            PreTrigger(scope);
+            Assert.False(Pump(scope, "DoneSampling", 300));
             ACSCommAPI.Instance.ADC.Set(10m);
             Assert.True(Pump(scope, "DoneSampling", 10000));
 
