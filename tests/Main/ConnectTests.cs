@@ -111,28 +111,17 @@ namespace IxbeVik.Tests.Main
             }
         }
 
-        /// <summary>
-        /// Sets the stand-in's part number over Ethernet, as ACSSend does.
-        /// </summary>
-        private static void SetPart(string part)
-        {
-            ACSLinkManager.Instance.CurrentLinkType = ACSLinkManager.LinkSelectionType.Ethernet;
-            ACSLinkManager.Instance.EthernetUDPLink().Connect(StandIn.Address);
-            ACSCommAPI.Instance.DRVPART.Set(part);
-            ACSLinkManager.Instance.EthernetUDPLink().Disconnect();
-        }
-
         [Fact]
         public void AfterARefusedFirmwareADriveWithAcceptedFirmwareConnects()
         {
             using (var w = new MainWindow())
             {
-                SetPart("ACSI-EIP");    // the rule set does not name 1.21 for this model
+                StandIn.Send("DRVPART=\"ACSI-EIP\"");    // the rule set does not name 1.21 for this model
                 Connect(w, 1, StandIn.Address);     // the firmware question closed unanswered: no upgrade
                 Assert.False(w.Get<bool>("_driveConnected"));
                 Assert.Equal("Connect", w.Get<Button>("buttonDriveConnect").Text);
 
-                SetPart("SV2048ED");
+                StandIn.Send("DRVPART=\"SV2048ED\"");
                 Connect(w, 1, StandIn.Address);
                 Assert.True(w.Get<bool>("_driveConnected"), w.Get<RichTextBox>("richTextBoxDriveInfo").Text);
                 Assert.Contains("Model:    SV2048ED", w.Get<RichTextBox>("richTextBoxDriveInfo").Text);

@@ -144,12 +144,8 @@ namespace IxbeVik.Tests.Main
         [Fact]
         public void RefreshFromRamShowsTheNameSetOnTheDrive()
         {
-            using (var w = new MainWindow())
+            using (var w = MonitorTests.Connected())
             {
-                w.Get<TabControl>("tabControlCommunication").SelectedIndex = 0;
-                w.Get<ComboBox>("comboBoxRS232Port").SelectedItem = Tty;
-                w.Call("buttonDriveConnect_Click", null, EventArgs.Empty);
-                w.Pump(300);
                 ACSCommAPI.Instance.DRVNAME.Set("RAMVH");
 
                 w.Call("refreshCurrentSettingsFromDriveRAMToolStripMenuItem_Click", null, EventArgs.Empty);
