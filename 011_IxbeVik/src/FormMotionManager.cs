@@ -148,9 +148,14 @@ namespace IxbeVik
             _motionManager.Move();
         }
 
+        /// <summary>
+        /// Moves by the jog distance; the Position box's target is put back for the next Move.
+        /// </summary>
         private void Jog(int direction)
         {
+            decimal position = _motionManager.RequestedPosition.Value;
             Move(_motionManager.ActualPosition.Value + direction * _motionManager.IncrementalMoveDelta.Value);
+            _motionManager.RequestedPosition.Value = position;
         }
     }
 }

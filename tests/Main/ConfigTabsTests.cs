@@ -150,10 +150,18 @@ namespace IxbeVik.Tests.Main
                 w.Pump(300);
                 ModeSetupTests.Click(motionManager, "Home");
                 w.Pump(300);
-                DriveActuatorMotorAssembly.Instance.MotionManager.RequestedPosition.Value = 2m;
+                NumericUpDown position = Number((ControlNumericConfig)motionManager.GetType().GetField("controlNumericConfigPosition", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(motionManager));
+                position.Value = 2m;
                 ModeSetupTests.Click(motionManager, "Move");
                 w.Pump(150);
-                Assert.Equal(DriveActuatorMotorAssembly.Instance.MotionManager.RequestedPosition.SystemValue, ACSCommAPI.Instance.CurrentPosition());
+                Assert.Equal(50.8m, ACSCommAPI.Instance.CurrentPosition());
+                ModeSetupTests.Click(motionManager, "Jog -");
+                w.Pump(150);
+                Assert.Equal(38.1m, ACSCommAPI.Instance.CurrentPosition());    // the jog distance, 0.5 in
+                ModeSetupTests.Click(motionManager, "Move");    // back to the position the box shows
+                w.Pump(150);
+                Assert.Equal(2m, position.Value);
+                Assert.Equal(50.8m, ACSCommAPI.Instance.CurrentPosition());
             }
             finally { Disconnect(w); }
         }
