@@ -150,7 +150,7 @@ namespace IxbeVik.Tests.Main
                 w.Pump(300);
                 ModeSetupTests.Click(motionManager, "Home");
                 w.Pump(300);
-                NumericUpDown position = Number((ControlNumericConfig)motionManager.GetType().GetField("controlNumericConfigPosition", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(motionManager));
+                NumericUpDown position = Number(MonitorTests.Field<ControlNumericConfig>(motionManager, "controlNumericConfigPosition"));
                 position.Value = 2m;
                 ModeSetupTests.Click(motionManager, "Move");
                 w.Pump(150);

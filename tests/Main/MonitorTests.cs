@@ -40,7 +40,7 @@ namespace IxbeVik.Tests.Main
             return ACSLinkManager.Instance.CurrentLink().SendString(line, false).ResponseValueString();
         }
 
-        private static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
