@@ -322,9 +322,9 @@ namespace ACSCommLink
                         {
                             if (!get16bytes)
                             {
-                                str = str+"\r";
+                                SerialPort.Write(str + "\r");
                             }
-                            SerialPort.Write(str);
+                            else SerialPort.Write(str);
                         }
                         else
                         {
@@ -407,7 +407,7 @@ namespace ACSCommLink
                     // "$".
                     if (binaryArray[0] == '$')
                     {
-                        binaryArray[1] = 0;
+                        if (binaryArray.Length > 1) binaryArray[1] = 0;
                         bGet16bytes = true;
                     }
                     //This if condition is needed because G2 FWs will require Carriage Return at the end of command instead of Legacy expecting '@' at the beginning
