@@ -126,7 +126,9 @@ namespace EncMod
 				}
 				else
 				{
+						ACSCommAPI.Instance.AEN.Set(0);
 						ACSCommandResponse rsp1 = ACSLinkManager.Instance.RS232Link().SendString("ENCREG=\"0xF 0x1\"",true);
+						ACSCommAPI.Instance.AEN.Set(1);
 						if (rsp1.WasSuccessful() != true)
 						{
 							MessageBox.Show("Error setting encoder information:" +rsp1.FailureString());
