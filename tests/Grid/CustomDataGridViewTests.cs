@@ -47,11 +47,15 @@ namespace IxbeVik.Tests.Grid
                 var row = grid.Rows[0];
 
                 Key(grid.EditingControl, WM_KEYDOWN, (int)Keys.Right);
+                Assert.Same(row.Cells[2], grid.CurrentCell);
                 Assert.True(row.Cells[2].Selected);
                 Assert.False(row.Cells[1].Selected);
 
+                // A keystroke starts editing the new cell, and Left goes back from there.
+                grid.BeginEdit(true);
                 Key(grid.EditingControl, WM_KEYDOWN, (int)Keys.Left);
-                Assert.True(row.Cells[0].Selected);
+                Assert.Same(row.Cells[1], grid.CurrentCell);
+                Assert.True(row.Cells[1].Selected);
             }
         }
 

@@ -27,7 +27,7 @@ namespace IxbeVik.Controls
                     try
                     {
                         if (currentCell.ColumnIndex < (ColumnCount - 1))
-                            Rows[currentCell.RowIndex].Cells[currentCell.ColumnIndex + 1].Selected = true;
+                            CurrentCell = Rows[currentCell.RowIndex].Cells[currentCell.ColumnIndex + 1];
                     }
                     catch { }
                     // Returning false after the selection change keeps the base arrow handling out
@@ -37,7 +37,7 @@ namespace IxbeVik.Controls
                     currentCell = this.CurrentCell;
                     currentCell.Selected = false;
                     if (currentCell.ColumnIndex > 0)
-                        Rows[currentCell.RowIndex].Cells[currentCell.ColumnIndex - 1].Selected = true;
+                        CurrentCell = Rows[currentCell.RowIndex].Cells[currentCell.ColumnIndex - 1];
                     return false;
                 default:
                     return base.ProcessKeyPreview(ref m);
