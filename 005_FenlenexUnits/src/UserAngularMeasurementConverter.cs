@@ -45,15 +45,14 @@ namespace Fenlenex.Units
 				decimal newvalue = 0;
 				try
 				{
-					// Parsing uses the invariant culture, so a period is the only decimal
-					// separator accepted.
-					newvalue = (decimal)converter.ConvertFromInvariantString(valueStr);
+					// Parsing uses the culture argument, the one the shown text is written in.
+					newvalue = (decimal)converter.ConvertFromString(context, culture, valueStr);
 				}
 				catch (Exception e)
 				{
 					Trace.WriteLine(String.Format("UserAngularMeasurementConverter.ConvertFrom exception: {0}", e.Message));
-					// Bad text is traced and becomes 0 rather than rejecting the edit.
-					newvalue = 0;
+					// Bad text is traced and the edit is rejected.
+					throw;
 				}
 				// Only the value comes from the text; limits and precision are the
 				// AngularMeasurement defaults.

@@ -46,6 +46,8 @@ namespace IxbeVik.Tests.Units
                 var a = new UserAngleMeasurement { DecimalPlaces = 1 };
                 a.Value = 90m;
                 Assert.Equal("90.0", TypeDescriptor.GetConverter(a).ConvertToInvariantString(a));
+                // A mistyped number is refused, not taken as 0.
+                Assert.ThrowsAny<System.Exception>(() => TypeDescriptor.GetConverter(a).ConvertFromInvariantString("9O"));
             }
             finally
             {
