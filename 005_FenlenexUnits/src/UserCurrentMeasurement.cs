@@ -222,16 +222,14 @@ namespace Fenlenex.Units
 				decimal val = 0;
 				try
 				{
-					// Parsed with the invariant culture, so "1.5" is read the same under every
-					// culture.
-					val = (decimal)dConv.ConvertFromInvariantString(sVal);
+					// Parsed with the culture argument, the one the shown text is written in.
+					val = (decimal)dConv.ConvertFromString(context, culture, sVal);
 				}
 				catch(Exception e)
 				{
 					System.Diagnostics.Trace.WriteLine(string.Format("UserCurrentMeasurementConverter.ConvertFrom exception: {0}",e.Message));
-					// An unparsable string becomes 0 after a trace line, with no exception to the
-					// caller.
-					val = 0;
+					// An unparsable string is rethrown to the caller after a trace line.
+					throw;
 				}
 				// The new object starts from CurrentMeasurement defaults for Min, Max and
 				// DecimalPlaces; only Value comes from the string.
