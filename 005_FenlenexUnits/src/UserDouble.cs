@@ -274,14 +274,14 @@ namespace Fenlenex.Units
                 decimal ret;
                 try
                 {
-                    // Parses with the invariant culture and ignores the culture argument. Text
-                    // that will not parse gives 0 instead of an exception.
-                    ret = (decimal)D_converter.ConvertFromInvariantString(s);
+                    // Parses with the culture argument, the one ToString writes in. Text that
+                    // will not parse is passed on as an exception.
+                    ret = (decimal)D_converter.ConvertFromString(context, culture, s);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(string.Format("UserDistanceMeasurementConverter.ConvertFrom exception: {0}", ex.Message));
-                    ret = 0m;
+                    throw;
                 }
                 // The result carries only the value, converted from the current user unit. Min,
                 // Max and DecimalPlaces keep the wrapper's defaults.
