@@ -191,27 +191,30 @@ namespace Fenlenex.Units
             TypeConverter tc = TypeDescriptor.GetConverter(typeof(decimal));
             if (tc != null)
             {
-                // Have to use the (type) cast because the ConvertFromInvariantString returns object
+                // Have to use the (type) cast because the ConvertFromString returns object
                 // which must be assigned to a "proper" type.  Interesting that it doesn't have a 
                 // ConvertFromInvariantString<T>, but that's more involved that just a one liner
                 decimal setVal;
                 try
                 {
-                    // Parses with the invariant culture whatever culture is passed in, so "1,5"
-                    // fails and "1.5" is read as 1.5.
-                    setVal = (decimal)tc.ConvertFromInvariantString(strValue);
+                    // Parses with the culture passed in (current culture when none), matching the
+                    // culture-formatted text produced by ToString.
+                    setVal = (decimal)tc.ConvertFromString(context, culture, strValue);
                 }
                 catch (System.Exception ex)
                 {
                     Trace.WriteLine(string.Format("UserInertiaMeasurementConverter.ConvertFrom exception: {0}", ex.Message));
-                    // Unparsable text becomes 0 instead of an error, so a bad entry silently sets
-                    // the value to zero.
-                    setVal = 0.0M;
+                    // Unparsable text is passed on to the caller as an error.
+                    throw;
                 }
 
-                // Returns a new instance with default range and precision; only Value comes from
-                // the text, read in the user's current units.
-                var ret = new UserInertiaMeasurement() { Value = setVal };
+                // Returns a new instance that keeps the range and precision of the edited property
+                // when known; Value comes from the text, read in the user's current units.
+                var existing = (context != null && context.Instance != null && context.PropertyDescriptor != null)
+                    ? context.PropertyDescriptor.GetValue(context.Instance) as UserInertiaMeasurement : null;
+                var ret = existing != null
+                    ? new UserInertiaMeasurement() { Max = existing.Max, Min = existing.Min, DecimalPlaces = existing.DecimalPlaces, Value = setVal }
+                    : new UserInertiaMeasurement() { Value = setVal };
                 return ret;
             }
 
