@@ -72,9 +72,9 @@ namespace Fenlenex.Units
         {
             set 
             {
-                // With DecimalPlaces 1 this compares at 10 places; with 3 or more the digit count
-                // passes 28, which decimal.Round rejects.
-                if (decimal.Round(_msmt.Value, DecimalPlaces*10) != decimal.Round(value, DecimalPlaces*10))
+                // With DecimalPlaces 1 this compares at 10 places; the digit count is capped at 28,
+                // the most decimal.Round accepts.
+                if (decimal.Round(_msmt.Value, Math.Min(DecimalPlaces*10, 28)) != decimal.Round(value, Math.Min(DecimalPlaces*10, 28)))
                 {
                     _msmt.Value = value;
                     IsModified = true;
@@ -196,8 +196,8 @@ namespace Fenlenex.Units
         }
 
         /// <summary>
-        /// Text that does not parse becomes 0 after a trace line, so an editor gets a zero reading
-        /// instead of an error. The new object keeps default range and precision.
+        /// Text that does not parse is passed on as an error after a trace line. The new object
+        /// keeps default range and precision.
         /// </summary>
         public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
         {
@@ -208,14 +208,13 @@ namespace Fenlenex.Units
             decimal dval = default(decimal);
             try
             {
-                // Parsed with the invariant culture, so the decimal separator is '.' whatever the
-                // editor's culture.
-                dval = (decimal)t.ConvertFromInvariantString(valueStr); // This will be a string like "10"
+                // Parsed with the culture argument, the one the shown text is written in.
+                dval = (decimal)t.ConvertFromString(context, culture, valueStr); // This will be a string like "10"
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(string.Format("UserTemperatureMeasurementConverter.ConvertFrom exception: {0}", ex.Message));
-                dval = default(decimal);
+                throw;
             }
 
             return new UserTemperatureMeasurement { Value = dval}; 
