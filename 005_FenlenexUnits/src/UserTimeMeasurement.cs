@@ -230,16 +230,15 @@ namespace Fenlenex.Units
 				decimal val = 0;
 				try
 				{
-					// Parsed with the invariant culture, so a comma decimal separator is not read
-					// as one whatever the culture argument says.
-					val = (decimal)dConv.ConvertFromInvariantString(sVal);
+					// Parsed with the culture argument (the current culture when none is given),
+					// so the decimal separator matches the one ToString writes.
+					val = (decimal)dConv.ConvertFromString(context, culture, sVal);
 				}
 				catch(Exception e)
 				{
 					System.Diagnostics.Trace.WriteLine(string.Format("UserTimeMeasurementConverter.ConvertFrom exception: {0}",e.Message));
-					// A string that will not parse becomes 0 and is only traced, so bad input
-					// yields a zero measurement and no error.
-					val = 0;
+					// A string that will not parse is traced and passed on as an error.
+					throw;
 				}
 				// Value is read as being in the current user unit, and it is set on a new default
 				// measurement, so Min, Max and DecimalPlaces come from the TimeMeasurement
