@@ -189,22 +189,20 @@ namespace Fenlenex.Units
             TypeConverter tc = TypeDescriptor.GetConverter(typeof(decimal));
             if (tc != null)
             {
-                // Have to use the (type) cast because the ConvertFromInvariantString returns object
+                // Have to use the (type) cast because the ConvertFromString returns object
                 // which must be assigned to a "proper" type.  Interesting that it doesn't have a 
                 // ConvertFromInvariantString<T>, but that's more involved that just a one liner
                 decimal setVal;
                 try
                 {
-                    // Parses with the invariant culture whatever culture is passed in, so a comma
-                    // decimal separator fails.
-                    setVal = (decimal)tc.ConvertFromInvariantString(strValue);
+                    // Parses with the culture passed in, the one the shown text is written in.
+                    setVal = (decimal)tc.ConvertFromString(context, culture, strValue);
                 }
                 catch (System.Exception ex)
                 {
                     Trace.WriteLine(string.Format("UserTorqueMeasurementConverter.ConvertFrom exception: {0}", ex.Message));
-                    // Unparsable text becomes 0 instead of an error, so a bad entry silently sets
-                    // the value to zero.
-                    setVal = 0.0M;
+                    // Unparsable text is reported to the caller as an error.
+                    throw;
                 }
 
                 // Returns a new instance with default range and precision; only Value comes from
