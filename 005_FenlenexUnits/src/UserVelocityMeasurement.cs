@@ -244,22 +244,26 @@ namespace Fenlenex.Units
                 decimal dval;
                 try
                 {
-                    // Text is parsed with the invariant culture; the culture argument is not used.
-                    dval = (decimal)converter.ConvertFromInvariantString(txt);
+                    // Text is parsed with the culture given by the caller.
+                    dval = (decimal)converter.ConvertFrom(context, culture, txt);
                 }
                 catch (Exception e)
                 {
                     Trace.WriteLine(string.Format("UserVelocityMeasurementConverter.ConvertFrom exception: {0}", e.Message));                    
-                    // Text that cannot be parsed becomes 0 instead of raising an error.
-                    dval = 0;
+                    // Text that cannot be parsed is passed on as an error.
+                    throw;
                 }
 
-                // The result has default limits and precision, and only Value comes from the text,
-                // taken in the current user unit.
-                UserVelocityMeasurement msmt = new UserVelocityMeasurement()
+                // The result keeps the limits and precision of the current value when the context
+                // gives it, and only Value comes from the text, taken in the current user unit.
+                UserVelocityMeasurement current = null;
+                if (context != null && context.PropertyDescriptor != null && context.Instance != null)
                 {
-                    Value = dval
-                };
+                    current = context.PropertyDescriptor.GetValue(context.Instance) as UserVelocityMeasurement;
+                }
+                UserVelocityMeasurement msmt = (current != null) ? new UserVelocityMeasurement(current) : new UserVelocityMeasurement();
+                msmt.Value = dval;
+                msmt.IsModified = true;
                 return msmt;
             }
             return null;
