@@ -39,8 +39,7 @@ namespace Fenlenex.Units
 		// Overrides the ConvertFrom method of TypeConverter.
 		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
 		{
-			// The text is parsed with the invariant culture, so "12.5" works under any UI culture
-			// but "12,5" does not.
+			// The text is parsed with the given culture, the one the shown text is written in.
 			string valueStr = (string)value;
 			TypeConverter converter = TypeDescriptor.GetConverter(typeof(decimal));
 			if (converter != null)
@@ -48,13 +47,13 @@ namespace Fenlenex.Units
 				decimal newvalue = 0;
 				try
 				{
-					// A parse failure is traced and becomes 0 rather than rejecting the edit.
-					newvalue = (decimal)converter.ConvertFromInvariantString(valueStr);
+					// A parse failure is traced and rejects the edit.
+					newvalue = (decimal)converter.ConvertFromString(context, culture, valueStr);
 				}
 				catch (Exception e)
 				{
 					Trace.WriteLine(String.Format("PercentMeasurementConverter.ConvertFrom exception: {0}", e.Message));
-					newvalue = 0;
+					throw;
 				}
 				// The result is a fresh instance with default limits and precision; only the value
 				// comes from the text.
