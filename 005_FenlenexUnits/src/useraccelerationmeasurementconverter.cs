@@ -47,15 +47,14 @@ namespace Fenlenex.Units
 				decimal newvalue = 0;
 				try
 				{
-					// The text is parsed as an invariant decimal in the current user unit.
-					newvalue = (decimal)converter.ConvertFromInvariantString(valueStr);
+					// The text is parsed in the culture given, as a decimal in the current user unit.
+					newvalue = (decimal)converter.ConvertFromString(context, culture, valueStr);
 				}
 				catch (Exception e)
 				{
 					Trace.WriteLine(String.Format("UserAccelerationMeasurementConverter.ConvertFrom exception: {0}", e.Message));
-					// A parse failure is traced and yields 0, so a bad edit sets the value to
-					// zero.
-					newvalue = 0;
+					// A parse failure is traced and rethrown, so a bad edit is rejected.
+					throw;
 				}
 				// The new instance gets the AccelerationMeasurement default limits, and the value
 				// passes through the change-checking Value setter.
