@@ -47,15 +47,14 @@ namespace Fenlenex.Units
 				decimal newvalue = 0;
 				try
 				{
-					// Parsed invariantly; the text is read as a number in the current user unit.
-					newvalue = (decimal)converter.ConvertFromInvariantString(valueStr);
+					// Parsed in the culture given; the text is read as a number in the current user unit.
+					newvalue = (decimal)converter.ConvertFromString(context, culture, valueStr);
 				}
 				catch (Exception e)
 				{
 					Trace.WriteLine(String.Format("UserForceMeasurementConverter.ConvertFrom exception: {0}", e.Message));
-					// Text that fails to parse becomes 0 after the error is traced, so the edit
-					// never throws.
-					newvalue = 0;
+					// Text that fails to parse is traced and passed on, so the edit is rejected.
+					throw;
 				}
 				// The Value setter converts to the system unit, and the limits come from a default
 				// ForceMeasurement.
