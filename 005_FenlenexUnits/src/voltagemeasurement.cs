@@ -154,7 +154,7 @@ namespace Fenlenex.Units
 
         public override int GetHashCode()
         {
-            return Value.GetHashCode() * Max.GetHashCode() ^ Min.GetHashCode() + 1;
+            return Math.Round(Value, DecimalPlaces).GetHashCode() * Max.GetHashCode() ^ Min.GetHashCode() + 1;
         }
 
     }
@@ -169,12 +169,12 @@ namespace Fenlenex.Units
             switch (unit)
             {
                 case VoltageMeasurement.VoltageUnit.mV:
-                    voltage = value;
+                    voltage = value * mvPerVolt;
                     break;
 
                 case VoltageMeasurement.VoltageUnit.Volt:
-                    // Divides by 1000, so 2500 becomes 2.5 for Volt and stays 2500 for mV.
-                    voltage = value / mvPerVolt;
+                    // Multiplies by 1000 for mV, so 2.5 becomes 2500 for mV and stays 2.5 for Volt.
+                    voltage = value;
                     break;
             }
 
@@ -188,13 +188,13 @@ namespace Fenlenex.Units
             switch (unit)
             {
                 case VoltageMeasurement.VoltageUnit.mV:
-                    voltage = msmt;
+                    voltage = msmt / mvPerVolt;
                     break;
 
                 case VoltageMeasurement.VoltageUnit.Volt:
-                    // Multiplies by 1000, so 2.5 becomes 2500 for Volt, while mV passes through
+                    // Divides by 1000 for mV, so 2500 becomes 2.5 for mV, while Volt passes through
                     // unchanged.
-                    voltage = msmt * mvPerVolt;
+                    voltage = msmt;
                     break;
             }
 
