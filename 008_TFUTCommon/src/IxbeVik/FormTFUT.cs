@@ -658,6 +658,7 @@ namespace TFUTCommon
                 try
                     {
                     currentConnectionType = this.FlashMagicConnect(portName, baudRate);
+                    this.FlashMagicDisconnect();
                     }
                 catch (Exception)
                     {
