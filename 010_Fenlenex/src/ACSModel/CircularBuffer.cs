@@ -34,11 +34,12 @@ namespace Fenlenex.ACSModel
         {
             get
             {
-                // The array is sized before the lock is taken, so a concurrent Add or ClearBuffer
-                // can change Count between the sizing and the copy.
-                object[] _theData = new object[_theBuffer.Count];
+                // The array is sized inside the lock, so a concurrent Add or ClearBuffer
+                // cannot change Count between the sizing and the copy.
+                object[] _theData;
                 lock (_theBuffer)
                 {
+                    _theData = new object[_theBuffer.Count];
                     // Copying starts at the slot after the last write, which is the oldest entry
                     // once the ring has wrapped. Example: Count 5 with the last write at index 2
                     // copies 3..4 and then 0..2.
@@ -104,11 +105,10 @@ namespace Fenlenex.ACSModel
         /// </summary>
         public void ClearBuffer()
         {
-            // The lock is held on the old list, and the field is then replaced with a new one, so
-            // later callers lock a different object than a thread still waiting on the old one.
+            // The list is emptied in place, so every caller keeps locking the same object.
             lock (_theBuffer)
             {
-                _theBuffer = new List<object>();
+                _theBuffer.Clear();
                 _currentIndex = -1;
             }
         }
