@@ -108,7 +108,7 @@ namespace Fenlenex.ACSModel.Configuration
 				flagStateCollection.Add( new FlagState(StrSafetyFaultPositionError, 8L, true));
 				//CR026663 - abilty to hide ACS unsupported features in GUI
 				if(DriveRuleSet.Instance.StallDetectionSupport == DriveRuleSet.Support.Supported)
-					flagStateCollection.Add( new FlagState(StrSafetyFaultVelocityError, 32768L ,true));
+					flagStateCollection.Add( new FlagState(StrSafetyFaultStallDetected, 32768L ,true));
 
 				return flagStateCollection;
 			}
