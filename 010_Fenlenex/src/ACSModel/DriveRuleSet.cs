@@ -381,7 +381,7 @@ namespace Fenlenex.ACSModel
                 // There is no try/catch here, so a missing drive throws to the caller.
                 if (DriveActuatorMotorAssembly.Instance.Drive.driveSupportsEthernet())
                 {
-                    foreach (string m in TuningParametersSupportString)
+                    foreach (string m in NetworkCountersSupportString)
                     {
                         if (m.ToLower().Contains(DriveActuatorMotorAssembly.Instance.Drive.DriveModel.Value.ToLower()))
                         {
