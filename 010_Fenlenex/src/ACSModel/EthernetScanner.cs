@@ -62,6 +62,7 @@ namespace Fenlenex.ACSModel
         /// <param name="ip">An IP on the subnet to scan, for example 192.168.1.xxx</param>
         public void RunScan(string ip)
         {
+            cancel = false;
             foundAddresses = new List<string>();
 
             // Only the first three octets are kept. An input with fewer than three dots is used
