@@ -578,11 +578,12 @@ namespace Fenlenex.ACSModel
             //if link is down, prevent further errors by not sending any ethernet settings
             if (okToSend() && isAvailable())
             {
-                // Sent unconditionally here, then the base method may send its own UDPSEN value
-                // too when the rule set supports UDP, so the base value is the last written.
+                // Sent unconditionally here, then the base method may send UDPSEN again when the
+                // rule set supports UDP; the base property shares this value, so both writes agree.
                 SendDriveValue(ACSCommAPI.Instance.UDPSEN, UDPSockEnabled);
             }
 
+            base.UDPSockEnabled = UDPSockEnabled;
             base.SendSettingsToDrive();
         }
         public override void ReadSettingsFromDrive()
