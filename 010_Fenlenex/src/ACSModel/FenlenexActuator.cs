@@ -93,7 +93,7 @@ namespace Fenlenex.ACSModel
         }
 
         /// <summary>
-        /// Except for IsRotary, the parameter objects are shared with the source, so editing one
+        /// Except for IsRotary and the stroke units, the parameter objects are shared with the source, so editing one
         /// copy's parameter values changes the other.
         /// </summary>
         public FenlenexActuator(FenlenexActuator val)
@@ -102,6 +102,7 @@ namespace Fenlenex.ACSModel
             Size = val.Size;
             NutScrewConfiguration = val.NutScrewConfiguration;
             TurnsPerInch = val.TurnsPerInch;
+            StrokeUnitsParameter = new StringParameter();
             StrokeUnits = val.StrokeUnits;
             Stroke = val.Stroke;
             MotorMount = val.MotorMount;
