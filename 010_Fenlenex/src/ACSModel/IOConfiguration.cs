@@ -1157,6 +1157,10 @@ namespace Fenlenex.ACSModel
                         this.DigIn1 = (DigitalInputConfiguration)Enum.Parse(typeof(DigitalInputConfiguration), ((ACSReadableParameter)to.DIONE).Get().ResponseValueLong().ToString());
                     }
                 }
+                else
+                {
+                    throw;
+                }
             }
             // What was just read matches the drive, so nothing is pending to send.
             this.IsModified = false;
@@ -1172,8 +1176,8 @@ namespace Fenlenex.ACSModel
         /// <returns></returns>
         private DigitalInputConfiguration GetAndParseDigitalInput(ACSReadableWritableParameter param)
         {
-            // Stays 0 if an ApplicationException is caught whose message does not mention "parse".
-            // That 0 is then parsed into the enum like any other value.
+            // An ApplicationException whose message does not mention "parse" propagates to the caller.
+            // The value read is then parsed into the enum.
             long controllerValue = 0;
 
             try
@@ -1187,6 +1191,10 @@ namespace Fenlenex.ACSModel
                 if (e.Message.Contains("parse"))
                 {
                     controllerValue = ((ACSReadableParameter)param).Get().ResponseValueLong();
+                }
+                else
+                {
+                    throw;
                 }
             }
             // Enum.Parse accepts any numeric string, so a number with no named member is still
