@@ -116,8 +116,8 @@ namespace Fenlenex.ACSModel
 
             try
             {
-                // TableNum selects the drive row. An exception stops the remaining writes, is only
-                // traced, and the caller is never told.
+                // TableNum selects the drive row. An exception stops the remaining writes, is
+                // traced, and is passed on to the caller.
                 SendDriveValue(d.idxCIDX, TableNum, PositionPointer);
                 SendDriveValue(d.idxNIDX, TableNum, NextIndexerTableIndex);
                 SendDriveValue(d.idxMCYC, TableNum, MinimumCycles);
@@ -125,6 +125,7 @@ namespace Fenlenex.ACSModel
             catch (Exception ex)
             {
                 Trace.WriteLine("exception: " + ex.Message);
+                throw;
             }
         }
 
