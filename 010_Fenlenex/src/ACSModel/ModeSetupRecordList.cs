@@ -215,6 +215,10 @@ namespace Fenlenex.ACSModel
                 {
                     streamType = api.iMOTT.Get((int)Num).ResponseValueLong();
                 }
+                else
+                {
+                    throw;
+                }
             }
 
             // The numeric move type read from the drive is turned back into the enum through its
