@@ -398,7 +398,7 @@ namespace ACSModel
             {
                 // If parsing fails here, Value keeps its old contents and the register still
                 // counts as valid. Only an "ERR" reply clears validity.
-                if (ushort.TryParse(list[0], out value))
+                if (ushort.TryParse(list[0].Split(';')[0], out value))
                 {
                     reg.Value = value;
                 }
