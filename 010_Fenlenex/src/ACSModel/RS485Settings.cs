@@ -71,8 +71,8 @@ namespace Fenlenex.ACSModel
             // isAvailable always returns true, so this guard never skips the transfer.
             if (isAvailable() == true)
             {
-                // Exceptions from either send are swallowed; if the ID send throws, the baud rate
-                // is not sent and the caller gets no error.
+                // Exceptions from either send are passed on to the caller; if the ID send throws,
+                // the baud rate is not sent.
                 try
                 {
                     SendDriveValue(ACSCommAPI.Instance.MODBUSID, this.ModbusID);
@@ -80,6 +80,7 @@ namespace Fenlenex.ACSModel
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
