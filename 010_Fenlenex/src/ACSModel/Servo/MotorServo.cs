@@ -471,6 +471,7 @@ namespace Fenlenex.ACSModel.Servo
                                     return false;
                                 }
                             }
+                            acsR = ACSLinkManager.Instance.CurrentLink().SendString("MANMODE=0", false);
                         }
                         else
                         {
@@ -568,6 +569,7 @@ namespace Fenlenex.ACSModel.Servo
                             return false;
                         }
                         acsR = ACSCommAPI.Instance.AEN.Set(1);
+                        acsR = ACSLinkManager.Instance.CurrentLink().SendString("MANMODE=0", false);
                     }
                 }
                 else
