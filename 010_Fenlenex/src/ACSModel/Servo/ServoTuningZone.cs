@@ -52,8 +52,8 @@ namespace Fenlenex.ACSModel.Servo
 
        public double Y_Range
        {
-           // Min minus Max, unlike X_Range, so this is negative whenever Y_Max is above Y_Min.
-           get { return Y_Min - Y_Max; }
+           // Max minus Min, like X_Range, so this is positive whenever Y_Max is above Y_Min.
+           get { return Y_Max - Y_Min; }
        }
 
        public Color BorderColor { get; set; }
