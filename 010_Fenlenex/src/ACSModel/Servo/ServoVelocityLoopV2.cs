@@ -263,7 +263,7 @@ namespace Fenlenex.ACSModel.Servo
         }
 
         /// <summary>
-        /// Fallback order: the drive's FIV, then the motor's catalog value, then KP_Default.
+        /// Fallback order: the drive's FIV, then the motor's catalog value, then Fvi_Default.
         /// </summary>
         private decimal Fvi_Calc
         {
@@ -273,7 +273,7 @@ namespace Fenlenex.ACSModel.Servo
                 {
                     if (Fvi10to1 == 0)
                     {
-                        return KP_Default;
+                        return Fvi_Default;
                     }
                     return Fvi10to1;
                 }
