@@ -184,7 +184,10 @@ namespace Fenlenex.ACSModel.SoftScope
                 {
                     throw exc;
                 }
-                updating = false;
+                finally
+                {
+                    updating = false;
+                }
                 // Nothing was read, so the state stays Collecting.
                 if (subData.Count > 0)
                 {
