@@ -428,9 +428,8 @@ namespace Fenlenex.ACSModel
                         if (null != FenlenexActuator
                             && newValue != FenlenexActuator.Stroke.Value)
                         {
-                            // Writes Value directly, i.e. the raw stored number, not a unit
-                            // conversion.
-                            FenlenexActuator.Stroke.Value = newValue;
+                            // Converts the user-unit number to the stored system value.
+                            FenlenexActuator.Stroke.Value = new UserDistanceMeasurement(FenlenexActuator.Stroke) { Value = newValue }.SystemValue;
                             this.UpdateAndEnforceRangeOfMotion();
                         }
                         break;
@@ -889,18 +888,18 @@ namespace Fenlenex.ACSModel
         /// if the aboslute difference between the sw limit negative and the position is less than the instroke crtieria, then return true
         public bool IsAtNegativeSoftwareLimit()
         {
-            // Compares magnitudes only, so position -50 counts as at a limit of +50; with a
-            // tolerance of 1, any position whose absolute value is within 1 of 50 matches.
-            decimal positionDifference = Math.Abs(Math.Abs(ACSCommAPI.Instance.CurrentPosition()) -
-            Math.Abs(this.Drive.SafetyAndMotionSettings.PositiveNegativeLimits.SWNegativeLimit.SystemValue));
+            // Compares signed positions; with a tolerance of 1, any position within 1 of the
+            // limit matches.
+            decimal positionDifference = Math.Abs(ACSCommAPI.Instance.CurrentPosition() -
+            this.Drive.SafetyAndMotionSettings.PositiveNegativeLimits.SWNegativeLimit.SystemValue);
 
             return (positionDifference <= this.Drive.SafetyAndMotionSettings.InPositionCriteria.Position.SystemValue);
         }
         /// if the aboslute difference between the sw limit positive and the position is less than the instroke crtieria, then return true
         public bool IsAtPositiveSoftwareLimit()
         {
-            decimal positionDifference = Math.Abs(Math.Abs(ACSCommAPI.Instance.CurrentPosition()) -
-            Math.Abs(this.Drive.SafetyAndMotionSettings.PositiveNegativeLimits.SWPositiveLimit.SystemValue));
+            decimal positionDifference = Math.Abs(ACSCommAPI.Instance.CurrentPosition() -
+            this.Drive.SafetyAndMotionSettings.PositiveNegativeLimits.SWPositiveLimit.SystemValue);
 
             return (positionDifference <= this.Drive.SafetyAndMotionSettings.InPositionCriteria.Position.SystemValue);
         }
