@@ -46,9 +46,9 @@ namespace Fenlenex.ACSModel
                     catch (Exception ex)
                     {
                         System.Diagnostics.Trace.WriteLine(string.Format("exception: {0}", ex.Message));
-                        // The exception is rethrown after tracing, and _instance has already been
-                        // assigned, so the next call to Instance returns the empty catalog instead
-                        // of retrying the load.
+                        // The exception is rethrown after tracing, and _instance is cleared first,
+                        // so the next call to Instance retries the load.
+                        _instance = null;
                         throw;
                     }
                 }
