@@ -34,13 +34,13 @@ namespace Fenlenex.ACSModel
                 // getter.
                 if (_instance == null)
                 {
-                    _instance = new FenlenexStepperMotorCatalog();
+                    FenlenexStepperMotorCatalog catalog = new FenlenexStepperMotorCatalog();
 
                     // Deserialize from XML
-                    string pathname = _instance.CatalogPathname();
+                    string pathname = catalog.CatalogPathname();
                     // Deserialize replaces _instance itself, so the object created just above only
                     // serves to find the path.
-                    _instance.Deserialize(pathname);
+                    catalog.Deserialize(pathname);
                 }
                 return _instance;
             }
