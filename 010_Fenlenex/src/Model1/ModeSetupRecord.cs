@@ -22,6 +22,7 @@ namespace Fenlenex.Model1
         private UserAccelerationMeasurement _acceleration;
         private UserAccelerationMeasurement _deceleration;
         private PercentMeasurement _forcePercent;
+        private bool _sendFailed;
 
         public ModeSetupRecord()
         {
@@ -107,6 +108,8 @@ namespace Fenlenex.Model1
         public void Run()
         {
             SendSettingsToDrive();
+            if (_sendFailed)
+                throw new InvalidOperationException("The preset could not be written to the drive.");
             SendDriveCommand(ACSCommAPI.Instance.iRUN, (int)this.Num);
         }
 
@@ -146,6 +149,7 @@ namespace Fenlenex.Model1
             // Any failure is only traced, and the rest of the writes in the try block are skipped.
             // The drive can be left with a partly updated preset, and the caller is not told.
             ACSCommAPI acs = ACSCommAPI.Instance;
+            _sendFailed = false;
             try
             {
                 SendDriveValue(acs.iSP, (int)this.Num, this._positionLabel );
@@ -158,6 +162,7 @@ namespace Fenlenex.Model1
             }
             catch (Exception ex)
             {
+                _sendFailed = true;
                 Trace.WriteLine(string.Format("exception: {0}", ex.Message));
             }
         }
