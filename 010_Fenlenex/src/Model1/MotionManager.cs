@@ -382,6 +382,7 @@ namespace Fenlenex.Model1
             {
                 _IndexMoveDelta = value;
                 OnPropertyChanged(MotionManagerProperty.IndexMoveDelta);
+                OnPropertyChanged(MotionManagerProperty.IncrementalMoveDelta);
             }
         }
 
@@ -558,6 +559,7 @@ namespace Fenlenex.Model1
                 {
                     _isInPosition = value;
                     OnPropertyChanged(MotionManagerProperty.isInPosition);
+                    OnPropertyChanged(MotionManagerProperty.isMotionComplete);
                 }
         	}
         }
@@ -620,9 +622,8 @@ namespace Fenlenex.Model1
                 if (!_handlingPropertyChange)
                 {
                     _handlingPropertyChange = true;
-                    // The name sent is the enum member's name. IndexMoveDelta and isInPosition are
-                    // sent for IncrementalMoveDelta and isMotionComplete, so listeners must match
-                    // on those enum names.
+                    // The name sent is the enum member's name. IncrementalMoveDelta and
+                    // isMotionComplete also raise IndexMoveDelta and isInPosition respectively.
                     PropertyChanged(this, new PropertyChangedEventArgs(property.ToString()));
                     _handlingPropertyChange = false;
                 }
@@ -677,6 +678,8 @@ namespace Fenlenex.Model1
             isEnabled,
             isHomed,
             isInPosition,
+            IncrementalMoveDelta,
+            isMotionComplete,
         }
     }
 }
