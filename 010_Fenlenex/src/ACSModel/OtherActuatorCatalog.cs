@@ -130,11 +130,17 @@ namespace Fenlenex.ACSModel
         {
             XmlSerializer xs = new XmlSerializer(this.GetType());
             var tr = new StreamReader(CatalogPathname());
-            OtherActuatorCatalog cat = (OtherActuatorCatalog)xs.Deserialize(tr);
-            // A freshly loaded catalog counts as saved.
-            cat.UnsavedChanges = false;
-            _instance = cat;
-            tr.Close();
+            try
+            {
+                OtherActuatorCatalog cat = (OtherActuatorCatalog)xs.Deserialize(tr);
+                // A freshly loaded catalog counts as saved.
+                cat.UnsavedChanges = false;
+                _instance = cat;
+            }
+            finally
+            {
+                tr.Close();
+            }
         }
     }//class
 }
