@@ -49,7 +49,7 @@ namespace Fenlenex.ACSModel.SoftScope
                     }
                 }
 
-                for (int i = 0; i < calculatedValues_.Length; i++)
+                for (int i = 0; inputSeries_.Points.Count > 0 && i < calculatedValues_.Length; i++)
                 {
                     calculatedValues_[i] = calculatedValues_[i]/inputSeries_.Points.Count;
                 }
@@ -168,7 +168,7 @@ namespace Fenlenex.ACSModel.SoftScope
                     max = new double[inputSeries_.Points[0].YValues.Length];
                 }
 
-                for (int i = 0; i < min.Length; i++)
+                for (int i = 0; inputSeries_.Points.Count > 0 && i < min.Length; i++)
                 {
                     // Seeded from the first point rather than from the type's extreme values, so
                     // the result always lies within the real data.
@@ -190,7 +190,7 @@ namespace Fenlenex.ACSModel.SoftScope
                     }
                 }
 
-                for (int i = 0; i < calculatedValues_.Length; i++)
+                for (int i = 0; inputSeries_.Points.Count > 0 && i < calculatedValues_.Length; i++)
                 {
                     // For example, a column ranging from -2 to 6 gives (−2 + 6) / 2 = 2.
                     calculatedValues_[i] = (min[i] + max[i])/2.0;
@@ -244,7 +244,7 @@ namespace Fenlenex.ACSModel.SoftScope
                     }
                 }
 
-                for (int i = 0; i < calculatedValues_.Length; i++)
+                for (int i = 0; inputSeries_.Points.Count > 0 && i < calculatedValues_.Length; i++)
                 {
                     calculatedValues_[i] = calculatedValues_[i]/inputSeries_.Points.Count;
                     // For example, values 3 and −3 have squares summing to 18. Dividing by 2 gives
