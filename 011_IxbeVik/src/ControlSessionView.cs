@@ -52,6 +52,7 @@ namespace IxbeVik
         {
             if (disposing)
             {
+                Session.OnWaypointsUpdated -= new Session.WaypointsUpdatedHandler(Session_OnWaypointsUpdated);
                 if (components != null)
                 {
                     components.Dispose();
