@@ -369,9 +369,6 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
                 // A successful pass clears the recovery flag and goes back to the 100 ms interval.
                 // After an error the timer runs at 5000 ms, and only the first failure in a row
                 // shows a message box. Later failures stay quiet until a read succeeds.
-                pollTimerRecoveringFromError = false;
-                pollTimer_.Interval = pollTimerPollInterval;
-
                 decimal value = 0;
                 try
                 {
@@ -396,6 +393,8 @@ DriveActuatorMotorAssembly.Instance.Drive.AnalogOutputSettings.OutputUnits.ToStr
                     DriveActuatorMotorAssembly.Instance.Drive.AnalogInputSettings.InputCurrent.Value = value;
                     break;
                 };
+                pollTimerRecoveringFromError = false;
+                pollTimer_.Interval = pollTimerPollInterval;
                 
             }
             catch (Exception ex)
