@@ -39,8 +39,8 @@ namespace IxbeVik
                     {
                         return;
                     }
-                    // This flag reaches SwitchDriveToStandaloneOperation only on the serial tab.
-                    // The Ethernet branch always passes true.
+                    // This flag reaches SwitchDriveToStandaloneOperation on the serial and
+                    // Ethernet tabs.
                     SaveToFlash = false;
                 }
                 // Finalizing the session comes before the early returns further down. If the user
@@ -106,9 +106,8 @@ namespace IxbeVik
                                 return;
                             }
                         }
-                        // Flash is always saved here, even in Monitor Only mode, because
-                        // SaveToFlash is not used on this tab.
-                        if (SwitchDriveToStandaloneOperation(true) == false)
+                        // Flash is saved here unless Monitor Only mode cleared SaveToFlash.
+                        if (SwitchDriveToStandaloneOperation(SaveToFlash) == false)
                         {
                             if (System.Windows.Forms.MessageBox.Show(
                                 "Continue with disconnect?", "Continue?",
