@@ -336,8 +336,8 @@ namespace IxbeVik
             // - Must detect the new move "started" before looking for it to be "done".  Someone else could be moving the drive too.
             _timeToWaitForMoveStart = Properties.Settings.Default.SequenceMoveTimeoutMs;
             // The handler is attached before the move is issued so the countdown covers the
-            // start-up delay. _MoveStartTimer detaches itself when the countdown expires, so each
-            // call adds only one subscription.
+            // start-up delay. Any earlier subscription is removed first, so only one is active.
+            pollTimer_.Tick -= _MoveStartTimer;
             pollTimer_.Tick += _MoveStartTimer;
             
             // Attempt to initiate the Run
