@@ -57,9 +57,10 @@ namespace IxbeVik
             bool teachModeSetupMove = motionManager != null && DriveActuatorMotorAssembly.Instance.MotionManager.HostInControl && 
                                        radioButtonSoftwareControlled.Checked;
 
-            // motionManager is dereferenced here without the null check used above, so this method
-            // expects a MotionManager to exist when it runs.
-            motionManager.TeachEnabled = teachModeSetupMove && 
+            // TeachEnabled is set only when a MotionManager exists, matching the null checks used
+            // above.
+            if (motionManager != null)
+                motionManager.TeachEnabled = teachModeSetupMove && 
                                               (dataGridViewModeSetupPositions.CurrentRow != null);
 
             // With the Motion Manager enabled, teaching copies its whole profile; otherwise only
