@@ -497,6 +497,11 @@ namespace IxbeVik
         {
             e.DrawBackground();
 
+            if (e.Index < 0)
+            {
+                return;
+            }
+
             string motorModel = comboBoxActuatorFenlenexMotorOption.GetItemText(comboBoxActuatorFenlenexMotorOption.Items[e.Index]);
             string description = string.Empty;
 
@@ -548,6 +553,11 @@ namespace IxbeVik
         private void _comboBoxActuatorRotaryMotorOption_DrawItem(object sender, DrawItemEventArgs e)
         {
             e.DrawBackground();
+
+            if (e.Index < 0)
+            {
+                return;
+            }
 
             string motorModel = comboBoxActuatorRotaryMotorOption.GetItemText(comboBoxActuatorRotaryMotorOption.Items[e.Index]);
             string description = string.Empty;
