@@ -246,13 +246,12 @@ namespace IxbeVik
                     selectedModelSize.SupportedServoMotorOptions = partList;
 
                     partList = new List<string>();
-                    foreach (string motorModel in selectedModelSize.SupportedServoMotorOptions)
+                    foreach (string motorModel in selectedModelSize.SupportedMotorOptions)
                     {
                         if (Fenlenex.ACSModel.FenlenexStepperMotorCatalog.Instance.ContainsKey(motorModel))
                         {
-                            // The stepper catalog is looked up by the servo option names, and its
-                            // matches replace the stepper option list, so a name must exist in
-                            // both catalogs to survive.
+                            // The stepper catalog is looked up by the stepper option names, and its
+                            // matches replace the stepper option list.
                             if (Fenlenex.ACSModel.FenlenexStepperMotorCatalog.Instance
                                 ._theCatalog[motorModel]
                                 .PartNumber.Value ==
