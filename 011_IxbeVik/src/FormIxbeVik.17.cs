@@ -94,6 +94,7 @@ namespace IxbeVik
                     string sizeName = comboBoxActuatorRotaryModel.SelectedItem.ToString();
                     bool revolutionsToDegrees = false;
                     bool degreesToRevolutions = false;
+                    bool limitsReset = false;
                     DriveActuatorMotorAssembly.Instance.FenlenexActuator.ModelName.Value = modelName;
                     FenlenexActuatorModelSizeCatalogEntry sizeEntry = FenlenexActuatorCatalog.Instance.SupportedModels[modelName].SupportedSizes[sizeName];
                     DriveActuatorMotorAssembly.Instance.FenlenexActuator.Size.Value = sizeName;
@@ -158,6 +159,7 @@ namespace IxbeVik
                     if (DriveActuatorMotorAssembly.Instance.Stroke.SystemValue != max)
                     {
                         DriveActuatorMotorAssembly.Instance.SetStrokeInMM(max);
+                        limitsReset = true;
                         DriveActuatorMotorAssembly.Instance.UpdateAndEnforceRangeOfMotion();
                         DriveActuatorMotorAssembly.Instance.setPositionLimitsToExtremeValues();
                         enforceMotionLimits();
@@ -274,6 +276,11 @@ namespace IxbeVik
                         DriveActuatorMotorAssembly.Instance.MotionManager.JogVelocity.Value *= factor;
                         DriveActuatorMotorAssembly.Instance.MotionManager.JogAcceleration.Value *= factor;
                         DriveActuatorMotorAssembly.Instance.MotionManager.JogDeceleration.Value *= factor;
+                        if (limitsReset)
+                        {
+                            DriveActuatorMotorAssembly.Instance.setPositionLimitsToExtremeValues();
+                            enforceMotionLimits();
+                        }
                     }
 
                     // An open tuning filter window is closed so it does not keep values based on
