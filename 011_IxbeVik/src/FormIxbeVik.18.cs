@@ -457,11 +457,11 @@ namespace IxbeVik
                                     }
                                     break;
                                 case ACSCommLink.ACSCommAPI.MotorTypeEnum.Stepper:
-                                    foreach (object o in comboBoxActuatorFenlenexMotorOption.Items)
+                                    foreach (object o in comboBoxActuatorRotaryMotorOption.Items)
                                     {
                                         if (o.ToString().ToLower() == FenlenexActuatorOtherMotorString.ToLower())
                                         {
-                                            comboBoxActuatorFenlenexMotorOption.SelectedItem = o;
+                                            comboBoxActuatorRotaryMotorOption.SelectedItem = o;
                                             break;
                                         }
                                     }
