@@ -400,8 +400,11 @@ namespace IxbeVik
             UpdatePreviousMaximumVelocity();
             enforceMotionLimits();
 
-            // This call runs without a null check, unlike the guarded call above.
-            _formMotionManager.motionManagerParametersInitializeFromModel();
+            // This call runs only when the motion manager form exists, like the call above.
+            if (_formMotionManager != null)
+            {
+                _formMotionManager.motionManagerParametersInitializeFromModel();
+            }
             if (_formTuningFilter != null)
             {
                 _formTuningFilter.InitializeControlsFromModel();
@@ -475,8 +478,8 @@ namespace IxbeVik
                 // so that SWNeg <= ZoneNeg <= ZonePos <= SWPos. For example, with a range of
                 // 0..100, software limits of -5 and 80 and zones of 90 and 10, the result is SW
                 // 0..80 and zone 10..80.
-                settings.ZonePositiveLimit.Value = boundedValue(swNegativeLimit,Math.Max(zoneNegativeLimit,zonePositiveLimit),swPositiveLimit);
-                settings.ZoneNegativeLimit.Value = boundedValue(swNegativeLimit,Math.Min(zoneNegativeLimit,zonePositiveLimit),swPositiveLimit);
+                settings.ZonePositiveLimit.Value = boundedValue(settings.SWNegativeLimit.Value,Math.Max(zoneNegativeLimit,zonePositiveLimit),settings.SWPositiveLimit.Value);
+                settings.ZoneNegativeLimit.Value = boundedValue(settings.SWNegativeLimit.Value,Math.Min(zoneNegativeLimit,zonePositiveLimit),settings.SWPositiveLimit.Value);
             }
         }
 

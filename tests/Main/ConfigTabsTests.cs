@@ -326,6 +326,14 @@ namespace IxbeVik.Tests.Main
                 var limits = TheDrive.SafetyAndMotionSettings.PositiveNegativeLimits;
                 Assert.Equal(4m, limits.SWPositiveLimit.Max - limits.SWNegativeLimit.Min);
                 Assert.Equal(limits.SWPositiveLimit.Max, Number(w.Get<ControlNumericConfig>("controlNumericScrollLimitConfigPosSoftwareLimit")).Maximum);
+
+                // Software limits set the wrong way round are swapped, and the zones kept inside them.
+                limits.SWNegativeLimit.Value = 3m;
+                limits.SWPositiveLimit.Value = 1m;
+                limits.ZoneNegativeLimit.Value = 0.5m;
+                limits.ZonePositiveLimit.Value = 3.5m;
+                w.Call("enforceMotionLimits");
+                Assert.Equal(new[] { 1m, 1m, 3m, 3m }, new[] { limits.SWNegativeLimit.Value, limits.ZoneNegativeLimit.Value, limits.ZonePositiveLimit.Value, limits.SWPositiveLimit.Value });
             }
             finally { w.Dispose(); DriveActuatorMotorAssembly.nullifyInstance(); }
         }
