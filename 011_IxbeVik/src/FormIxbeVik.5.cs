@@ -25,9 +25,8 @@ namespace IxbeVik
 
       //IO settings may only be modified while in control and with the drive disabled
       bool enableMotionSettings = (DriveActuatorMotorAssembly.Instance.MotionManager.HostInControl && !DriveActuatorMotorAssembly.Instance.MotionManager.isEnabled) || _isOfflineMode;
-      // Group boxes are only switched on here. They are switched off at the end, but only if no
-      // mode rule returned early, so a failing rule leaves their Enabled state as it was before
-      // the call.
+      // Group boxes are switched on or off here, before any mode rule can return early, so a
+      // failing rule still leaves them matching the current control and enable state.
       if (enableMotionSettings)
       {
         groupBoxDigitalInputControl.Enabled = true;
@@ -35,6 +34,14 @@ namespace IxbeVik
         groupBoxDigitalOutputs.Enabled = true;
         groupBoxIOCommands.Enabled = true;
         groupBoxBrakeConfig.Enabled = true;
+      }
+      else
+      {
+        groupBoxDigitalInputControl.Enabled = false;
+        groupBoxDigitalInputs.Enabled = false;
+        groupBoxDigitalOutputs.Enabled = false;
+        groupBoxIOCommands.Enabled = false;
+        groupBoxBrakeConfig.Enabled = false;
       }
 
       //................................................................
