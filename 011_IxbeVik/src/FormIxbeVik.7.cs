@@ -575,11 +575,13 @@ namespace IxbeVik
                                         listOfOptionsToUseForInput2 = new string[] { inputConfigSettingToString(DigitalInputConfiguration.General) };
                                     }
                                 }
-                                // Inputs 1 and 2 are only given their option lists here. The list
-                                // overload of updateConfigurableInputControl is not called for
-                                // them, so this path never applies their stored values.
+                                // Inputs 1 and 2 are given their option lists here and then set
+                                // to their stored values with the list overload of
+                                // updateConfigurableInputControl.
                                 this.hardwireIOConfigurations(comboBoxInput1, listOfOptionsToUse4);
                                 this.hardwireIOConfigurations(comboBoxInput2, listOfOptionsToUseForInput2);
+                                this.updateConfigurableInputControl(comboBoxInput1, ioConfig.DigIn1, listOfOptionsToUse4);
+                                this.updateConfigurableInputControl(comboBoxInput2, ioConfig.DigIn2, listOfOptionsToUseForInput2);
 
                                 this.updateConfigurableInputControl(comboBoxInput3, ioConfig.DigIn3);
                                 this.updateConfigurableInputControl(comboBoxInput4, ioConfig.DigIn4);
