@@ -41,8 +41,11 @@ namespace IxbeVik
         /// </summary>
         private void OnClosing(object sender, FormClosingEventArgs e)
         {
-            Visible = false;
-            e.Cancel = true;
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                Visible = false;
+                e.Cancel = true;
+            }
             base.OnClosing(e);
         }
 
