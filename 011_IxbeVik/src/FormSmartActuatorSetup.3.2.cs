@@ -100,7 +100,8 @@ namespace IxbeVik
 			// Waits at most 2000 ms for the move to start. MoveStartTimer counts this down on each
 			// poll tick.
 			_timeToWaitForMoveStart = 2000; // 2 seconds to wait for start of move
-			// The handler is added on every call and removed only on timeout.
+			// Any earlier handler is removed first, so only one is attached at a time.
+			pollTimer_.Tick -= MoveStartTimer;
 			pollTimer_.Tick += new EventHandler(MoveStartTimer);
 			try {
 				int textBoxSequenceIndex = theDrive_.Drive.MotionSequencer.RunNext();
