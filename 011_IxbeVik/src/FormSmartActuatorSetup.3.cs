@@ -292,9 +292,9 @@ namespace IxbeVik
                 this.tabPageOffline.Enabled = true;
 
                 ResetGUI();
-                return;
             }
-
+            else
+            {
             // connect
            
             switch (tabControlCommunication.SelectedIndex)
@@ -411,6 +411,7 @@ namespace IxbeVik
                     textBoxDriveName.Text = "";
                     break;
 
+            }
             }
 
             buttonDriveConnect.Text = _driveConnected ? "Disconnect" : "Connect";
