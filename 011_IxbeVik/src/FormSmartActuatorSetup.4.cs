@@ -46,7 +46,7 @@ namespace IxbeVik
 
                     // Raises numericUpDownConfigStroke_ValueChanged when the value differs, and
                     // that handler writes the stroke back into the drive.
-                    numericUpDownActuatorFenlenexStroke.Value = theDrive_.Stroke.SystemValue; // and then this.
+                    numericUpDownActuatorFenlenexStroke.Value = Math.Min(Math.Max(theDrive_.Stroke.SystemValue, numericUpDownActuatorFenlenexStroke.Minimum), numericUpDownActuatorFenlenexStroke.Maximum); // and then this.
                     toolTip1.SetToolTip(numericUpDownActuatorFenlenexStroke, selectedModelSize.Stroke.RangeToString());
 
                     theDrive_.ConfiguredActuatorType = DriveActuatorMotorAssembly.ActuatorType.FenlenexModelIdentified; // attempt to set (probably already) to Fenlenex...
