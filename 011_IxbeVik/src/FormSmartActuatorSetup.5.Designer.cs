@@ -88,11 +88,7 @@ namespace IxbeVik {
             this.numericUpDownAnalogPositionForce.Name = "numericUpDownAnalogPositionForce";
             this.numericUpDownAnalogPositionForce.Size = new System.Drawing.Size(80, 20);
             this.numericUpDownAnalogPositionForce.TabIndex = 3;
-            this.numericUpDownAnalogPositionForce.Value = new decimal(new int[] {
-            pollTimerPollInterval,
-            0,
-            0,
-            0});
+            this.numericUpDownAnalogPositionForce.Value = this.numericUpDownAnalogPositionForce.Maximum;
             this.numericUpDownAnalogPositionForce.ValueChanged += new System.EventHandler(this.numericUpDownAnalogPositionForce_ValueChanged);
             //
             // label19
