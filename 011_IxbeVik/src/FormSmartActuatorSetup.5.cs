@@ -695,11 +695,10 @@ namespace IxbeVik
             pnl.SWPositiveLimit.Value = System.Math.Max(swNeg, swPos);
             pnl.SWNegativeLimit.Value = System.Math.Min(swNeg, swPos);
             // The zone limits are ordered the same way and then clamped inside the clamped
-            // software limits, so a zone never reaches past a software limit. swNeg and swPos here
-            // are the values before the swap. If they were reversed, boundedValue gets a lower
-            // bound above its upper bound.
-            pnl.ZonePositiveLimit.Value = this.boundedValue(swNeg, System.Math.Max(zNeg, zPos), swPos);
-            pnl.ZoneNegativeLimit.Value = this.boundedValue(swNeg, System.Math.Min(zNeg, zPos), swPos);
+            // software limits, so a zone never reaches past a software limit. The bounds here are
+            // the ordered software limits read back after the swap.
+            pnl.ZonePositiveLimit.Value = this.boundedValue(pnl.SWNegativeLimit.Value, System.Math.Max(zNeg, zPos), pnl.SWPositiveLimit.Value);
+            pnl.ZoneNegativeLimit.Value = this.boundedValue(pnl.SWNegativeLimit.Value, System.Math.Min(zNeg, zPos), pnl.SWPositiveLimit.Value);
         }
         
         /// <summary>
