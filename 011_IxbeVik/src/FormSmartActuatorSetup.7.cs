@@ -139,7 +139,7 @@ namespace IxbeVik
             if (isDriveModeIndexed())
             {
                 MotionManager mm = theDrive_.MotionManager;
-                bool isMoveEnabled = (mm != null && mm.HostInControl && mm.isEnabled);
+                bool isMoveEnabled = value && (mm != null && mm.HostInControl && mm.isEnabled);
                 bool theRunInProgress = theDrive_.Drive.MotionSequencer.RunInProgress;
 
                 // While a sequencer run is in progress, executing a move and Motion Manager
@@ -475,7 +475,7 @@ namespace IxbeVik
                 dest.Velocity.Value = _modeSetupClipboard.Velocity.Value;
                 dest.Accel.Value = _modeSetupClipboard.Accel.Value;
                 dest.Decel.Value = _modeSetupClipboard.Decel.Value;
-                dest.ForcePercent = _modeSetupClipboard.ForcePercent;
+                dest.ForcePercent.Value = _modeSetupClipboard.ForcePercent.Value;
             }
 
             // Limits are enforced again after pasting, since the clipboard may hold values from a
