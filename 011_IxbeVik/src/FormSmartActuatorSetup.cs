@@ -825,8 +825,7 @@ namespace IxbeVik
             if (theDrive_ == null)
             {
                 theDrive_ = new DriveActuatorMotorAssembly(new DriveSetup(
-                            new DriveSetup.SetupRecord(
-                                (row_DriveSetup)dataModelDriveInformation.DataSource)))
+                            ((DriveSetup.SetupRecord[])dataModelDriveInformation.DataSource)[0]))
                                     {
                                         OfflineSetupFlag = defaultSettings_.OfflineSetup
                                     };
@@ -1078,8 +1077,8 @@ namespace IxbeVik
             labelUnitsHomeOffset.Text = drive_.Actuator.PositionUnits.DisplayUnits;
 
 
-            // A selection must exist in comboBoxAnalogIOUnits before this is called.
-            labelUnitsAnalogInput.Text = comboBoxAnalogIOUnits.SelectedItem.ToString();
+            // With no selection in comboBoxAnalogIOUnits the label is left empty.
+            labelUnitsAnalogInput.Text = Convert.ToString(comboBoxAnalogIOUnits.SelectedItem);
 
             // Update GUI Text
             FormSetupHelpers.macroUpdate(ref theDrive_, ref richTextBoxDriveInfo);
@@ -1325,7 +1324,8 @@ namespace IxbeVik
             // The bar runs 0 to 100 over the span from value to driveSIMax: with value 10,
             // driveSIMax 110 and a box showing 60, it is set to (60 - 10) / (110 - 10) * 100 = 50.
             // The cast to int truncates toward zero.
-            trackBar.Value = (int)((numericMaxUpDown.Value - displayMinOfController) / (displayMaxOfController - displayMinOfController) * 100);
+            if (displayMaxOfController != displayMinOfController)
+                trackBar.Value = (int)((numericMaxUpDown.Value - displayMinOfController) / (displayMaxOfController - displayMinOfController) * 100);
         }
 
 
@@ -1670,10 +1670,11 @@ namespace IxbeVik
 
                 else
                 {
-                    // ModelFile follows the new name only after a successful write.
-                    // CurrentFilePathname still names the earlier file, so a later Save goes
-                    // there.
+                    // ModelFile and CurrentFilePathname follow the new name only after a
+                    // successful write, so a later Save goes there.
                     theDrive_.Setup.ModelFile = saveFileDialog1.FileName;
+                    CurrentFilePathname = saveFileDialog1.FileName;
+                    toolStripStatusLabelCurrentFilename.Text = "Working File: " + CurrentFilePathname;
                 }
             }
         }
@@ -1711,7 +1712,7 @@ namespace IxbeVik
                 // any connection attempt.
                 theDrive_ = new DriveActuatorMotorAssembly(
                     new DriveSetup(
-                        new DriveSetup.SetupRecord((row_DriveSetup)dataModelDriveInformation.DataSource)))
+                        ((DriveSetup.SetupRecord[])dataModelDriveInformation.DataSource)[0]))
                             {
                                 OfflineSetupFlag = defaultSettings_.OfflineSetup
                             };
@@ -1836,6 +1837,9 @@ namespace IxbeVik
 
                     // The marker is removed, so any data on the same line is parsed with the rest.
                     s = s.Replace("[begin]", "");
+                    // When the marker stands alone, the data is on the next line.
+                    if (s.Trim().Length == 0)
+                        s = Model1.INIFile.GetNextLineFromFile(sourceData);
 
                     row_DriveSetup savedDetails = new row_DriveSetup();
                     // A record's ModelFile is the path it was read from.
