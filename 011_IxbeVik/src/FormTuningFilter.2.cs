@@ -74,13 +74,15 @@ namespace IxbeVik
 			}
 			else
 			{
-				// A failed disable is ignored so the button and state are still reset.
+				// A failed disable is reported and the button and state are left as running.
 				try
 				{
 					manager.DisableDrive();
 				}
-				catch
+				catch (Exception exception)
 				{
+					MessageBox.Show(string.Format("Disable request failed: {0}", exception.Message), "ERROR");
+					return;
 				}
 				// A negative force percent is made positive again when the test stops.
 				if (manager.ForcePercent.Value < 0)
