@@ -42,7 +42,8 @@ namespace IxdaTra
             try
             {
                 // Division by zero on doubles gives Infinity or NaN instead of throwing, so the
-                // catch does not reject a zero accel, decel or velocity.
+                // catch does not reject a zero accel, decel or velocity; the infinite cruise time
+                // of a zero velocity is rejected below.
                 TimeToAccel = constv_ / accel_;
                 TimeToDecel = constv_ / decel_;
                 // Example: constv 100, accel 500 gives TimeToAccel 0.2 s and AccelDistance
@@ -54,6 +55,7 @@ namespace IxdaTra
                 // cruise, taking 0.3 s at 100 units/s.
                 ConstVelocityDistance = stroke_ - AccelDistance - DecelDistance;
                 TimeAtConstVelocity = ConstVelocityDistance / constv_;
+                if (double.IsInfinity(TimeAtConstVelocity)) return ProfileCalculationResults.ERROR_INPUT;
             }
             catch { return ProfileCalculationResults.ERROR_INPUT; }
 

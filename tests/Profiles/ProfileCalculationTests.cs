@@ -26,6 +26,10 @@ namespace IxbeVik.Tests.Profiles
             Assert.Equal(50, trap.Zone1.Points.Count);
             Assert.Equal(100, trap.Zone2.Points.First().Velocity, 6);
             Assert.Equal(50, trap.Zone3.Points.Last().Position, 1);
+
+            // A move with no velocity never cruises to the stroke, and is refused.
+            trap.SetConstV(0);
+            Assert.Equal(ProfileCalculationResults.ERROR_INPUT, trap.Calculate());
         }
 
         [Fact]
