@@ -50,6 +50,10 @@ namespace IxdaTra
                 DecelDistance = decel_ / 2d * Math.Pow(TimeToDecel, 2);
                 TotalAccAndDecDistance = AccelDistance + DecelDistance;
                 MaxVelocityReached = accel_ * TimeToAccel;
+                // A zero accel or decel gives NaN or infinite times and peak. The input is refused
+                // only after the peak is set, so a caller that caps its velocity by it sees NaN
+                // and keeps its velocity.
+                if (accel_ == 0 || decel_ == 0) return ProfileCalculationResults.ERROR_INPUT;
             }
             catch { return ProfileCalculationResults.ERROR_INPUT; }
 
