@@ -144,8 +144,8 @@ namespace Fenlenex.Units
         }
 
         /// <summary>
-        /// Bad text becomes 0 Hz after a trace line, and the result has default range and
-        /// precision, not those of the value being edited.
+        /// Bad text is passed on as an error after a trace line, and the result has default range
+        /// and precision, not those of the value being edited.
         /// </summary>
         public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
         {
@@ -156,13 +156,13 @@ namespace Fenlenex.Units
             decimal dval = default(decimal);
             try
             {
-                // Invariant culture: "10.5" parses, "10,5" does not.
-                dval = (decimal)t.ConvertFromInvariantString(valueStr); // This will be a string like "10"
+                // Parsed with the culture argument, the one the shown text is written in.
+                dval = (decimal)t.ConvertFromString(context, culture, valueStr); // This will be a string like "10"
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(string.Format("FrequencyMeasurementConverter.ConvertFrom exception: {0}", ex.Message));
-                dval = default(decimal);
+                throw;
             }
 
             return new FrequencyMeasurement { Value = dval}; 
