@@ -113,24 +113,29 @@ namespace Fenlenex.ACSModel
             {
                 XmlSerializer serializer = new XmlSerializer(GetType());
                 StreamReader reader = new StreamReader(CatalogPathname());
-                XmlReaderSettings settings = new XmlReaderSettings();
-                // DTDs are rejected and no external resolver is used, so the file cannot pull in
-                // outside content.
-                settings.DtdProcessing = DtdProcessing.Prohibit;
-                settings.XmlResolver = null;
-                OtherStepperMotorCatalog catalog = (OtherStepperMotorCatalog)serializer.Deserialize(XmlReader.Create(reader, settings));
-            
-                // Keys are authoritative: each motor's model name is reset to its dictionary key
-                // after loading.
-                foreach (KeyValuePair<String, MotorStepper> kvp in catalog._theCatalog)
+                try
                 {
-                    kvp.Value.MotorModel.Value = kvp.Key;
-                }
+                    XmlReaderSettings settings = new XmlReaderSettings();
+                    // DTDs are rejected and no external resolver is used, so the file cannot pull in
+                    // outside content.
+                    settings.DtdProcessing = DtdProcessing.Prohibit;
+                    settings.XmlResolver = null;
+                    OtherStepperMotorCatalog catalog = (OtherStepperMotorCatalog)serializer.Deserialize(XmlReader.Create(reader, settings));
 
-                // The loaded object's UnsavedChanges is not serialized, so it starts false.
-                _instance = catalog;
-                
-                reader.Close();
+                    // Keys are authoritative: each motor's model name is reset to its dictionary key
+                    // after loading.
+                    foreach (KeyValuePair<String, MotorStepper> kvp in catalog._theCatalog)
+                    {
+                        kvp.Value.MotorModel.Value = kvp.Key;
+                    }
+
+                    // The loaded object's UnsavedChanges is not serialized, so it starts false.
+                    _instance = catalog;
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
         }
     }
