@@ -76,9 +76,13 @@ namespace IxbeVik
 
         private void OnClosing(object sender, FormClosingEventArgs e)
         {
-            this.Visible = false;
-            // Cancelling keeps the form undisposed so it can be shown again.
-            e.Cancel = true;
+            // Cancelling keeps the form undisposed so it can be shown again; only a user's close
+            // is cancelled, so the program can still exit.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                this.Visible = false;
+                e.Cancel = true;
+            }
             base.OnClosing(e);
         }
     }
