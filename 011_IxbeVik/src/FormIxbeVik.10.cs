@@ -57,10 +57,9 @@ namespace IxbeVik
                         //If Ethernet chip exists, turn on hardware and wait until we get MAC.
                         {
                             displayText = "Ethernet Hardware Starting...";
-                            // A new handler is added on every call that reaches this branch, and
-                            // the Tick handler calls this method again. Each repeat adds one more
-                            // subscription, so a single tick runs the handler once per
-                            // subscription.
+                            // Any earlier handler is removed before the new one is added, so
+                            // repeated calls that reach this branch keep a single subscription.
+                            EthHardwareTimer.Tick -= this.EthHardwareTimer_Tick;
                             EthHardwareTimer.Tick += (new EventHandler(this.EthHardwareTimer_Tick));
                             EthHardwareTimer.Enabled = true;
                         }
@@ -117,6 +116,7 @@ namespace IxbeVik
                         //If Ethernet chip exists, turn on hardware and wait until we get MAC.
                         {
                             displayText = "Ethernet Hardware Starting...";
+                            EthHardwareTimer.Tick -= this.EthHardwareTimer_Tick;
                             EthHardwareTimer.Tick += (new EventHandler(this.EthHardwareTimer_Tick));
                             EthHardwareTimer.Enabled = true;
                         }
@@ -169,6 +169,7 @@ namespace IxbeVik
                         //If Ethernet chip exists, turn on hardware and wait until we get MAC.
                         {
                             displayText = "Ethernet Hardware Starting...";
+                            EthHardwareTimer.Tick -= this.EthHardwareTimer_Tick;
                             EthHardwareTimer.Tick += (new EventHandler(this.EthHardwareTimer_Tick));
                             EthHardwareTimer.Enabled = true;
                         }
@@ -221,6 +222,7 @@ namespace IxbeVik
                         //If Ethernet chip exists, turn on hardware and wait until we get MAC.
                         {
                             displayText = "Ethernet Hardware Starting...";
+                            EthHardwareTimer.Tick -= this.EthHardwareTimer_Tick;
                             EthHardwareTimer.Tick += (new EventHandler(this.EthHardwareTimer_Tick));
                             EthHardwareTimer.Enabled = true;
                         }
