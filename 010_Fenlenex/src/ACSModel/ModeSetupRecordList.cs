@@ -16,6 +16,7 @@ namespace Fenlenex.ACSModel
         private UserAccelerationMeasurement _acceleration;
         private UserAccelerationMeasurement _deceleration;
         private PercentMeasurement _forcePercent;
+        private string _sendError;
 
         public ModeSetupRecord()
         {
@@ -104,8 +105,14 @@ namespace Fenlenex.ACSModel
         public void Run()
         {
             // Settings are always sent first, so the drive runs the values now in this record.
-            // They stay sent even if the user declines the unhomed warning below.
+            // They stay sent even if the user declines the unhomed warning below. A record the
+            // drive did not take in full is not run with the values it still holds.
             SendSettingsToDrive();
+            if (_sendError != null)
+            {
+                System.Windows.Forms.MessageBox.Show(_sendError, "An Error Occured", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                return;
+            }
             // The homing check is skipped when rotary moves are supported. Otherwise the move runs
             // without asking only if the actuator is homed.
             if (DriveRuleSet.Instance.RotaryMoveSupport == DriveRuleSet.Support.Supported || DriveActuatorMotorAssembly.Instance.MotionManager.isHomed)
@@ -164,6 +171,7 @@ namespace Fenlenex.ACSModel
         public void SendSettingsToDrive()
         {
             ACSCommAPI api = ACSCommAPI.Instance;
+            _sendError = null;
 
             try
             {
@@ -192,8 +200,10 @@ namespace Fenlenex.ACSModel
             }
             catch (Exception e)
             {
-                // Failures are only traced. Values sent before the failing one stay on the drive.
+                // Failures are traced, and Run does not start the record. Values sent before the
+                // failing one stay on the drive.
                 System.Diagnostics.Trace.WriteLine(String.Format("exception: {0}", e.Message));
+                _sendError = e.Message;
             }
         }
 
