@@ -9,7 +9,7 @@ namespace IxbeVik.Tests.Profiles
     {
         private static ProfileCalc Setup(double stroke)
         {
-            // As FormIxbeVik.14.cs fills both shapes with one move's values.
+            // As FormIxbeVik.ModeSetupMoveTable.cs fills both shapes with one move's values.
             var calc = new ProfileCalc();
             calc.TrapProf.SetAccel(500); calc.TrapProf.SetDecel(500); calc.TrapProf.SetConstV(100); calc.TrapProf.SetStroke(stroke);
             calc.TriProf.SetAccel(500); calc.TriProf.SetDecel(500); calc.TriProf.SetConstV(100); calc.TriProf.SetStroke(stroke);
