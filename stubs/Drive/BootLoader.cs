@@ -1,5 +1,5 @@
 // Part of the stand-in ACS drive (Program.cs): the drive's own update loader, which the firmware
-// tools (008 USBBootloaderLoader) drive over RS-232. In update mode (BLUPDATE=1) a line that starts
+// tools (TFUTCommon USBBootloaderLoader) drive over RS-232. In update mode (BLUPDATE=1) a line that starts
 // with '@' is a binary frame BLMAXTFR bytes long: '@', the block index (4 bytes), the CRC16 of the
 // payload (2 bytes), then the payload, of which only what BLEXPLEN still expects counts. A frame
 // in sequence with a good CRC is kept and answered OK, else ERR. BLAPPLY=1 applies the image when

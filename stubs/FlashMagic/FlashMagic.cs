@@ -1,5 +1,5 @@
 // Stand-in for FlashMagicARMCortexNET, the Flash Magic ISP programming library (Windows only, served
-// by no registry). Only the members 008_TFUTCommon calls. It does the work it can without the
+// by no registry). Only the members TFUTCommon calls. It does the work it can without the
 // chip's ISP firmware: opens the named serial port and works its DTR/RTS lines, reads and checks the
 // Intel HEX file, and reports erase and programming progress block by block through PROGRESSFUNC;
 // a port that will not open or a bad file fails with FMException as the library does. Both

@@ -1,6 +1,6 @@
 // Stand-in for MAPI, the class over Simple MAPI (MAPISendMail in mapi32.dll) that hands a message
 // to the user's mail client on Windows; no mail client or registry package exists here. Only the
-// members 009 ProblemReport calls. Sending writes the message into the outbox folder, one folder
+// members FenlenexApplication ProblemReport calls. Sending writes the message into the outbox folder, one folder
 // per message: message.txt with its To, Cc, Subject, attachment names and body, and a copy of each
 // attached file. The MAPI_OUTBOX environment variable names the outbox; without it the outbox is
 // Outbox in the programs' data folder. Sends return the MAPI code, 0 on success; GetLastError
