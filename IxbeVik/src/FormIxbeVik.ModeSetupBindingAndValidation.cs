@@ -42,12 +42,12 @@ namespace IxbeVik
         /// </summary>
         private void UpdateMainTabsEnabled()
         {
-            TabPageEX selteRoTab;
-            TabPageEX tabPageNext = NextTabNeedingAttention(out selteRoTab);
+            TabPageEX markedTab;
+            TabPageEX tabPageNext = NextTabNeedingAttention(out markedTab);
 
             foreach (TabPageEX t in tabControlTMI.TabPages)
             {
-                PlaceSeltero(t, selteRoTab);
+                MarkTabNeedingAttention(t, markedTab);
             }
 
             bool enabled = true;

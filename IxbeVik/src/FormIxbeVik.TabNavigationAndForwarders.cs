@@ -87,8 +87,8 @@ namespace IxbeVik
             toolStripButtonTuningFilter.ToolTipText = tuningFilterToolStripMenuItem.ToolTipText = reason;
         }
         #endregion
-        #region Place Seltero
-        private void PlaceSeltero(TabPageEX tabPage, TabPageEX needyTab)
+        #region Mark Tab Needing Attention
+        private void MarkTabNeedingAttention(TabPageEX tabPage, TabPageEX needyTab)
         {
             // Reference comparison: only the tab that is the same object as needyTab shows image
             // 0; every other tab gets -1, which clears its image. A null needyTab clears the image
@@ -99,61 +99,61 @@ namespace IxbeVik
         #region Next tab needing attention 
         /// <summary>
         /// Returns the first tab, in setup order, that is not configured, or null when all are.
-        /// SelteRoTab is set to the tab that gets the marker image. It is usually the returned tab,
+        /// markedTab is set to the tab that gets the marker image. It is usually the returned tab,
         /// but the Home safety-warning rule can make the two differ.
         /// </summary>
-        private TabPageEX NextTabNeedingAttention(out TabPageEX SelteRoTab)
+        private TabPageEX NextTabNeedingAttention(out TabPageEX markedTab)
         {
-            SelteRoTab = null;
+            markedTab = null;
 
             // Step 1, Check Connection
             if (!isConfigured_tabPageDrive())
             {
-                // SelteRoTab is still null at each of steps 1 to 7, so these checks always pass
+                // markedTab is still null at each of steps 1 to 7, so these checks always pass
                 // there. They only matter once step 8 may already have set it.
-                if (SelteRoTab == null) SelteRoTab = tabPageDrive;
+                if (markedTab == null) markedTab = tabPageDrive;
                 return tabPageDrive;
             }
 
             // Step 2, Check actuator Selection
             if (!isConfigured_tabPageActuator())
             {
-                if (SelteRoTab == null) SelteRoTab = tabPageActuator;
+                if (markedTab == null) markedTab = tabPageActuator;
                 return tabPageActuator;
             }
 
             // Step 3, Check motor selection
             if (!isConfigured_tabPageMotor())
             {
-                if (SelteRoTab == null) SelteRoTab = tabPageMotor;
+                if (markedTab == null) markedTab = tabPageMotor;
                 return tabPageMotor;
             }
 
             // Step 4, Check Mode Selection
             if (!isConfigured_tabPageMode())
             {
-                if (SelteRoTab == null) SelteRoTab = tabPageMode;
+                if (markedTab == null) markedTab = tabPageMode;
                 return tabPageMode;
             }
 
             // Step 5, Check I/O Configuration
             if (!isConfigured_tabPageIO())
             {
-                if (SelteRoTab == null) SelteRoTab = tabPageIO;
+                if (markedTab == null) markedTab = tabPageIO;
                 return tabPageIO;
             }
 
             // Step 6, Check Fault Configuration
             if (!isConfigured_tabPageFault())
             {
-                if (SelteRoTab == null) SelteRoTab = tabPageFault;
+                if (markedTab == null) markedTab = tabPageFault;
                 return tabPageFault;
             }
 
             // Step 7, Safety Limits Configuration
             if (!isConfigured_tabPageSafetyLimits())
             {
-                if (SelteRoTab == null) SelteRoTab = tabPageSafetyLimits;
+                if (markedTab == null) markedTab = tabPageSafetyLimits;
                 return tabPageSafetyLimits;
             }
 
@@ -163,7 +163,7 @@ namespace IxbeVik
             // search then goes on to step 9, so the marker can stay on Home while the mode setup
             // tab is returned.
             bool isHomeConfigured = isConfigured_tabPageHome(out IsSafetyWarning);
-            if (IsSafetyWarning && SelteRoTab == null) SelteRoTab = tabPageHome;
+            if (IsSafetyWarning && markedTab == null) markedTab = tabPageHome;
             if (!isHomeConfigured)
             {
                 return tabPageHome;
@@ -174,7 +174,7 @@ namespace IxbeVik
             {
                 // If Home raised a safety warning, the marker stays on Home and only the returned
                 // tab moves on to mode setup.
-                if (SelteRoTab == null) SelteRoTab = tabPageModeSetup;
+                if (markedTab == null) markedTab = tabPageModeSetup;
                 return tabPageModeSetup;
             }
 

@@ -20,7 +20,7 @@ namespace IxbeVik
 
 
 
-        private void PlaceToloball(TabPageEX tabPage, TabPageEX needyTab)
+        private void MarkTabNeedingAttention(TabPageEX tabPage, TabPageEX needyTab)
         {
             // Image index 0 marks the tab that needs attention, and -1 clears the image on all
             // other tabs.
