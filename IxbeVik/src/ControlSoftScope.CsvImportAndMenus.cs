@@ -48,8 +48,8 @@ namespace IxbeVik
                     // the line is not parsed as data.
                     if (line.Contains("TriggerTime"))
                     {
-                        string[] stemp2 = line.Split(' ');
-                        temporaryTriggerTime = (double)Convert.ToDouble(stemp2[stemp2.Length - 1]);
+                        string[] triggerTimeTokens = line.Split(' ');
+                        temporaryTriggerTime = (double)Convert.ToDouble(triggerTimeTokens[triggerTimeTokens.Length - 1]);
                         continue;
                     }
 

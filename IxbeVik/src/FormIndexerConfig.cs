@@ -232,8 +232,8 @@ namespace IxbeVik
 
         void WalkSequence(int launchElement)
         {
-            List<int> tempControls = new List<int>();
-            bool walking = false;
+            List<int> chainTableNumbers = new List<int>();
+            bool walkDone = false;
             // Table numbers are 1-based while the record list is 0-based, so a launch element N is
             // read from indexerSetupRecords[N - 1]; a launch element of 0 would index -1 and
             // throw.
@@ -242,28 +242,28 @@ namespace IxbeVik
             // The walk ends when a table number repeats, so a loop or a self-pointing element
             // always stops. It also ends when the next pointer is 0, which becomes currNum -1. A
             // next pointer beyond the list size would throw.
-            while (!walking)
+            while (!walkDone)
             {
-                if (!tempControls.Contains(DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[currNum].TableNum))
+                if (!chainTableNumbers.Contains(DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[currNum].TableNum))
                 {
-                    tempControls.Add(DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[currNum].TableNum);
+                    chainTableNumbers.Add(DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[currNum].TableNum);
                 }
                 else
                 {
-                    walking = true;
+                    walkDone = true;
                 }
                 // NextIndexerTableIndex holds a 1-based table number. For example, a next value of
                 // 5 gives currNum 4, the fifth record.
                 currNum = (int)DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[currNum].NextIndexerTableIndex.Value - 1;
                 if (currNum == -1)
                 {
-                    walking = true;
+                    walkDone = true;
                 }
             }
 
             // Each launch point's chain is stored in the slot for that launch point, so the slot
             // position j later doubles as the entry point number shown by AddLaunchPoint(j).
-            controlLaunchPoints[launchElement - 1] = tempControls;
+            controlLaunchPoints[launchElement - 1] = chainTableNumbers;
         }
 
         #region LED control
@@ -707,15 +707,15 @@ namespace IxbeVik
             }
 
             int tracker = index;
-            bool walking = false;
+            bool walkDone = false;
 
-            while (!walking)
+            while (!walkDone)
             {
                 // A self-pointing element ends the walk, but it is still written before the loop
                 // exits.
                 if (DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[tracker - 1].NextIndexerTableIndex.Value == tracker)
                 {
-                    walking = true;
+                    walkDone = true;
                 }
 
                 // A 1-based PositionPointer goes back to the sequencer's 0-based form, so an
@@ -819,16 +819,16 @@ namespace IxbeVik
                                 MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                bool walking = false;
+                bool walkDone = false;
                 int tracker = _lastSelectedIndex;
 
-                while (!walking)
+                while (!walkDone)
                 {
                     // The loop stops after clearing a self-pointing element. The next pointer is
                     // read before the record is cleared, because clearing overwrites it.
                     if (tracker == DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[tracker - 1].NextIndexerTableIndex.Value)
                     {
-                        walking = true;
+                        walkDone = true;
                     }
 
                     int nextIndex = (int)DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords[tracker - 1].NextIndexerTableIndex.Value;

@@ -762,10 +762,10 @@ namespace IxbeVik
                 {
                     // If the fallback image is also missing, the picture is cleared so the
                     // previous model's image does not stay on screen.
-                    string wtfImage = Environment.ApplicationFolderCatalogPathname("WTF.jpg");
-                    if (System.IO.File.Exists(wtfImage))
+                    string fallbackImagePathname = Environment.ApplicationFolderCatalogPathname("WTF.jpg");
+                    if (System.IO.File.Exists(fallbackImagePathname))
                     {
-                        pictureBoxActuatorFenlenex.Image = new Bitmap(wtfImage);
+                        pictureBoxActuatorFenlenex.Image = new Bitmap(fallbackImagePathname);
                     }
                     else
                     {

@@ -413,7 +413,7 @@ namespace IxbeVik
             bool ACSFirmwareVersionCompatible = true;
             string appVersion = Application.ProductVersion;
             bool customFirmwarePart = false;
-            VersionCompatibility AMCCompatibility = new VersionCompatibility();
+            VersionCompatibility versionCompatibility = new VersionCompatibility();
             bool modelNumberMismatch = false; // check if there was an error in manufacturing mode
             ACSVersion localACSFirmwareVersion = new ACSVersion();
             List<string> versionMessages = new List<string>();
@@ -427,11 +427,11 @@ namespace IxbeVik
                     break;
                 }
             }
-            versionCheck = AMCCompatibility.isCompatible(ACSModel, ACSFirmwareVersion, out localACSFirmwareVersion, out versionMessages);
+            versionCheck = versionCompatibility.isCompatible(ACSModel, ACSFirmwareVersion, out localACSFirmwareVersion, out versionMessages);
             // The manufacturing cross-check applies only to part numbers that exactly match the
             // ManufPartNumberSupportString list, ignoring case. Its mismatch result overrides
             // whatever isCompatible returned.
-            if (customFirmwarePart && AMCCompatibility.isCompatibleWithEachOther(ACSModel, ACSManufPartNum.ToString()) ==VersionCompatibility.CompatibilityCheck.COMPATIBILITY_MANUFACTURING_MISMATCH)
+            if (customFirmwarePart && versionCompatibility.isCompatibleWithEachOther(ACSModel, ACSManufPartNum.ToString()) ==VersionCompatibility.CompatibilityCheck.COMPATIBILITY_MANUFACTURING_MISMATCH)
             {
                 modelNumberMismatch = true;
                 versionCheck = VersionCompatibility.CompatibilityCheck.COMPATIBILITY_MANUFACTURING_MISMATCH;
@@ -463,9 +463,9 @@ namespace IxbeVik
                         ACSFirmwareVersionCompatible = false;
 
                         //if there is a TMI version available that is compatible with the drive, give the user a chance to get it
-                        PreviousVersions IsPreviousVersion = new PreviousVersions();
+                        PreviousVersions previousVersions = new PreviousVersions();
                         ACSVersion PreviousVersion = new ACSVersion();
-                        if (IsPreviousVersion.isFound(ACSModel, ACSFirmwareVersion, out PreviousVersion))
+                        if (previousVersions.isFound(ACSModel, ACSFirmwareVersion, out PreviousVersion))
                         {
                             if (MessageBox.Show("Would you like to connect to Fenlenex and download the compatible IxbeVik for your version of firmware?", "Download previous TMI?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==DialogResult.Yes)
                             {
@@ -522,7 +522,7 @@ namespace IxbeVik
                         // This is only a pre-check that some model maps to the manufacturing part
                         // number. The model itself is looked up again inside
                         // UpdateACSFirmwareModelFromPartNumber.
-                        if (AMCCompatibility.getCompatible(ACSManufPartNum.ToString(), out compatibleModel) != string.Empty)
+                        if (versionCompatibility.getCompatible(ACSManufPartNum.ToString(), out compatibleModel) != string.Empty)
                         {
                             if (UpdateACSFirmwareModelFromPartNumber(ACSManufPartNum.ToString()))
                             {
@@ -563,9 +563,9 @@ namespace IxbeVik
                 else
                 {
                     //ask if they want to download the compatible TMI
-                    PreviousVersions IsPreviousVersion = new PreviousVersions();
+                    PreviousVersions previousVersions = new PreviousVersions();
                     ACSVersion PreviousVersion = new ACSVersion();
-                    if (IsPreviousVersion.isFound(ACSModel, ACSFirmwareVersion, out PreviousVersion))
+                    if (previousVersions.isFound(ACSModel, ACSFirmwareVersion, out PreviousVersion))
                     {
                         if (MessageBox.Show("Would you like to connect to Fenlenex and download the compatible IxbeVik for your version of firmware?", "Download previous TMI?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
@@ -592,11 +592,11 @@ namespace IxbeVik
         private bool UpdateACSFirmwareModelFromPartNumber(string PartNumber)
         {
             //find the compatible firmware based upon the part number
-            VersionCompatibility AMCCompatibility = new VersionCompatibility();
+            VersionCompatibility versionCompatibility = new VersionCompatibility();
             string protocol = string.Empty;
 
             //get the compatible model based upon what they entered
-            string DriveModel = AMCCompatibility.getCompatible(PartNumber, out protocol);
+            string DriveModel = versionCompatibility.getCompatible(PartNumber, out protocol);
             //set the new model number
             if (!string.IsNullOrEmpty(DriveModel) && !string.IsNullOrEmpty(protocol))
             {

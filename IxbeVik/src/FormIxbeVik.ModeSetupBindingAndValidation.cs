@@ -332,22 +332,22 @@ namespace IxbeVik
                 // NOTE: note the colums are configured in generic class ModeSetupRecord not this class
 
                 // position column is #2
-                UserDistanceMeasurement tmp = new UserDistanceMeasurement();
-                string posTitle = tmp.UnitsAbbreviation();
+                UserDistanceMeasurement positionUnits = new UserDistanceMeasurement();
+                string posTitle = positionUnits.UnitsAbbreviation();
                 string positionHeader = String.Format("Position     ({0})", posTitle);
                 // The column indices 2..5 must match the column order produced by ModeSetupRecord.
                 // Every Cells[n] access in this region relies on that same layout.
                 dataGridViewModeSetupPositions.Columns[2].HeaderText = positionHeader;
 
                 // velocity column is #3
-                UserVelocityMeasurement tmp2 = new UserVelocityMeasurement();
-                string velTitle = tmp2.UnitsAbbreviation();
+                UserVelocityMeasurement velocityUnits = new UserVelocityMeasurement();
+                string velTitle = velocityUnits.UnitsAbbreviation();
                 string velocityHeader = String.Format("Velocity ({0})", velTitle);
                 dataGridViewModeSetupPositions.Columns[3].HeaderText = velocityHeader;
 
                 // accel, decel columns are #4, #5
-                UserAccelerationMeasurement tmp3 = new UserAccelerationMeasurement();
-                string accelDecelTitle = tmp3.UnitsAbbreviation();
+                UserAccelerationMeasurement accelUnits = new UserAccelerationMeasurement();
+                string accelDecelTitle = accelUnits.UnitsAbbreviation();
                 string accelHeader = String.Format("Accel ({0})", accelDecelTitle);
                 string decelHeader = String.Format("Decel ({0})", accelDecelTitle);
                 dataGridViewModeSetupPositions.Columns[4].HeaderText = accelHeader;

@@ -317,10 +317,10 @@ namespace IxbeVik {
         }
         
         private void Validate_tabPageHome() {
-            Fenlenex.ACSModel.HomeSettings thome = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.HomeSettings;
-            SetValidationColor((thome.VelocityToStopOrLimit.Value > decimal.Zero), this.numericUpDownHomeVelocityToHome, "Must be > 0");
-            SetValidationColor((thome.VelocityToOffset.Value > decimal.Zero), this.numericUpDownHomeVelocityToOffset, "Must be > 0");
-            SetValidationColor((thome.Accel.Value > decimal.Zero), this.numericUpDownHomeAccel, "Must be > 0");
+            Fenlenex.ACSModel.HomeSettings homeSettings = Fenlenex.ACSModel.DriveActuatorMotorAssembly.Instance.Drive.HomeSettings;
+            SetValidationColor((homeSettings.VelocityToStopOrLimit.Value > decimal.Zero), this.numericUpDownHomeVelocityToHome, "Must be > 0");
+            SetValidationColor((homeSettings.VelocityToOffset.Value > decimal.Zero), this.numericUpDownHomeVelocityToOffset, "Must be > 0");
+            SetValidationColor((homeSettings.Accel.Value > decimal.Zero), this.numericUpDownHomeAccel, "Must be > 0");
             UpdateMainTabsEnabled();
         }
         

@@ -333,9 +333,8 @@ namespace IxbeVik
                         updateDriveModeControlsFromModel();
                         updateIndexedMoveControls();
                         InitializeModeSetupBindData();
-                        // Despite its name, true here means the radio button gets disabled, as
-                        // applied below.
-                        bool Enable_radioButtonDigitalInputControlled = false;
+                        // True disables the radio button, as applied below.
+                        bool disableDigitalInputControlled = false;
                         switch (DriveActuatorMotorAssembly.Instance.Drive.CurrentACSNetworkType)
                         {
                             case Drive.ACSNetworkType.EthernetIP:
@@ -348,7 +347,7 @@ namespace IxbeVik
                                     (DriveRuleSet.Instance.UdpAndNetworkControlSupport == DriveRuleSet.Support.No))
                                 {
                                     radioButtonDigitalInputControlled.Text += " (N/A in UDP mode)";
-                                    Enable_radioButtonDigitalInputControlled = true;
+                                    disableDigitalInputControlled = true;
                                 }
 
                                 break;
@@ -359,7 +358,7 @@ namespace IxbeVik
                                     (DriveRuleSet.Instance.UdpAndNetworkControlSupport == DriveRuleSet.Support.No))
                                 {
                                     radioButtonDigitalInputControlled.Text += " (N/A in UDP mode)";
-                                    Enable_radioButtonDigitalInputControlled = true;
+                                    disableDigitalInputControlled = true;
                                 }
                                 break;
                             case Drive.ACSNetworkType.PROFINET:
@@ -369,7 +368,7 @@ namespace IxbeVik
                                     (DriveRuleSet.Instance.UdpAndNetworkControlSupport == DriveRuleSet.Support.No))
                                 {
                                     radioButtonDigitalInputControlled.Text += " (N/A in UDP mode)";
-                                    Enable_radioButtonDigitalInputControlled = true;
+                                    disableDigitalInputControlled = true;
                                 }
                                 break;
                             case Drive.ACSNetworkType.EtherCAT:
@@ -379,7 +378,7 @@ namespace IxbeVik
                                     (DriveRuleSet.Instance.UdpAndNetworkControlSupport == DriveRuleSet.Support.No))
                                 {
                                     radioButtonDigitalInputControlled.Text += " (N/A in UDP mode)";
-                                    Enable_radioButtonDigitalInputControlled = true;
+                                    disableDigitalInputControlled = true;
                                 }
                                 break;
                             case Drive.ACSNetworkType.ModbusRTU:
@@ -391,7 +390,7 @@ namespace IxbeVik
                         }
 
                         // Enabled only when connected and no N/A rule above applied.
-                        radioButtonDigitalInputControlled.Enabled = DriveActuatorMotorAssembly.Instance.DriveConnected() && !Enable_radioButtonDigitalInputControlled;
+                        radioButtonDigitalInputControlled.Enabled = DriveActuatorMotorAssembly.Instance.DriveConnected() && !disableDigitalInputControlled;
 
                         tabControlModeSetupTop.SelectedTab = tabPageModeSetupEthernet;
                         monitorCurrentMove_ = true;
