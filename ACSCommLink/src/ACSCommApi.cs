@@ -296,12 +296,12 @@ namespace ACSCommLink
         /// </summary>
         public static ActuatorStrokeUnits ToActuatorStrokeUnits(string strEnumValue, ActuatorStrokeUnits defaultValue)
         {
-            string stemp = strEnumValue.Replace("\"", "").Replace(";", "");
-            if (!Enum.IsDefined(typeof(ActuatorStrokeUnits), stemp))
+            string unitsName = strEnumValue.Replace("\"", "").Replace(";", "");
+            if (!Enum.IsDefined(typeof(ActuatorStrokeUnits), unitsName))
             {
                 return defaultValue;
             }
-            return (ActuatorStrokeUnits)Enum.Parse(typeof(ActuatorStrokeUnits), stemp);
+            return (ActuatorStrokeUnits)Enum.Parse(typeof(ActuatorStrokeUnits), unitsName);
         }
 
 

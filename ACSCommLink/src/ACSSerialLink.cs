@@ -94,7 +94,7 @@ namespace ACSCommLink
         }
 
 
-        private bool checkThread()
+        private bool isOnOwnerThread()
         {
             if (Thread.CurrentThread.ManagedThreadId != this.myThreadID)
                 return false;
@@ -132,7 +132,7 @@ namespace ACSCommLink
             // myThreadID is taken in the constructor, so only the thread that built this link
             // leaves this loop. DoEvents keeps the Windows Forms message pump running while it
             // waits.
-            while (!this.checkThread())
+            while (!this.isOnOwnerThread())
             {
                 System.Threading.Thread.Sleep(5);
                 System.Windows.Forms.Application.DoEvents();
@@ -171,7 +171,7 @@ namespace ACSCommLink
 
         public bool Connect(bool autobaud = true)
         {
-            while (!this.checkThread())
+            while (!this.isOnOwnerThread())
             {
                 System.Threading.Thread.Sleep(5);
                 System.Windows.Forms.Application.DoEvents();
@@ -279,7 +279,7 @@ namespace ACSCommLink
         /// </summary>
         public string SendAndWaitForResponse(string str, bool log = true)
         {
-            while (!this.checkThread())
+            while (!this.isOnOwnerThread())
             {
                 System.Threading.Thread.Sleep(5);
                 System.Windows.Forms.Application.DoEvents();
@@ -377,7 +377,7 @@ namespace ACSCommLink
         /// </summary>
         public string SendAndWaitForresponse(byte[] binaryArray, int len, bool log = true)
         {
-            while (!this.checkThread())
+            while (!this.isOnOwnerThread())
             {
                 System.Threading.Thread.Sleep(5);
                 System.Windows.Forms.Application.DoEvents();
@@ -482,7 +482,7 @@ namespace ACSCommLink
         /// <returns></returns> 
         public string GetResponse()
         {
-            while (!this.checkThread())
+            while (!this.isOnOwnerThread())
             {
                 System.Windows.Forms.Application.DoEvents();
                 System.Threading.Thread.Sleep(5);
@@ -537,7 +537,7 @@ namespace ACSCommLink
         /// </summary>
         public string GetResponse(int size)
         {
-            while (!this.checkThread())
+            while (!this.isOnOwnerThread())
             {
                 System.Windows.Forms.Application.DoEvents();
                 System.Threading.Thread.Sleep(5);

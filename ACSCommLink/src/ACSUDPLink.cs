@@ -165,9 +165,9 @@ namespace ACSCommLink
                     }
                 }
             }
-            catch (ArgumentNullException xnull)
+            catch (ArgumentNullException ex)
             {
-                sb.AppendFormat("ArgumentNullException: {0}", xnull);
+                sb.AppendFormat("ArgumentNullException: {0}", ex);
                 udpSocket_ = null;
             }
             catch (SocketException xs)
@@ -258,9 +258,9 @@ namespace ACSCommLink
                 ACSCommStats.IncrementCounter(ACSCommStats.ACSCommStatReg.NUM_SENDS);
                 udpSocket_.Send(data, SocketFlags.None);
             }
-            catch (ArgumentNullException xnull)
+            catch (ArgumentNullException ex)
             {
-                LogLine(string.Format("ArgumentNullException: {0}", xnull));
+                LogLine(string.Format("ArgumentNullException: {0}", ex));
                 ACSCommStats.IncrementCounter(ACSCommStats.ACSCommStatReg.NUM_SEND_ERRORS);
             }
             catch (SocketException)
@@ -268,9 +268,9 @@ namespace ACSCommLink
                 LogLine(string.Format("SocketException during write."));
                 ACSCommStats.IncrementCounter(ACSCommStats.ACSCommStatReg.NUM_SEND_ERRORS);
             }
-            catch (Exception xex)
+            catch (Exception ex)
             {
-                LogLine(string.Format("Exception: {0}", xex));
+                LogLine(string.Format("Exception: {0}", ex));
                 ACSCommStats.IncrementCounter(ACSCommStats.ACSCommStatReg.NUM_SEND_ERRORS);
             }
         }
@@ -356,9 +356,9 @@ namespace ACSCommLink
 
                 }
             }
-            catch (ArgumentNullException xnull)
+            catch (ArgumentNullException ex)
             {
-                LogLine(string.Format("ArgumentNullException: {0}", xnull));
+                LogLine(string.Format("ArgumentNullException: {0}", ex));
                 ACSCommStats.IncrementCounter(ACSCommStats.ACSCommStatReg.NUM_RECEIVE_ERRORS);
             }
             catch (SocketException xs)
@@ -449,9 +449,9 @@ namespace ACSCommLink
                     LogLine(string.Format("Disconnected from {0}:{1} ", acsIP_.ToString(), port_));
                 }
             }
-            catch (ArgumentNullException xnull)
+            catch (ArgumentNullException ex)
             {
-                LogLine(string.Format("ArgumentNullException: {0}", xnull));
+                LogLine(string.Format("ArgumentNullException: {0}", ex));
             }
             catch (SocketException xs)
             {

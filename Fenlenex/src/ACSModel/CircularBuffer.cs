@@ -62,12 +62,12 @@ namespace Fenlenex.ACSModel
         /// <summary>
         /// True while the current index is below the buffer capacity
         /// </summary>
-        public bool IsFull
+        public bool HasRoom
         {
             get
             {
                 // True while the index is below capacity, which means the buffer is not yet at
-                // capacity, despite the name.
+                // capacity.
                 return (_currentIndex < _bufferLength);
             }
         }

@@ -822,7 +822,7 @@ namespace Fenlenex.ACSModel
 		/// <summary>
 		/// Allowed difference in volts between the set and measured bus voltage.
 		/// </summary>
-		private decimal bVoltageError = 8.0M;
+		private decimal busVoltageTolerance = 8.0M;
 
 		public void ReinitializeBasedOnDriveType()
 		{
@@ -909,7 +909,7 @@ namespace Fenlenex.ACSModel
 							// 24 V accepts readings from 16 V to 32 V and warns outside that band.
 							// No is the default button.
 							if (busVoltageReadback.Value > 6.0M)
-								if (BusVoltage.Value > busVoltageReadback.Value + bVoltageError || BusVoltage.Value < busVoltageReadback.Value - bVoltageError)
+								if (BusVoltage.Value > busVoltageReadback.Value + busVoltageTolerance || BusVoltage.Value < busVoltageReadback.Value - busVoltageTolerance)
 								{
 									if (MessageBox.Show("Bus Voltage Mismatch Detected.\r\nExpected Bus Voltage:" + BusVoltage.Value.ToString() + " volts\r\nMeasured Bus Voltage:" + busVoltageReadback.Value.ToString("0.#") + " volts\r\nIgnore future mismatches?", "Bus Voltage Mismatch", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 										ignoreBusVoltageMismatch = true;

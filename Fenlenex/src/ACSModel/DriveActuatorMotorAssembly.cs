@@ -806,10 +806,10 @@ namespace Fenlenex.ACSModel
             System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(this.GetType());
             System.IO.StreamReader reader = new System.IO.StreamReader(filename);
 
-            DriveActuatorMotorAssembly dami = (DriveActuatorMotorAssembly)serializer.Deserialize(reader);
+            DriveActuatorMotorAssembly loaded = (DriveActuatorMotorAssembly)serializer.Deserialize(reader);
             // Replaces the singleton, so the current object stays stale and callers must fetch
             // Instance again. Members marked XmlIgnore, such as RangeOfMotion, are not restored.
-            instance_ = dami;
+            instance_ = loaded;
             reader.Close();
         }
         #endregion serialization

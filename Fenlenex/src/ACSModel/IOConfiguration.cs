@@ -928,22 +928,22 @@ namespace Fenlenex.ACSModel
             // changed.
             if (this.okToSend())
             {
-                ACSCommAPI to = ACSCommAPI.Instance;
-                this.SendDriveValue(to.DIDEB, this.DigitalInputDebounce);
+                ACSCommAPI api = ACSCommAPI.Instance;
+                this.SendDriveValue(api.DIDEB, this.DigitalInputDebounce);
             }
 
             // The start-up options are written whenever the drive supports them, without checking
             // okToSend or the modified flag.
             if (DriveRuleSet.Instance.IndexerOnPowerupSupport == DriveRuleSet.Support.Supported)
             {
-                ACSCommAPI to = ACSCommAPI.Instance;
-                this.SendDriveValue(to.idxAUTO, this.IndexerOnStartup);
+                ACSCommAPI api = ACSCommAPI.Instance;
+                this.SendDriveValue(api.idxAUTO, this.IndexerOnStartup);
             }
 
             if (DriveRuleSet.Instance.PneumaticMoveToInputAtPower == DriveRuleSet.Support.Supported)
             {
-                ACSCommAPI to = ACSCommAPI.Instance;
-                this.SendDriveValue(to.PFMP, this.PneumaticMoveAfterHome);
+                ACSCommAPI api = ACSCommAPI.Instance;
+                this.SendDriveValue(api.PFMP, this.PneumaticMoveAfterHome);
             }
 
             // The line mapping is rewritten only when something changed since the last read or
@@ -1077,20 +1077,20 @@ namespace Fenlenex.ACSModel
         /// </summary>
         public void ReadSettingsFromDrive()
         {
-            ACSCommAPI to = ACSCommAPI.Instance;
+            ACSCommAPI api = ACSCommAPI.Instance;
 
             // The debounce is read on every drive. The mapped inputs and outputs depend on the
             // supported line count.
-            ReadDriveValue(this.DigitalInputDebounce, to.DIDEB);
+            ReadDriveValue(this.DigitalInputDebounce, api.DIDEB);
 
             if (DriveRuleSet.Instance.IndexerOnPowerupSupport == DriveRuleSet.Support.Supported)
             {
-                ReadDriveValue(this.IndexerOnStartup, to.idxAUTO);
+                ReadDriveValue(this.IndexerOnStartup, api.idxAUTO);
             }
 
             if (DriveRuleSet.Instance.PneumaticMoveToInputAtPower == DriveRuleSet.Support.Supported)
             {
-                ReadDriveValue(this.PneumaticMoveAfterHome, to.PFMP);
+                ReadDriveValue(this.PneumaticMoveAfterHome, api.PFMP);
             }
 
             if (DriveRuleSet.Instance.DigitalInputEightSupport == DriveRuleSet.Support.Supported ||
@@ -1098,17 +1098,17 @@ namespace Fenlenex.ACSModel
             {
                 // The values go through the setters, which raise the update event and set the
                 // modified flag for each line that changes. The flag is reset at the end.
-                this.DigIn2 = this.GetAndParseDigitalInput(to.DITWO);
-                this.DigIn3 = this.GetAndParseDigitalInput(to.DITHREE);
-                this.DigIn4 = this.GetAndParseDigitalInput(to.DIFOUR);
+                this.DigIn2 = this.GetAndParseDigitalInput(api.DITWO);
+                this.DigIn3 = this.GetAndParseDigitalInput(api.DITHREE);
+                this.DigIn4 = this.GetAndParseDigitalInput(api.DIFOUR);
             }
 
             if (DriveRuleSet.Instance.DigitalInputEightSupport == DriveRuleSet.Support.Supported)
             {
-                this.DigIn5 = this.GetAndParseDigitalInput(to.DIFIVE);
-                this.DigIn6 = this.GetAndParseDigitalInput(to.DISIX);
-                this.DigIn7 = this.GetAndParseDigitalInput(to.DISEVEN);
-                this.DigIn8 = this.GetAndParseDigitalInput(to.DIEIGHT);
+                this.DigIn5 = this.GetAndParseDigitalInput(api.DIFIVE);
+                this.DigIn6 = this.GetAndParseDigitalInput(api.DISIX);
+                this.DigIn7 = this.GetAndParseDigitalInput(api.DISEVEN);
+                this.DigIn8 = this.GetAndParseDigitalInput(api.DIEIGHT);
             }
             // Outputs and input 1 are read inside the try block. Only an ApplicationException
             // whose message contains "parse" triggers a second read of the same values.
@@ -1116,19 +1116,19 @@ namespace Fenlenex.ACSModel
             {
                 if (DriveRuleSet.Instance.DigitalOutputTwoSupport == DriveRuleSet.Support.Supported)
                 {
-                    this.DigOut1 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)to.DOONE).Get().ResponseValueLong().ToString());
-                    this.DigOut2 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)to.DOTWO).Get().ResponseValueLong().ToString());
+                    this.DigOut1 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)api.DOONE).Get().ResponseValueLong().ToString());
+                    this.DigOut2 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)api.DOTWO).Get().ResponseValueLong().ToString());
                 }
 
                 if (DriveRuleSet.Instance.DigitalOutputFourSupport == DriveRuleSet.Support.Supported)
                 {
-                    this.DigOut3 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)to.DOTHREE).Get().ResponseValueLong().ToString());
-                    this.DigOut4 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)to.DOFOUR).Get().ResponseValueLong().ToString());
+                    this.DigOut3 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)api.DOTHREE).Get().ResponseValueLong().ToString());
+                    this.DigOut4 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)api.DOFOUR).Get().ResponseValueLong().ToString());
                 }
                 if (DriveRuleSet.Instance.DigitalInputEightSupport == DriveRuleSet.Support.Supported ||
                     DriveRuleSet.Instance.DigitalInputFourSupport == DriveRuleSet.Support.Supported)
                 {
-                    this.DigIn1 = (DigitalInputConfiguration)Enum.Parse(typeof(DigitalInputConfiguration), ((ACSReadableParameter)to.DIONE).Get().ResponseValueLong().ToString());
+                    this.DigIn1 = (DigitalInputConfiguration)Enum.Parse(typeof(DigitalInputConfiguration), ((ACSReadableParameter)api.DIONE).Get().ResponseValueLong().ToString());
                 }
 
             }
@@ -1142,19 +1142,19 @@ namespace Fenlenex.ACSModel
                 {
                     if (DriveRuleSet.Instance.DigitalOutputTwoSupport == DriveRuleSet.Support.Supported)
                     {
-                        this.DigOut1 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)to.DOONE).Get().ResponseValueLong().ToString());
-                        this.DigOut2 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)to.DOTWO).Get().ResponseValueLong().ToString());
+                        this.DigOut1 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)api.DOONE).Get().ResponseValueLong().ToString());
+                        this.DigOut2 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)api.DOTWO).Get().ResponseValueLong().ToString());
                     }
 
                     if (DriveRuleSet.Instance.DigitalOutputFourSupport == DriveRuleSet.Support.Supported)
                     {
-                        this.DigOut3 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)to.DOTHREE).Get().ResponseValueLong().ToString());
-                        this.DigOut4 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)to.DOFOUR).Get().ResponseValueLong().ToString());
+                        this.DigOut3 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)api.DOTHREE).Get().ResponseValueLong().ToString());
+                        this.DigOut4 = (DigitalOutputConfiguration)Enum.Parse(typeof(DigitalOutputConfiguration), ((ACSReadableParameter)api.DOFOUR).Get().ResponseValueLong().ToString());
                     }
                     if (DriveRuleSet.Instance.DigitalInputEightSupport == DriveRuleSet.Support.Supported ||
                         DriveRuleSet.Instance.DigitalInputFourSupport == DriveRuleSet.Support.Supported)
                     {
-                        this.DigIn1 = (DigitalInputConfiguration)Enum.Parse(typeof(DigitalInputConfiguration), ((ACSReadableParameter)to.DIONE).Get().ResponseValueLong().ToString());
+                        this.DigIn1 = (DigitalInputConfiguration)Enum.Parse(typeof(DigitalInputConfiguration), ((ACSReadableParameter)api.DIONE).Get().ResponseValueLong().ToString());
                     }
                 }
                 else

@@ -142,20 +142,20 @@ namespace Fenlenex.ACSModel.Servo
             {
                 if (FenlenexServoMotorCatalog.Instance.ContainsKey(this.MotorModel.Value))
                 {
-                    MotorServo tempServo = FenlenexServoMotorCatalog.Instance.Get(this.MotorModel.Value);
+                    MotorServo catalogServo = FenlenexServoMotorCatalog.Instance.Get(this.MotorModel.Value);
                     
-                    this.Fii = new DecimalParameter { Value = ServoTuner_.currentLoop.FIT.Value, Min = tempServo.Fii.Min, Max = tempServo.Fii.Max };
-                    this.Fip = new DecimalParameter { Value = ServoTuner_.positionLoop.FIP.Value, Min = tempServo.Fip.Min, Max = tempServo.Fip.Max };
-                    this.Fiv = new DecimalParameter { Value = ServoTuner_.velocityLoop.FIV.Value, Min = tempServo.Fiv.Min, Max = tempServo.Fiv.Max };
-                    this.Fpi = new DecimalParameter { Value = ServoTuner_.currentLoop.FPT.Value, Min = tempServo.Fpi.Min, Max = tempServo.Fpi.Max };
-                    this.Fpp = new DecimalParameter { Value = ServoTuner_.positionLoop.FPP.Value, Min = tempServo.Fpp.Min, Max = tempServo.Fpp.Max };
-                    this.Fpv = new DecimalParameter { Value = ServoTuner_.velocityLoop.FPV.Value, Min = tempServo.Fpv.Min, Max = tempServo.Fpv.Max };
-                    this.JRatio = new DecimalParameter { Value = ServoTuner_.velocityLoop.JRATIO.Value, Min = tempServo.JRatio.Min, Max = tempServo.JRatio.Max };
-                    this.Vff = new PercentMeasurement { Value = ServoTuner_.velocityLoop.VKF.Value, Min = tempServo.Vff.Min, Max = tempServo.Vff.Max };
+                    this.Fii = new DecimalParameter { Value = ServoTuner_.currentLoop.FIT.Value, Min = catalogServo.Fii.Min, Max = catalogServo.Fii.Max };
+                    this.Fip = new DecimalParameter { Value = ServoTuner_.positionLoop.FIP.Value, Min = catalogServo.Fip.Min, Max = catalogServo.Fip.Max };
+                    this.Fiv = new DecimalParameter { Value = ServoTuner_.velocityLoop.FIV.Value, Min = catalogServo.Fiv.Min, Max = catalogServo.Fiv.Max };
+                    this.Fpi = new DecimalParameter { Value = ServoTuner_.currentLoop.FPT.Value, Min = catalogServo.Fpi.Min, Max = catalogServo.Fpi.Max };
+                    this.Fpp = new DecimalParameter { Value = ServoTuner_.positionLoop.FPP.Value, Min = catalogServo.Fpp.Min, Max = catalogServo.Fpp.Max };
+                    this.Fpv = new DecimalParameter { Value = ServoTuner_.velocityLoop.FPV.Value, Min = catalogServo.Fpv.Min, Max = catalogServo.Fpv.Max };
+                    this.JRatio = new DecimalParameter { Value = ServoTuner_.velocityLoop.JRATIO.Value, Min = catalogServo.JRatio.Min, Max = catalogServo.JRatio.Max };
+                    this.Vff = new PercentMeasurement { Value = ServoTuner_.velocityLoop.VKF.Value, Min = catalogServo.Vff.Min, Max = catalogServo.Vff.Max };
                     
-                    this.BWVelFreq = new FrequencyMeasurement { Value = ServoTuner_.velocityLoop.BWVFREQ.Value, Min = tempServo.BWVelFreq.Min, Max = tempServo.BWVelFreq.Max };
-                    this.BWVelRes = new FrequencyMeasurement { Value = ServoTuner_.velocityLoop.BWVRES.Value, Min = tempServo.BWVelRes.Min, Max = tempServo.BWVelRes.Max };
-                    this.LowDragPercent = new PercentMeasurement { Value = ServoTuner_.velocityLoop.LOWDRAGPERCENT.Value, Min = tempServo.LowDragPercent.Min, Max = tempServo.LowDragPercent.Max };
+                    this.BWVelFreq = new FrequencyMeasurement { Value = ServoTuner_.velocityLoop.BWVFREQ.Value, Min = catalogServo.BWVelFreq.Min, Max = catalogServo.BWVelFreq.Max };
+                    this.BWVelRes = new FrequencyMeasurement { Value = ServoTuner_.velocityLoop.BWVRES.Value, Min = catalogServo.BWVelRes.Min, Max = catalogServo.BWVelRes.Max };
+                    this.LowDragPercent = new PercentMeasurement { Value = ServoTuner_.velocityLoop.LOWDRAGPERCENT.Value, Min = catalogServo.LowDragPercent.Min, Max = catalogServo.LowDragPercent.Max };
 
                     return;
                 }

@@ -85,13 +85,13 @@ namespace Fenlenex.ACSModel.Servo
             // Only half of the configured proportional bandwidth is applied.
             decimal Eff_Wpc = 0.5m * Wpc;
 
-            decimal Fdef = ServoConstants.TWO_PI;
+            decimal twoPi = ServoConstants.TWO_PI;
             // Converts max RPM into radians per second, for example 3000 RPM gives 2π * 50 ≈
             // 314.16; a zero MaxRPM throws a divide by zero below.
-            decimal revsPerSec = ServoConstants.TWO_PI * motor.MaxRPM.Value / 60m;
-            // Fdef and the 2π in revsPerSec cancel, so kp = 0.5 * Wpc * 60 / MaxRPM; for example
+            decimal radiansPerSecond = ServoConstants.TWO_PI * motor.MaxRPM.Value / 60m;
+            // twoPi and the 2π in radiansPerSecond cancel, so kp = 0.5 * Wpc * 60 / MaxRPM; for example
             // Wpc 62.83 with 3000 RPM gives ≈ 0.628.
-            decimal kp = Eff_Wpc * Fdef / revsPerSec;
+            decimal kp = Eff_Wpc * twoPi / radiansPerSecond;
             PKP.Value = kp;
         }
 

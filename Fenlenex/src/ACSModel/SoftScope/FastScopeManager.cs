@@ -58,12 +58,12 @@ namespace Fenlenex.ACSModel.SoftScope
         }
         public double PollTimerMilliseconds { get { return _pollTimerMilliseconds; } set { 
             _pollTimerMilliseconds = value;
-            // ACS Subscription rate in Hz
-            decimal HzAsS = (Convert.ToDecimal(_pollTimerMilliseconds) / (decimal)1000.0);
+            // The poll period in seconds
+            decimal pollPeriodSeconds = (Convert.ToDecimal(_pollTimerMilliseconds) / 1000m);
             // Converts the poll period to a rate: 1 ms becomes 0.001 s, which is 1000 Hz; a period
             // of 0 throws divide-by-zero.
-            decimal HzAsFreq = (decimal)1.0 / HzAsS;
-            ACSCommLink.ACSCommAPI.Instance.SUBRATE.Set( HzAsFreq );
+            decimal subscriptionRateHz = 1m / pollPeriodSeconds;
+            ACSCommLink.ACSCommAPI.Instance.SUBRATE.Set( subscriptionRateHz );
         } }
 
         private ScopeManagerState _currentState;

@@ -39,20 +39,20 @@ namespace Fenlenex.ACSModel.SoftScope
             { myChart.BackColor = Color.Transparent; }
 
             // chart area color
-            Color cas = System.Drawing.Color.Transparent;
+            Color backColor = System.Drawing.Color.Transparent;
             // Chart areas get a transparent back colour when no primary colour is set.
             if (!string.IsNullOrEmpty(ChartPrimaryColor))
-            { cas = Color.FromName( ChartPrimaryColor ); }
+            { backColor = Color.FromName( ChartPrimaryColor ); }
             foreach (System.Windows.Forms.DataVisualization.Charting.ChartArea ca in myChart.ChartAreas)
-            { ca.BackColor = cas; }
+            { ca.BackColor = backColor; }
 
             // chart area 2 color
             if (!string.IsNullOrEmpty(ChartSecondaryColor))
-            { cas = Color.FromName( ChartSecondaryColor ); }
+            { backColor = Color.FromName( ChartSecondaryColor ); }
             else
-            { cas = Color.Transparent; }
+            { backColor = Color.Transparent; }
             foreach (System.Windows.Forms.DataVisualization.Charting.ChartArea ca in myChart.ChartAreas)
-            { ca.BackSecondaryColor = cas; }
+            { ca.BackSecondaryColor = backColor; }
 
             // AxisFontColor
             if (!string.IsNullOrEmpty(AxisFontColor))
@@ -75,15 +75,15 @@ namespace Fenlenex.ACSModel.SoftScope
 
             // AxisColor
             if (!string.IsNullOrEmpty(AxisColor))
-            { cas = Color.FromName( AxisColor ); }
+            { backColor = Color.FromName( AxisColor ); }
             else
-            { cas = Color.Black; }
+            { backColor = Color.Black; }
             // Axis lines fall back to black when no axis colour is set.
             foreach (System.Windows.Forms.DataVisualization.Charting.ChartArea ca in myChart.ChartAreas) 
-            { ca.AxisX.LineColor = cas; 
-                ca.AxisY.LineColor = cas;
-                ca.AxisX2.LineColor = cas;
-                ca.AxisY2.LineColor = cas;
+            { ca.AxisX.LineColor = backColor; 
+                ca.AxisY.LineColor = backColor;
+                ca.AxisX2.LineColor = backColor;
+                ca.AxisY2.LineColor = backColor;
             }
 
             // Cursor color
@@ -105,19 +105,19 @@ namespace Fenlenex.ACSModel.SoftScope
 
             // Legend backcolor
             if (!string.IsNullOrEmpty(LegendPrimaryColor))
-            { cas = Color.FromName( LegendPrimaryColor ); }
+            { backColor = Color.FromName( LegendPrimaryColor ); }
             else
-            { cas = Color.Transparent; }
+            { backColor = Color.Transparent; }
             foreach (System.Windows.Forms.DataVisualization.Charting.Legend lg in myChart.Legends)
-            { lg.BackColor = cas; }
+            { lg.BackColor = backColor; }
 
             // Legend secondary backcolor
             if (!string.IsNullOrEmpty(LegendSecondaryColor))
-            { cas = Color.FromName( LegendSecondaryColor ); }
+            { backColor = Color.FromName( LegendSecondaryColor ); }
             else
-            { cas = Color.Transparent; }
+            { backColor = Color.Transparent; }
             foreach (System.Windows.Forms.DataVisualization.Charting.Legend lg in myChart.Legends)
-            { lg.BackSecondaryColor = cas; }
+            { lg.BackSecondaryColor = backColor; }
 
             // A null or empty palette keeps the chart's existing custom palette, which is still
             // applied to the series below.
