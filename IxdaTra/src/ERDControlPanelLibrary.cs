@@ -70,7 +70,7 @@ namespace IxdaTra
                                     // an X value of 1.5.
                                     TimeSpan ts = DateTime.Parse(timeStampStr) - minDateTime; // time passed since min time (first response)
 
-                                    DataPoint nextPoseStampedPoint = new DataPoint(ts.TotalSeconds, Convert.ToDouble(responseAry[i]));
+                                    DataPoint timeStampedPoint = new DataPoint(ts.TotalSeconds, Convert.ToDouble(responseAry[i]));
 
                                     // Removing "?" lets a query and its plain form share one
                                     // series; duplicate names append instead of adding a second
@@ -79,13 +79,13 @@ namespace IxdaTra
                                     if (CommandHist_dict.ContainsKey(seriesName))
                                     {
                                         // add to existing series
-                                        CommandHist_dict[seriesName].Points.Add(nextPoseStampedPoint);
+                                        CommandHist_dict[seriesName].Points.Add(timeStampedPoint);
                                     }
                                     else
                                     {
                                         // create new series
                                         Series series = new Series();
-                                        series.Points.Add(nextPoseStampedPoint);
+                                        series.Points.Add(timeStampedPoint);
                                         series.Name = seriesName;
                                         CommandHist_dict.Add(series.Name, series);
                                     }

@@ -842,7 +842,7 @@ namespace TFUTCommon
                 if (m.Msg == WM_DEVICECHANGE)
                 {
                     // This will enumerate and pass all device changes
-                    OnDeviceChange2(m);
+                    RescanPortsOnDeviceChange(m);
                     // Determine what type of event this is.
                     if (m.WParam.ToInt32() == DBT_DEVICEARRIVAL)
                     {
@@ -917,7 +917,7 @@ namespace TFUTCommon
             }
         }
 
-        public void OnDeviceChange2(System.Windows.Forms.Message m)
+        public void RescanPortsOnDeviceChange(System.Windows.Forms.Message m)
         {
             // Capture WM_DEVICECHANGE; this is called whenever
             // hardware is added or removed.

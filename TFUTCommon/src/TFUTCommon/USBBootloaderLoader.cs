@@ -30,8 +30,8 @@ namespace TFUTCommon
         public BootLoaderStatus Connect(bool isServo = false)
         {
             ACSLinkManager.Instance.RS232Link().LegacySupport = true;
-            bool bret = ACSLinkManager.Instance.RS232Link().Connect(true);
-            if (!bret)
+            bool connected = ACSLinkManager.Instance.RS232Link().Connect(true);
+            if (!connected)
             {
                 SignalMessage("Error: Unable to connect to device", true);
                 return BootLoaderStatus.Failed;
