@@ -87,12 +87,10 @@ namespace IxbeVik
             tabPageUSB.Enabled = true;
             comboBoxRS232Baud.SelectedIndex = 0;
 
-            //DTC-77 Jira Issue
             tabPageOffline.Enabled = true;
             labeltabPageOfflineStatus.Text = "Press Connect to begin offline editing, or choose USB";
             InitializeTimer();
             
-            //DTC-260
             toolStripStatusLabelUserUnits.Text = UserUnits.Instance.ConfiguredUserUnitGroup.ToString();  
             _driveConnected = isConfigured_tabPageDrive();
 
@@ -126,7 +124,6 @@ namespace IxbeVik
             _formMonitorFaultHistory = new FormMonitorFaultHistory();
         }
 
-        //DTC-77 
         private void InitializeTimer() {
             pollTimer_ = new System.Windows.Forms.Timer();
             pollTimer_.Tick += PollACSStatus;
@@ -332,7 +329,6 @@ namespace IxbeVik
             if (this.InvokeRequired) {
                 this.Invoke(new Action(() => OnUserUnitsChanged(sender, e)));
             } else {
-                //DTC-260
                 tabPageSafetyLimitsInitializeFromModel();
                 UpdateOtherActuatorFromModel();
                 ModeSetupHandleUnitsChange();

@@ -988,7 +988,7 @@ namespace Fenlenex.ACSModel
                     SendDriveValue(acsApi.DOTHREE, (long)this.DigOut3);
                     SendDriveValue(acsApi.DOFOUR, (long)this.DigOut4);
                 }
-                // PHNX-3612, SPTE-364 - only for SPT-E 30.6+
+                // only for SPT-E 30.6+
                 // Command Velocity mode dynamically remaps digin1 thru to reference/jog clear/jog occurs 
                 if (DriveRuleSet.Instance.DigitalInputEightSupport == DriveRuleSet.Support.Supported ||
                     DriveRuleSet.Instance.DigitalInputFourSupport == DriveRuleSet.Support.Supported)

@@ -106,7 +106,7 @@ namespace Fenlenex.ACSModel.Configuration
 				flagStateCollection.Add( new FlagState(StrSafetyFaultNegativeLimit, 2L, true));
 				flagStateCollection.Add( new FlagState(StrSafetyFaultSoftwareStop, 4L, true));
 				flagStateCollection.Add( new FlagState(StrSafetyFaultPositionError, 8L, true));
-				//CR026663 - abilty to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.StallDetectionSupport == DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState(StrSafetyFaultStallDetected, 32768L ,true));
 
@@ -130,7 +130,7 @@ namespace Fenlenex.ACSModel.Configuration
 				flagStateCollection.Add( new FlagState(StrCriticalFaultUnderVoltage, 512L, true));
 				flagStateCollection.Add( new FlagState(StrCriticalFaultFlashError, 1024L, true));
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.ShortCircuitFaultSupport == DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState("Short Circuit", 4096L, true));
 
@@ -156,15 +156,15 @@ namespace Fenlenex.ACSModel.Configuration
 				flagStateCollection.Add( new FlagState(StrDriveMotionComplete, 4L, false));
 				flagStateCollection.Add( new FlagState(StrDriveEStop, 8L, true));
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.StopMotionInputStatus == DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState(StrDriveStopMotionLatch, 8388608L, true));
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.EthernetStatistics == DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState(StrDriveEthernetConnection, 8192L, true));
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.BrakeOutput == DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState(StrDriveBrakeEnabled, 1048576L, false));
 
@@ -172,14 +172,14 @@ namespace Fenlenex.ACSModel.Configuration
 				// long. A positive 2147483648L would not match a word read as a signed int.
 				flagStateCollection.Add( new FlagState(StrDriveHostInControl, -2147483648L, true));
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.IndexerSupport == DriveRuleSet.Support.Supported)
 				{
 					flagStateCollection.Add(new FlagState(StrDriveIndexerActive, 16777216L, true));
 					flagStateCollection.Add(new FlagState(StrDriveIndexerPaused, 33554432L, true));
 				}
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.InPositionOutputSupport == DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState(StrDriveInPosition, 67108864L, true));
 				
@@ -196,7 +196,7 @@ namespace Fenlenex.ACSModel.Configuration
 			{
 				FlagStateCollection flagStateCollection = new FlagStateCollection();
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.I2TSafetyFaultConfig == DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState(StrFaultI2T, 2048L, true));
 
@@ -205,7 +205,7 @@ namespace Fenlenex.ACSModel.Configuration
 				flagStateCollection.Add( new FlagState(StrSafetyFaultSoftwareStop, 4L, true));
 				flagStateCollection.Add( new FlagState(StrSafetyFaultPositionError, 8L, true));
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.VelocityErrorSupport == DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState(StrSafetyFaultVelocityError, 16384L ,true));
 
@@ -228,7 +228,7 @@ namespace Fenlenex.ACSModel.Configuration
 				flagStateCollection.Add( new FlagState(StrCriticalFaultUnderVoltage, 512L, true));
 				flagStateCollection.Add( new FlagState(StrCriticalFaultFlashError, 1024L, true));
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.I2TSafetyFaultConfig != DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState(StrFaultI2T, 2048L, true));
 
@@ -252,7 +252,7 @@ namespace Fenlenex.ACSModel.Configuration
 				flagStateCollection.Add( new FlagState(StrDriveMotionComplete, 4L, false));
 				flagStateCollection.Add( new FlagState(StrDriveEStop, 8L, true));
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.StopMotionInputStatus == DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState(StrDriveStopMotionLatch, 8388608L, true));
 
@@ -262,14 +262,14 @@ namespace Fenlenex.ACSModel.Configuration
 				flagStateCollection.Add( new FlagState(StrDriveBrakeEnabled, 1048576L, false));
 				flagStateCollection.Add( new FlagState(StrDriveHostInControl, -2147483648L, true));
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.IndexerSupport == DriveRuleSet.Support.Supported)
 				{
 					flagStateCollection.Add(new FlagState(StrDriveIndexerActive, 16777216L, true));
 					flagStateCollection.Add(new FlagState(StrDriveIndexerPaused, 33554432L, true));
 				}
 
-				//CR026663 - abiliyt to hide ACS unsupported features in GUI
+				// Hidden when the drive does not support it
 				if(DriveRuleSet.Instance.InPositionOutputSupport == DriveRuleSet.Support.Supported)
 					flagStateCollection.Add( new FlagState(StrDriveInPosition, 67108864L, true));
 
