@@ -454,7 +454,7 @@ namespace IxbeVik
             // NOTE: for force the demand is i2t Percentage (limit of 200% by product)
             //       an axis at rest (0  or 100%) with a desired force of 100% is
             //       effectively demanding 200% because it is pulling to support a load
-            modeSetupRecord.ForcePercent.Value = boundedValue(10, modeSetupRecord.ForcePercent.Value, (decimal)pollTimerPollInterval);
+            modeSetupRecord.ForcePercent.Value = boundedValue(10, modeSetupRecord.ForcePercent.Value, 100);
 
         }
 

@@ -643,12 +643,12 @@ namespace IxbeVik
 
         /// <summary>
         /// Converts a trackbar position into a value between minPosition and maxPosition. The
-        /// trackbar full scale is pollTimerPollInterval, the same constant numericToTrackbar uses,
-        /// so the two conversions match each other.
+        /// trackbar full scale is 100, the same scale numericToTrackbar uses, so the two
+        /// conversions match each other.
         /// </summary>
         private decimal trackbarToNumeric(decimal minPosition, decimal maxPosition, int percent) {
             decimal fullRange = maxPosition - minPosition;
-            decimal scaled = minPosition + ((fullRange * percent) / pollTimerPollInterval);
+            decimal scaled = minPosition + ((fullRange * percent) / 100);
             return scaled;
         }
 
@@ -664,9 +664,9 @@ namespace IxbeVik
             if (span == 0) {
                 ret = 0;
             } else {
-                ret = (int)Math.Round(pollTimerPollInterval * ((boundedValue - min) / span));
+                ret = (int)Math.Round(100 * ((boundedValue - min) / span));
             }
-            return Math.Min(ret, pollTimerPollInterval);
+            return Math.Min(ret, 100);
         }
 
         /// <summary>

@@ -208,7 +208,7 @@ namespace IxbeVik
             this.buttonModeSetupSequencePause.BackColor = System.Drawing.Color.Transparent;
             this.buttonModeSetupSequencePause.BackgroundImage = Resources.pauseGRN1;
             this.buttonModeSetupSequencePause.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.buttonModeSetupSequencePause.Location = new System.Drawing.Point(pollTimerPollInterval, 19);
+            this.buttonModeSetupSequencePause.Location = new System.Drawing.Point(100, 19);
             this.buttonModeSetupSequencePause.Name = "buttonModeSetupSequencePause";
             this.buttonModeSetupSequencePause.Size = new System.Drawing.Size(41, 30);
             this.buttonModeSetupSequencePause.TabIndex = 5;

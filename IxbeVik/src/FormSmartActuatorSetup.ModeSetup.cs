@@ -506,7 +506,7 @@ namespace IxbeVik
             msr.Velocity.Value = 0.0m;
             msr.Accel.Value = 0.0m;
             msr.Decel.Value = 0.0m;
-            msr.ForcePercent.Value = pollTimerPollInterval;
+            msr.ForcePercent.Value = 100;
 
             dataGridView.Refresh();
         }
