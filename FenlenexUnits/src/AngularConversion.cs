@@ -15,9 +15,7 @@ namespace Fenlenex.Units
         public static decimal ConvertFromMM(decimal value, AngularMeasurement.AngularUnit unit)
         {
             // The unit argument is ignored.
-            decimal newvalue = value;
-
-            return newvalue;
+            return value;
         }
 
 
@@ -29,9 +27,7 @@ namespace Fenlenex.Units
         /// <returns>The decimal value of 'value'</returns>
         public static decimal ConvertToMM(decimal value, AngularMeasurement.AngularUnit unit)
         {
-            decimal newvalue = value;
-
-            return newvalue;
+            return value;
         }
     }
 }

@@ -167,7 +167,7 @@ namespace Fenlenex.Units
                     break;
                 case TemperatureMeasurement.TemperatureUnit.fahrenheit:
                     // Example: 100 °C * 1.8 + 32 = 212 °F; kelvin adds 273.15.
-                    result = value * 1.8m + (decimal)32.0; 
+                    result = value * 1.8m + 32m; 
                     break;
                 case TemperatureMeasurement.TemperatureUnit.kelvin:
                     result = value + 273.15m;
@@ -186,7 +186,7 @@ namespace Fenlenex.Units
                 case TemperatureMeasurement.TemperatureUnit.fahrenheit:
                     // Dividing by 1.8 can leave a repeating decimal, so a round trip through
                     // Fahrenheit may differ in the last digits.
-                    result = (value - (decimal)32.0) / 1.8m;
+                    result = (value - 32m) / 1.8m;
                     break;
                 case TemperatureMeasurement.TemperatureUnit.kelvin:
                     result = value - 273.15m;

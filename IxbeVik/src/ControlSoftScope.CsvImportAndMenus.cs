@@ -49,7 +49,7 @@ namespace IxbeVik
                     if (line.Contains("TriggerTime"))
                     {
                         string[] triggerTimeTokens = line.Split(' ');
-                        temporaryTriggerTime = (double)Convert.ToDouble(triggerTimeTokens[triggerTimeTokens.Length - 1]);
+                        temporaryTriggerTime = Convert.ToDouble(triggerTimeTokens[triggerTimeTokens.Length - 1]);
                         continue;
                     }
 

@@ -690,7 +690,7 @@ namespace IxbeVik
             }
             initializeBuffers();
 
-            string[] terms = Convert.ChangeType(buildCommandList().ToArray(), typeof(String[])) as string[];
+            string[] terms = buildCommandList().ToArray();
 
             // All parameters must be set before StartListening, which reads them.
             _manager.SubscriptionParameters = terms;

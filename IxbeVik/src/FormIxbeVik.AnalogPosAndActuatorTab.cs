@@ -124,13 +124,13 @@ namespace IxbeVik
                     SetValueFromModel(ais.InputVoltageSimulated, numericUpDownAnalogInput);
                     trackBarAnalogInput.Value = numericToTrackbar(drive.AnalogIOVoltageMin.Value,
                                                                     drive.AnalogIOVoltageMax.Value,
-                                                                    (decimal)ais.InputVoltageSimulated.Value);
+                                                                    ais.InputVoltageSimulated.Value);
                     break;
                 case ACSCommLink.ACSCommAPI.AnalogIOUnits.Current:
                     SetValueFromModel(ais.InputCurrentSimulated, numericUpDownAnalogInput);
                     trackBarAnalogInput.Value = numericToTrackbar(drive.AnalogIOCurrentMin.Value,
                                                                     drive.AnalogIOCurrentMax.Value,
-                                                                    (decimal)ais.InputCurrentSimulated.Value);
+                                                                    ais.InputCurrentSimulated.Value);
                     break;
             }
         }
@@ -149,13 +149,13 @@ namespace IxbeVik
                     SetValueFromModel(ais.InputVoltage, v_numericUpDownAnalogInput);
                     v_trackBarAnalogInput.Value = numericToTrackbar(ais.InputVoltage.Min,
                                                                     ais.InputVoltage.Max,
-                                                                    (decimal)ais.InputVoltage.Value);
+                                                                    ais.InputVoltage.Value);
                     break;
                 case ACSCommLink.ACSCommAPI.AnalogIOUnits.Current:
                     SetValueFromModel(ais.InputCurrent, v_numericUpDownAnalogInput);
                     v_trackBarAnalogInput.Value = numericToTrackbar(ais.InputCurrent.Min,
                                                                   ais.InputCurrent.Max,
-                                                                  (decimal)ais.InputCurrent.Value);
+                                                                  ais.InputCurrent.Value);
                     break;
             }
         }
@@ -249,7 +249,7 @@ namespace IxbeVik
                                 SetValueFromModel(aos.OutputVoltage, numericUpDownAnalogOutput);
                                 trackBarAnalogOutput.Value = numericToTrackbar(aos.OutputVoltage.Min,
                                                                                aos.OutputVoltage.Max,
-                                                                               (decimal)aos.OutputVoltage.Value);
+                                                                               aos.OutputVoltage.Value);
                                 break;
                             case ACSCommLink.ACSCommAPI.AnalogIOUnits.Current:
                                 SetValueFromModel(aos.OutputCurrent, numericUpDownAnalogOutput);
@@ -257,7 +257,7 @@ namespace IxbeVik
                                 // Only the simulated current path clamps the value to Min..Max
                                 // before scaling it for the track bar. The numeric box above still
                                 // shows the unclamped model value.
-                                decimal outputCurrent = boundedValue(aos.OutputCurrent.Min, (decimal)aos.OutputCurrent.Value, aos.OutputCurrent.Max);
+                                decimal outputCurrent = boundedValue(aos.OutputCurrent.Min, aos.OutputCurrent.Value, aos.OutputCurrent.Max);
 
                                 trackBarAnalogOutput.Value = numericToTrackbar(aos.OutputCurrent.Min,
                                                                                aos.OutputCurrent.Max,
@@ -273,13 +273,13 @@ namespace IxbeVik
                                 SetValueFromModel(aos.OutputVoltage, numericUpDownAnalogOutput);
                                 trackBarAnalogOutput.Value = numericToTrackbar(aos.OutputVoltage.Min,
                                                                                aos.OutputVoltage.Max,
-                                                                               (decimal)aos.OutputVoltage.Value);
+                                                                               aos.OutputVoltage.Value);
                                 break;
                             case ACSCommLink.ACSCommAPI.AnalogIOUnits.Current:
                                 SetValueFromModel(aos.OutputCurrent, numericUpDownAnalogOutput);
                                 trackBarAnalogOutput.Value = numericToTrackbar(aos.OutputCurrent.Min,
                                                                                aos.OutputCurrent.Max,
-                                                                               (decimal)aos.OutputCurrent.Value);
+                                                                               aos.OutputCurrent.Value);
                                 break;
                         }
                         break;

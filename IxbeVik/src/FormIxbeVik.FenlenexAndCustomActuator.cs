@@ -274,10 +274,7 @@ namespace IxbeVik
             OtherActuator custom = DriveActuatorMotorAssembly.Instance.OtherActuator;
             // The model-name test is always true, since a length is never negative, so only stroke
             // and both ratio values must be positive.
-            bool rc = (custom.ModelName.Length >= 0 && custom.Stroke.Value > 0 && custom.RatioDistance.Value > 0 && custom.RatioRevolutions.Value > 0) ? true : false;
-
-
-            return rc;
+            return (custom.ModelName.Length >= 0 && custom.Stroke.Value > 0 && custom.RatioDistance.Value > 0 && custom.RatioRevolutions.Value > 0);
         }
         private void _radioButtonActuatorOther_Click(object sender, EventArgs e)
         {

@@ -243,8 +243,7 @@ namespace Fenlenex.ACSModel.Servo
             {
                 // Divides by the catalog bus voltage; it is used only to form the Ko ratio, not
                 // sent to the drive.
-                decimal kp = Kp * im * Vbm / FenlenexServoMotorCatalog.Instance.TuningDefaultBusVoltage;
-                return kp;
+                return Kp * im * Vbm / FenlenexServoMotorCatalog.Instance.TuningDefaultBusVoltage;
             }
         }
 

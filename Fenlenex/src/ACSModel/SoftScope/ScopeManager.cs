@@ -411,8 +411,8 @@ namespace Fenlenex.ACSModel.SoftScope
             // Each point gets the forward difference to the next point. The last point repeats the
             // previous slope, for example speeds 0, 10, 30 at t = 0, 1, 2 give 10, 20, 20. A
             // single point gives 0.
-            double slope = 0.0f;
-            double dt = 0.0f;
+            double slope = 0.0;
+            double dt = 0.0;
             for (int index = 0; index < vBuffer.Length; index++)
             {
                 if (index+1 < vBuffer.Length)
