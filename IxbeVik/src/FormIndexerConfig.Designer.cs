@@ -438,7 +438,7 @@ namespace IxbeVik
             // 
             // timerIndexWalker
             // 
-            this.timerIndexWalker.Interval = UpdateMaxMS;
+            this.timerIndexWalker.Interval = 1000;
             this.timerIndexWalker.Tick += new System.EventHandler(this.timerIndexWalker_Tick);
             // 
             // FormIndexerConfig

@@ -400,7 +400,7 @@ namespace IxbeVik
             // 
             // toolTip1
             // 
-            this.toolTip1.AutomaticDelay = _updateIndexerPositionIndexMaxMS;
+            this.toolTip1.AutomaticDelay = 1000;
             this.toolTip1.ShowAlways = true;
             this.toolTip1.UseAnimation = false;
             this.toolTip1.UseFading = false;
