@@ -27,22 +27,11 @@ namespace IxbeVik
       bool enableMotionSettings = (DriveActuatorMotorAssembly.Instance.MotionManager.HostInControl && !DriveActuatorMotorAssembly.Instance.MotionManager.isEnabled) || _isOfflineMode;
       // Group boxes are switched on or off here, before any mode rule can return early, so a
       // failing rule still leaves them matching the current control and enable state.
-      if (enableMotionSettings)
-      {
-        groupBoxDigitalInputControl.Enabled = true;
-        groupBoxDigitalInputs.Enabled = true;
-        groupBoxDigitalOutputs.Enabled = true;
-        groupBoxIOCommands.Enabled = true;
-        groupBoxBrakeConfig.Enabled = true;
-      }
-      else
-      {
-        groupBoxDigitalInputControl.Enabled = false;
-        groupBoxDigitalInputs.Enabled = false;
-        groupBoxDigitalOutputs.Enabled = false;
-        groupBoxIOCommands.Enabled = false;
-        groupBoxBrakeConfig.Enabled = false;
-      }
+      groupBoxDigitalInputControl.Enabled = enableMotionSettings;
+      groupBoxDigitalInputs.Enabled = enableMotionSettings;
+      groupBoxDigitalOutputs.Enabled = enableMotionSettings;
+      groupBoxIOCommands.Enabled = enableMotionSettings;
+      groupBoxBrakeConfig.Enabled = enableMotionSettings;
 
       //................................................................
       //Brake Settings
@@ -265,12 +254,6 @@ namespace IxbeVik
         {
           labelIO_IsNotConfiguredReason.Text += @"Drive must be disabled in order to modify IO" + "\r\n";
         }
-        // groupBoxIOCommands is locked here as well, matching its unlock above.
-        groupBoxDigitalInputControl.Enabled = false;
-        groupBoxDigitalInputs.Enabled = false;
-        groupBoxDigitalOutputs.Enabled = false;
-        groupBoxBrakeConfig.Enabled = false;
-        groupBoxIOCommands.Enabled = false;
         labelIO_IsNotConfiguredReason.Visible = true;
       }
       else
