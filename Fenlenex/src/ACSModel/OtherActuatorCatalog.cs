@@ -129,17 +129,12 @@ namespace Fenlenex.ACSModel
         public void Deserialize(string filename)
         {
             XmlSerializer xs = new XmlSerializer(this.GetType());
-            var tr = new StreamReader(CatalogPathname());
-            try
+            using (var tr = new StreamReader(CatalogPathname()))
             {
                 OtherActuatorCatalog cat = (OtherActuatorCatalog)xs.Deserialize(tr);
                 // A freshly loaded catalog counts as saved.
                 cat.UnsavedChanges = false;
                 _instance = cat;
-            }
-            finally
-            {
-                tr.Close();
             }
         }
     }//class

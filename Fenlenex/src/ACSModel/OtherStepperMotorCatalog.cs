@@ -112,8 +112,7 @@ namespace Fenlenex.ACSModel
             if (File.Exists(CatalogPathname()))
             {
                 XmlSerializer serializer = new XmlSerializer(GetType());
-                StreamReader reader = new StreamReader(CatalogPathname());
-                try
+                using (StreamReader reader = new StreamReader(CatalogPathname()))
                 {
                     XmlReaderSettings settings = new XmlReaderSettings();
                     // DTDs are rejected and no external resolver is used, so the file cannot pull in
@@ -131,10 +130,6 @@ namespace Fenlenex.ACSModel
 
                     // The loaded object's UnsavedChanges is not serialized, so it starts false.
                     _instance = catalog;
-                }
-                finally
-                {
-                    reader.Close();
                 }
             }
         }
