@@ -128,12 +128,22 @@ namespace IxbeVik.Tests.Main
             private static Timer unanswered;
             private static readonly System.Collections.Generic.Dictionary<Form, DateTime> Shown = new System.Collections.Generic.Dictionary<Form, DateTime>();
 
+            /// <summary>
+            /// Before the first test class is made (a test class may point the data folder at its
+            /// own): the data folders are there and the links open their logs in them, as at the
+            /// program's start.
+            /// </summary>
+            static LeftoversAttribute()
+            {
+                Environment.CreateDataFolders();
+                ACSCommLink.ACSLinkManager.Instance.RS232Link();
+                ACSCommLink.ACSLinkManager.Instance.EthernetUDPLink();
+            }
+
             public override void Before(MethodInfo methodUnderTest)
             {
                 if (unanswered != null)
                     return;
-                // The data folders are there before the links open their logs, as at the program's start.
-                Environment.CreateDataFolders();
                 unanswered = new Timer { Interval = 1000 };
                 unanswered.Tick += (s, e) =>
                 {
