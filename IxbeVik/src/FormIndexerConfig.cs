@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using CustomControls;
@@ -100,6 +101,11 @@ namespace IxbeVik
         //Form LOAD
         public void LoadItemsFromModel()
         {
+            // The rows of the last load are disposed, not only removed, so their handles go.
+            foreach (Control oldItem in panelIndexerItems.Controls.Cast<Control>().ToList())
+            {
+                oldItem.Dispose();
+            }
             panelIndexerItems.Controls.Clear();
             //load all index positions to the panel
             for (int i = 0; i < DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords.Count; i++)
@@ -617,8 +623,9 @@ namespace IxbeVik
                         }
                     }
 
-                    // Running past the end of the table wraps back to element 1 once. If the start
-                    // was already 1, the rest of the sequence is dropped.
+                    // Running past the end of the table wraps back to element 1 once, and this entry
+                    // looks for its free slot again from there. If the start was already 1, the rest
+                    // of the sequence is dropped.
                     if (idxCntr + index + skipped > DriveActuatorMotorAssembly.Instance.Drive.IndexerSetupRecordList.indexerSetupRecords.Count)
                     {
                         if (index == 1)
@@ -627,6 +634,9 @@ namespace IxbeVik
                         }
                         index = 1;
                         idxCntr = 0;
+                        skipped = 0;
+                        i--;
+                        continue;
                     }
 
                     //For each entry, select a free spot if available

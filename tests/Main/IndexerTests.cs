@@ -29,18 +29,28 @@ namespace IxbeVik.Tests.Main
             using (var w = new MainWindow())
             {
                 Drive drive = ModeSetupTests.OpenModeSetup(w, ACSCommAPI.MoveType.Absolute);
-                foreach (IndexerSetupRecord r in drive.IndexerSetupRecordList.indexerSetupRecords)
-                {
-                    r.PositionPointer.Value = 0;
-                    r.NextIndexerTableIndex.Value = r.TableNum;
-                }
-                OpenIndexer(w)[13].TriggerSelect(null, EventArgs.Empty);
+                ControlIndexerItem[] rows = OpenIndexer(w);
+                rows[13].TriggerSelect(null, EventArgs.Empty);
                 drive.MotionSequencer.SequenceList = new[] { 0, 1, 2, 3, 0, 1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
                 Form indexer = w.Get<Form>("_formIndexerConfig");
-                indexer.GetType().GetMethod("insertSequenceAtIndex", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(indexer, new object[] { 14, true });
+                // elements 14, 15, 16, then, past the entry points 1..8, 9, 10 and 11; with 15
+                // taken, 14, 16, then 9 to 12
+                foreach (int taken in new[] { 0, 15 })
+                {
+                    foreach (IndexerSetupRecord r in drive.IndexerSetupRecordList.indexerSetupRecords)
+                    {
+                        r.PositionPointer.Value = r.TableNum == taken ? 5 : 0;
+                        r.NextIndexerTableIndex.Value = r.TableNum;
+                    }
+                    indexer.GetType().GetMethod("insertSequenceAtIndex", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(indexer, new object[] { 14, true });
+                    int[] chain = taken == 0 ? new[] { 14, 15, 16, 9, 10, 11 } : new[] { 14, 16, 9, 10, 11, 12 };
+                    Assert.Equal(chain.Skip(1).Concat(chain.Skip(5)).Select(n => (long)n), chain.Select(n => drive.IndexerSetupRecordList.indexerSetupRecords[n - 1].NextIndexerTableIndex.Value));
+                    Assert.Equal(new long[8], drive.IndexerSetupRecordList.indexerSetupRecords.Take(8).Select(r => r.PositionPointer.Value));
+                }
 
-                // elements 14, 15, 16, then 1 and, past the entry points 2..8, 9 and 10
-                Assert.Equal(new long[] { 15, 16, 1, 9, 10, 10 }, new[] { 14, 15, 16, 1, 9, 10 }.Select(n => drive.IndexerSetupRecordList.indexerSetupRecords[n - 1].NextIndexerTableIndex.Value));
+                // the reload after the import disposes the rows it replaces
+                w.Pump(1500);
+                Assert.True(rows.All(row => row.IsDisposed));
                 indexer.Close();
                 ModeSetupTests.Disconnect(w);
             }
