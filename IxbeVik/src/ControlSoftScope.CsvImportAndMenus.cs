@@ -101,9 +101,8 @@ namespace IxbeVik
 
                                 // The combo is renamed only if no combo already showed digital
                                 // inputs. If none was found and none was empty, the index stays at
-                                // its last value, 0 at first, and the lookup of "comboBoxChannel0"
-                                // fails.
-                                if (!indexOutButton)
+                                // 0 and the channel, like any past the four combos, is not shown.
+                                if (!indexOutButton && digitalInputComboIndex != 0)
                                 {
                                     ((ComboBox)panelSelectChannels.Controls["comboBoxChannel" + (digitalInputComboIndex).ToString()]).Text = this._currentModel.ChannelDictionary.GetHumanName(ScopeChannelDictionary.DIGITAL_INPUTS);
                                 }
@@ -129,17 +128,23 @@ namespace IxbeVik
                                     }
                                 }
 
-                                if (!indexOutButton)
+                                if (!indexOutButton && digitalOutputComboIndex != 0)
                                 {
                                     ((ComboBox)panelSelectChannels.Controls["comboBoxChannel" + (digitalOutputComboIndex).ToString()]).Text = this._currentModel.ChannelDictionary.GetHumanName(ScopeChannelDictionary.DIGITAL_OUTPUTS);
                                 }
                             }
                             else //polled data
                             {
-                                ((ComboBox)panelSelectChannels.Controls["comboBoxChannel" + (i).ToString()]).Text = s[i];
-                                chart1.Series["Sample" + (i - 1).ToString()].ChartArea = "ChartArea" + (i - 1).ToString();
-                                chart1.Series["Sample" + (i - 1).ToString()].YAxisType = AxisType.Primary;
-                                chart1.Series["Sample" + (i - 1).ToString()].LegendText = s[i];
+                                // Each channel takes the next combo, as many as the channels before
+                                // it (bit columns of one digital channel count once); a fifth is
+                                // not shown.
+                                if (_buffers.Count < 4)
+                                {
+                                    ((ComboBox)panelSelectChannels.Controls["comboBoxChannel" + (_buffers.Count + 1).ToString()]).Text = s[i];
+                                    chart1.Series["Sample" + _buffers.Count.ToString()].ChartArea = "ChartArea" + _buffers.Count.ToString();
+                                    chart1.Series["Sample" + _buffers.Count.ToString()].YAxisType = AxisType.Primary;
+                                    chart1.Series["Sample" + _buffers.Count.ToString()].LegendText = s[i];
+                                }
                                 // for creating the buffers:
                                 bufferName = this._currentModel.ChannelDictionary.GetCommandName(s[i]);
 

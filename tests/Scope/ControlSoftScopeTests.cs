@@ -226,6 +226,21 @@ namespace IxbeVik.Tests.Scope
         }
 
         [Fact]
+        public void BitColumnsOfOneChannelTakeOneComboAndAFifthChannelIsNotShown()
+        {
+            ControlSoftScope scope = OpenScope();
+            string file = Path.Combine(_folder, "bits.csv");
+            File.WriteAllText(file, "Timestamp," + string.Join(",", new[] { 0, 1, 2, 3 }.Select(bit => Name("INPUT") + bit)) + "," + Name("ADC") + "\r\n1,1,0,1,0,2.5\r\n");
+            scope.LoadModelFromCSV(file);
+            Assert.Equal(new[] { Name("INPUT"), Name("ADC") }, new[] { 1, 2 }.Select(i => Get<ComboBox>(scope, "comboBoxChannel" + i).Text));
+            Assert.Equal(new[] { 2.5 }, Chart(scope).Series["Sample1"].Points.Select(point => point.YValues[0]));
+
+            File.WriteAllText(file, "Timestamp," + string.Join(",", new[] { "ADC", "AOUT", "CPOS", "CPOSE" }.Select(Name)) + "," + Name("INPUT") + "0\r\n1,1,2,3,4,1\r\n");
+            scope.LoadModelFromCSV(file);
+            Assert.Equal(new[] { "ADC", "AOUT", "CPOS", "CPOSE" }.Select(Name), new[] { 1, 2, 3, 4 }.Select(i => Get<ComboBox>(scope, "comboBoxChannel" + i).Text));
+        }
+
+        [Fact]
         public void AMalformedCsvRowIsSkippedWhenTheImportContinues()
         {
             ControlSoftScope scope = OpenScope();
