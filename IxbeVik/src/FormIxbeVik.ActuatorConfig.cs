@@ -317,13 +317,12 @@ namespace IxbeVik
                 if (motorMountIndex >= 0)
                 {
                     screwNutTurns = FenlenexActuatorCatalog.Instance.SupportedModels[model].SupportedSizes[size].SupportedNutScrewConfigurations[screwNutIndex].TurnsPerInch;
-                    motorMountTurns = FenlenexActuatorCatalog.Instance.SupportedModels[model].SupportedSizes[size].SupportedMotorMounts[0].Reduction.Numerator;
+                    motorMountTurns = FenlenexActuatorCatalog.Instance.SupportedModels[model].SupportedSizes[size].SupportedMotorMounts[motorMountIndex].Reduction.Numerator;
 
                     DriveActuatorMotorAssembly.Instance.FenlenexActuator.TurnsPerInch.Value = screwNutTurns * motorMountTurns;
-                    DriveActuatorMotorAssembly.Instance.TurnsPerMM = DriveActuatorMotorAssembly.Instance.TurnsPerMm();
-                    // Unlike the linear branch, TurnsPerMM is already updated here, so the
-                    // comparison only reflects the change made by UpdateMaxActuatorSpeed.
+                    // As on the linear tab, the velocity is read before TurnsPerMM is refreshed.
                     decimal preTheoreticalVelocity = DriveActuatorMotorAssembly.Instance.TheoreticalMaxVelocitySIUnits();
+                    DriveActuatorMotorAssembly.Instance.TurnsPerMM = DriveActuatorMotorAssembly.Instance.TurnsPerMm();
                     UpdateMaxActuatorSpeed(rotaryTab);
                     decimal postTheoreticalVelocity = DriveActuatorMotorAssembly.Instance.TheoreticalMaxVelocitySIUnits();
                     if (preTheoreticalVelocity > 0 && preTheoreticalVelocity != postTheoreticalVelocity)
