@@ -330,13 +330,13 @@ namespace Fenlenex.ACSModel.Stepper
         #endregion
 
         /// <summary>
-        /// Defaults set SystemMicroStep to 1 while SystemStepMode is 2, because the fields are
-        /// assigned directly and bypass the StepMode setter.
+        /// Defaults to quarter step: SystemStepMode 2 with its divisor 4, as the StepMode setter
+        /// pairs them.
         /// </summary>
         public StepperDecayMode()
         {
             SystemStepMode = 2;
-            SystemMicroStep = 1;
+            SystemMicroStep = 4;
             SystemDeadtime = 3;
             SystemTorque = 0xff;
             SystemOfftime = 0x30;   // dec 48
