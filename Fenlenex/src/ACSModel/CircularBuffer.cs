@@ -60,15 +60,15 @@ namespace Fenlenex.ACSModel
         }
 
         /// <summary>
-        /// True while the current index is below the buffer capacity
+        /// True while the next write still fits below the buffer capacity
         /// </summary>
         public bool HasRoom
         {
             get
             {
-                // True while the index is below capacity, which means the buffer is not yet at
+                // The last write's slot is below the last slot, so the buffer is not yet at
                 // capacity.
-                return (_currentIndex < _bufferLength);
+                return (_currentIndex < _bufferLength - 1);
             }
         }
 
